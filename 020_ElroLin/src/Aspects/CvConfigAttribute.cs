@@ -1,0 +1,20 @@
+using PostSharp.Extensibility;
+using System.Collections.Generic;
+using PostSharp.Aspects;
+using PostSharp.Reflection;
+using PostSharp.Serialization;
+using NorrarelAutomation.Common;
+
+namespace ElroLin.Aspects
+{
+    [PSerializable]
+    public class CvConfigAttribute : LocationInterceptionAspect
+    {
+        private string CveditObject;
+        private string CvconfigFilePath;
+        private string CveditField;
+
+        private Dictionary<string, object> configDictionary = new Dictionary<string, object>();
+       
+    }
+}

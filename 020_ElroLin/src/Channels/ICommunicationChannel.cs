@@ -1,0 +1,14 @@
+using System;
+
+namespace ElroLin.Channels
+{
+    public interface ICommunicationChannel
+    {
+        string Title { get; set; }
+        void Init(object config);
+        bool SendBuffers(byte[] buildFunc);
+        bool HasClient();
+        Action<byte[], int, ICommunicationChannel> ReceiveData { get; set; }
+        Action OnDisconnect { get; set; }
+    }
+}

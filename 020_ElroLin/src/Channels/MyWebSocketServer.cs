@@ -1,0 +1,11 @@
+using System;
+using WebSocketSharp;
+using WebSocketSharp.Server;
+
+namespace ElroLin.Channels
+{
+    public class MyWebSocketServer
+    {
+        public Action<string> OnMessage = null;
+    }
+}

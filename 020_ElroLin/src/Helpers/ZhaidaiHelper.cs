@@ -1,0 +1,26 @@
+using NORRAREL.Automation.AcceptData;
+using NORRAREL.DataSend;
+using ElroLin.Bll.Helpers;
+using ElroLin.Controllers;
+using ElroLin.Dto;
+using ElroLin.Models;
+using ElroLin.Vo;
+using ElroLin.Vo.Parameters;
+using ElroLin.NorrarelDataHelper;
+
+namespace ElroLin.Helpers
+{
+    /// <summary>
+    /// Static upload helper.
+    /// </summary>
+    public static class ZhaidaiHelper
+    {
+        private static readonly NLog.ILogger _logger = NLog.LogManager.GetCurrentClassLogger();
+
+        /// <summary>
+        /// Lock shared by all callers of the third code-upload thread.
+        /// </summary>
+        private static object _codeUploadThread3Lock = new object();
+
+    }
+}

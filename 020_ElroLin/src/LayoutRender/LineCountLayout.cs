@@ -1,0 +1,15 @@
+using NLog;
+using NLog.LayoutRenderers;
+using NLog.Config;
+
+namespace ElroLin.LayoutRender
+{
+    [LayoutRenderer("line-count")]
+    public class LineCountLayout:LayoutRenderer
+    {
+        /// <summary>
+        /// Static, so one count is shared by every instance of the renderer.
+        /// </summary>
+        private static int linecount = 0;
+    }
+}

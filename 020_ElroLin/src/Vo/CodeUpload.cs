@@ -1,0 +1,10 @@
+namespace ElroLin.Vo
+{
+    public class CodeUpload : VoBase
+    {
+        /// <summary>
+        /// The only field this message adds to VoBase.
+        /// </summary>
+        private string barCode;
+    }
+}
