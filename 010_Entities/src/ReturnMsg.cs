@@ -264,6 +264,19 @@ namespace Entities
         WarehouseScan = 48,
 
         [Display(Name = "PDA_LEASE_APPLY_RECORD_PROVIDING")]
-        GetProvidingTask = 49
+        GetProvidingTask = 49,
+
+        // Names used by UHFServices.RequestServices; a value shared with a member above takes
+        // that member's Display name.
+        login = Login,
+        pdaScan = Scan,
+        inBoundReturnBag = OUTLibrary,
+        getRepairInfoByTagIfid = GetRepairInfo,
+        repaireFactoryStockIn = FactoryScan,
+        centralWarehouseStockIn = WarehouseScan,
+        [Display(Name = "claimTask")]
+        claimTask = 61,
+        [Display(Name = "finishTask")]
+        finishTask = 62
     }
 }
