@@ -19,6 +19,10 @@ namespace DalreNo
         {
             rfidClients = new List<IRfidClient>();
             rfidClients.Add(new SenseRfidClient());
+            // GkImpinjDll references this assembly, so its client is found by name
+            var gk = Type.GetType("GkImpinjDll.GkRfidClient, GkImpinjDll");
+            if (gk != null)
+                rfidClients.Add((IRfidClient)Activator.CreateInstance(gk));
         }
 
         public static List<IRfidClient> GetAllRfidClients()

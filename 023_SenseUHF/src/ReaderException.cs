@@ -1,0 +1,11 @@
+using System;
+
+namespace Sense.UHF
+{
+    public class ReaderException : Exception
+    {
+        public ReaderException(string message) : base(message)
+        {
+        }
+    }
+}
