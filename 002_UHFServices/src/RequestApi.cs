@@ -23,9 +23,9 @@ namespace UHFServices
         /// <summary>
         /// 正式地址
         /// </summary>
-        public static string urladress = "http://api.logistics.example:8087/logistis_action";
-        public static string urYtourl = "https://api-bags.example:48086/hbd/repaireFactoryController";
-        public static string urYtourlReturnBag = "https://api-bags.example:48086/hbd/returnBagController";
+        public static string urladress = System.Configuration.ConfigurationManager.AppSettings["urladress"] ?? "http://api.logistics.example:8087/logistis_action";
+        public static string urYtourl = System.Configuration.ConfigurationManager.AppSettings["urYtourl"] ?? "https://api-bags.example:48086/hbd/repaireFactoryController";
+        public static string urYtourlReturnBag = System.Configuration.ConfigurationManager.AppSettings["urYtourlReturnBag"] ?? "https://api-bags.example:48086/hbd/returnBagController";
 
         /// <summary>
         /// 是否是测试环境
