@@ -1,0 +1,7 @@
+namespace BizEntity
+{
+	public struct CodeCheck_Data
+	{
+		public string code;
+	}
+}

@@ -1,0 +1,7 @@
+namespace BizEntity
+{
+	public enum GetonOrGetoff
+	{
+		GetOff
+	}
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+
+namespace Global
+{
+    /// <summary>
+    /// 全局配置：启动时从程序配置文件（exe.config 的 appSettings，键名同字段名）读取
+    /// </summary>
+    public static class GlobalConfig
+    {
+        public static string LocalMac = Setting("LocalMac", "");
+        public static string LocalIPv4 = Setting("LocalIPv4", "127.0.0.1");
+        public static string LocalMacIPv4 = Setting("LocalMacIPv4", "");
+        public static string CameraCode = Setting("CameraCode", "");
+        /// <summary>
+        /// 拦截件大头笔编码，逗号分隔
+        /// </summary>
+        public static string InterceptorCode = Setting("InterceptorCode", "");
+        public static string InOutFlag = Setting("InOutFlag", "");
+        public static int CurrentDeviceType = int.Parse(Setting("CurrentDeviceType", "0"));
+        public static string CurrentOrgType = Setting("CurrentOrgType", "");
+        public static WeighConfig WeighConfig = new WeighConfig
+        {
+            On = Setting("WeighOn", "false") == "true",
+            PortName = Setting("WeighPortName", ""),
+            BaudRate = int.Parse(Setting("WeighBaudRate", "9600"))
+        };
+        public static LoginInfo LoginInfoData = new LoginInfo
+        {
+            userCode = Setting("UserCode", ""),
+            employeeName = Setting("EmployeeName", ""),
+            orgCode = Setting("OrgCode", "")
+        };
+
+        // 视频监控设备（OSD 打印）
+        public static int DeviceMonitorType = int.Parse(Setting("DeviceMonitorType", "0"));
+        public static string MonitorType = Setting("MonitorType", "");
+        public static List<string> MonitorTypeList = Setting("MonitorTypeList", "").Split(',').Where(t => t != "").ToList();
+        public static bool MonitorLoginStatus;
+        public static bool bIsMonitorConnect;
+        public static int HCNetSDKUserID = -1;
+        public static int MelnoNexSDKUserID;
+        public static int HKDeviceSupportCharCount;
+
+        private static string Setting(string key, string defaultValue)
+        {
+            return ConfigurationManager.AppSettings[key] ?? defaultValue;
+        }
+    }
+}

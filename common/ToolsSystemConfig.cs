@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using BizEntity;
+using Newtonsoft.Json;
+
+namespace common
+{
+    /// <summary>
+    /// 读取系统配置（默认 程序目录\config\SystemConfig.json）
+    /// </summary>
+    public static class ToolsSystemConfig
+    {
+        private static SystemConfig config;
+
+        public static SystemConfig GetConfig(string path = null)
+        {
+            if (path == null && config != null)
+            {
+                return config;
+            }
+            var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path ?? Path.Combine("config", "SystemConfig.json"));
+            var loaded = File.Exists(file) ? JsonConvert.DeserializeObject<SystemConfig>(File.ReadAllText(file)) : new SystemConfig();
+            if (path == null)
+            {
+                config = loaded;
+            }
+            return loaded;
+        }
+
+        /// <summary>
+        /// 上/下车请求的自动化模式：当前系统模式的编号
+        /// </summary>
+        public static int GetAutoMode(GetonOrGetoff getonOrGetoff)
+        {
+            return (int)GetConfig().ModeInfo.Mode_Type;
+        }
+    }
+}
