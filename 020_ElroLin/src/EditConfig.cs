@@ -136,6 +136,13 @@ namespace ElroLin
         private static CtrlConfig2 ctrlConfig2;
         private static WeightCfg weightCfg;
 
+        [XmlConfig("OutputCtrlCfg.xml")]
+        public static CtrlConfig CtrlConfig { get => ctrlConfig; set => ctrlConfig = value; }
+        [XmlConfig("OutputCtrlCfg.xml")]
+        public static CtrlConfig2 CtrlConfig2 { get => ctrlConfig2; set => ctrlConfig2 = value; }
+        [XmlConfig("WeightCfg.xml")]
+        public static WeightCfg WeightCtrlCfg { get => weightCfg; set => weightCfg = value; }
+
 
 
         //是否摆渡

@@ -8,14 +8,10 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using NorrarelAutomation.Common;
-using NorrarelClientServer.Models;
+using ElroLin.Aspects;
 using ElroLin.Channels;
+using ElroLin.Helpers;
 using ElroLin.Configs;
-using ElroLin.Controller;
-using ElroLin.Models;
-using ElroLin.Protocols;
-using Network = ElroLin.Models.Network;
 
 namespace ElroLin
 {
@@ -195,6 +191,58 @@ namespace ElroLin
             FormClosed += new FormClosedEventHandler(this.Form1_FormClosed);
             ComboBoxLoad();
             
+        }
+
+        /// <summary>
+        /// Fills the port and baud lists and shows the configured values.
+        /// </summary>
+        private void ComboBoxLoad()
+        {
+            var ports = System.IO.Ports.SerialPort.GetPortNames();
+            var rates = new object[] { "2400", "4800", "9600", "19200", "38400", "57600", "115200" };
+            foreach (var cb in new[] { cb_dws_com, cb_dws_weightcom, cb_plc_comname, cb_plc_weight_comname })
+            {
+                cb.Items.AddRange(ports);
+            }
+            foreach (var cb in new[] { cb_dws_baud, cb_dws_weight_baud, cb_plc_comrate, cb_plc_weight_comrate })
+            {
+                cb.Items.AddRange(rates);
+            }
+            cb_tcpMode.Items.AddRange(new object[] { "TcpServer", "TcpClient" });
+            cb_dws_tcpmode.Items.AddRange(new object[] { "-1", "TcpServer", "Mix" });
+            cb_dws_com.Text = EditConfig.DwsPortName;
+            cb_dws_baud.Text = EditConfig.DwsPortRate.ToString();
+            cb_dws_weightcom.Text = EditConfig.DwsWeightPortName;
+            cb_dws_weight_baud.Text = EditConfig.DwsWeightPortRate.ToString();
+            cb_plc_comname.Text = EditConfig.plc_com_name;
+            cb_plc_comrate.Text = EditConfig.plc_com_rate;
+            cb_plc_weight_comname.Text = EditConfig.plc_weight_com_name;
+            cb_plc_weight_comrate.Text = EditConfig.plc_weight_com_rate;
+            cb_tcpMode.Text = EditConfig.TcpMode;
+            cb_dws_tcpmode.Text = EditConfig.DwsTcpMode;
+            cb_camera_read_code_mode.Text = EditConfig.camera_read_code_mode;
+            cb_vol_device_type.Text = EditConfig.vol_dev_type.ToString();
+            cb_sendWithPackageData.Text = EditConfig.sendWithPackageData.ToString();
+            txt_dws_tcpport.Text = EditConfig.DwsControllerTcpPort.ToString();
+            txt_dws_time_ip.Text = EditConfig.DwsIp;
+            txt_deplytime.Text = EditConfig.deplytime.ToString();
+            txt_diff_time.Text = EditConfig.diff_time.ToString();
+            txt_wait_time.Text = EditConfig.send_wait_time.ToString();
+            txt_min_wait_time.Text = EditConfig.min_wait_time.ToString();
+            cb_sendwith8885.Checked = EditConfig.sendwith8885;
+            cb_saveimg.Checked = EditConfig.IsSaveImg;
+        }
+
+        /// <summary>
+        /// Stops the swing wheel and saves the settings.
+        /// </summary>
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (BaiBiPlcHelper._plcCommunicationChannel != null)
+            {
+                BaiBiPlcHelper.SendEndCmd();
+            }
+            ConfigAspects.Save(typeof(EditConfig));
         }
 
         private void button1_Click(object sender, EventArgs e)

@@ -1,13 +1,7 @@
 using BizEntity;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using NorrarelAutomation.Common;
-using NorrarelAutomation.CVImage.Model;
-using Global;
-using NorrarelCommonWCF;
 using ElroLin.Channels;
-using ElroLin.Models;
-using ElroLin.Protocols;
 
 namespace ElroLin
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PostSharp.Aspects;
 using PostSharp.Reflection;
 using PostSharp.Serialization;
-using NorrarelAutomation.Common;
 
 namespace ElroLin.Aspects
 {

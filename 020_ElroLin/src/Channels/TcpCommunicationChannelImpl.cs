@@ -37,5 +37,60 @@ namespace ElroLin.Channels
         /// Callback run when the client connection closes.
         /// </summary>
         private Action closedHandler;
+
+        private readonly int _port;
+        private string _title = "PLC-TCP";
+
+        public TcpCommunicationChannelImpl(int port)
+        {
+            _port = port;
+        }
+
+        public string Title { get => _title; set => _title = value; }
+        public Action<byte[], int, ICommunicationChannel> ReceiveData { get => dataReceivedHandler; set => dataReceivedHandler = value; }
+        public Action OnDisconnect { get => closedHandler; set => closedHandler = value; }
+
+        /// <summary>
+        /// Listens on the port; the client that connects is the peer, what it sends goes to
+        /// ReceiveData.
+        /// </summary>
+        public void Init(object config = null)
+        {
+            _tcpServerHelper = new TcpSocketServerHelper
+            {
+                logSign = _title,
+                OnSocketConnect = socket =>
+                {
+                    clientSocket = socket;
+                    remoteClientName = socket.RemoteEndPoint.ToString();
+                    Logger.Info($"{_title} client {remoteClientName} connected");
+                },
+                OnDataReceive = (buffer, count) => dataReceivedHandler?.Invoke(buffer, count, this),
+                OnSocketClose = () =>
+                {
+                    clientSocket = null;
+                    closedHandler?.Invoke();
+                }
+            };
+            _tcpServerHelper.Start(_port);
+        }
+
+        public bool SendBuffers(byte[] buildFunc)
+        {
+            try
+            {
+                return clientSocket != null && clientSocket.Send(buildFunc) == buildFunc.Length;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex, $"{_title} {remoteClientName}");
+                return false;
+            }
+        }
+
+        public bool HasClient()
+        {
+            return clientSocket != null && clientSocket.Connected;
+        }
     }
 }

@@ -10,5 +10,8 @@ namespace ElroLin.Configs
     public class BaiMingDanConfig
     {
         private BaiMingDanFreshTime baiMingDanFreshTime;
+
+        [XmlElement(ElementName = "BaiMingDanFreshTime")]
+        public BaiMingDanFreshTime BaiMingDanFreshTime { get => baiMingDanFreshTime; set => baiMingDanFreshTime = value; }
     }
 }

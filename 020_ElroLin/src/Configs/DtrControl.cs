@@ -14,5 +14,16 @@ namespace ElroLin.Configs
         private int value;
         private int defaultValue;
         private string description;
+
+        [XmlElement(ElementName = "Name")]
+        public string Name { get => name; set => name = value; }
+        [XmlElement(ElementName = "Type")]
+        public int Type { get => type; set => type = value; }
+        [XmlElement(ElementName = "Value")]
+        public int Value { get => value; set => this.value = value; }
+        [XmlElement(ElementName = "DefaultValue")]
+        public int DefaultValue { get => defaultValue; set => defaultValue = value; }
+        [XmlElement(ElementName = "Description")]
+        public string Description { get => description; set => description = value; }
     }
 }

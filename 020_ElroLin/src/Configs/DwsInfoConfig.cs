@@ -11,5 +11,10 @@ namespace ElroLin.Configs
     {
         private DwsSpeed dwsSpeed;
         private VolumeCameraModel volumeCameraModel;
+
+        [XmlElement(ElementName = "DwsSpeed")]
+        public DwsSpeed DwsSpeed { get => dwsSpeed; set => dwsSpeed = value; }
+        [XmlElement(ElementName = "VolumeCameraModel")]
+        public VolumeCameraModel VolumeCameraModel { get => volumeCameraModel; set => volumeCameraModel = value; }
     }
 }

@@ -1,4 +1,3 @@
-using Config;
 
 namespace ElroLin.Configs
 {

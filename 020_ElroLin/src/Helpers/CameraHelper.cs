@@ -7,17 +7,11 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using NLog;
 using ElroLin.Vo;
-using NORRAREL.Automation.AcceptData;
 using System.Net.Sockets;
 using BizEntity;
-using Global;
-using ElroLin.Websocket;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using ElroLin.Database;
 using NorrarelVolCamera;
 using MvVolmeasure;
 using MvVolmeasure.NET;
-using ElroLin1.Common;
 
 namespace ElroLin.Helpers
 {

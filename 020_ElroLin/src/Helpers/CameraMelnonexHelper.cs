@@ -1,18 +1,10 @@
 using System;
 using System.Collections.Generic;
 using BizEntity;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NLog;
-using ElroLin.Properties;
-using NORRAREL.Automation.AcceptData;
 using ElroLin.Vo;
-using ElroLin1.Aspects;
-using ElroLin1.Attributes;
 using WebSocket = WebSocketSharp.WebSocket;
-using ElroLin.Devices;
 using ElroLin.Helpers;
-using ElroLin.Websocket;
-using ElroLin1.Common;
 using System.Security.Cryptography;
 using System.Drawing.Imaging;
 using MvCodeReaderSDKNet;

@@ -3,14 +3,8 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Management;
 using System.Threading;
-using NORRAREL.Automation.AcceptData;
-using NORRAREL.DataSend;
-using ElroLin.Bll.Helpers;
-using ElroLin.Controllers;
-using ElroLin.Utils;
 using ElroLin.Vo;
 using ElroLin.Vo.Parameters;
-using ElroLin.NorrarelDataHelper;
 
 
 namespace ElroLin.Helpers

@@ -1,5 +1,4 @@
 using MvCodeReaderSDKNet;
-using NORRAREL.Automation.AcceptData;
 using ElroLin.Vo;
 
 namespace ElroLin.Helpers

@@ -2,17 +2,12 @@ using BizEntity;
 using System;
 using System.Collections.Generic;
 using NLog;
-using NORRAREL.Automation.AcceptData;
 using ElroLin.Vo;
 using ElroLin.Proto;
-using ElroLin.Database;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Security.AccessControl;
 using System.Net.Sockets;
-using ElroLin.Sitemaps;
-using ElroLin.Devices;
-using ElroLin.Websocket;
 using common;
 
 namespace ElroLin.Helpers

@@ -1,13 +1,6 @@
-using FluentScheduler;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using PluginNorrarel;
 using System.Management;
 using System.Net.NetworkInformation;
-using ElroLin.Bll;
-using ElroLin.Bll.Helpers;
-using ElroLin.Global;
 using ElroLin.Vo;
-using ElroLin.NorrarelDataHelper;
 
 namespace ElroLin.Helpers
 {

@@ -4,10 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using BizEntity;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using NLog;
-using ElroLin.Properties;
-using NORRAREL.Automation.AcceptData;
 using ElroLin.Vo;
 
 

@@ -1,17 +1,11 @@
 using MvStereoAppSDKNet;
-using MvStereoAppSDKNet.MVSDKnet;
 using NLog;
 using System;
 using System.Collections.Concurrent;
 using System.Drawing.Imaging;
 using System.Threading;
-using NORRAREL.Automation.AcceptData;
-using ElroLin.Bll.Helpers;
-using ElroLin.Controllers;
-using ElroLin.Utils;
 using ElroLin.Vo;
 using ElroLin.Vo.Parameters;
-using ElroLin.NorrarelDataHelper;
 
 namespace ElroLin.Helpers
 {

@@ -1,15 +1,6 @@
-using PluginNorrarel;
-using SerialPortHelper;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
-using ElroLin.Bll.Config;
-using ElroLin.Bll.Enums;
-using ElroLin.Bll.Helpers;
-using ElroLin.Models;
-using ElroLin.Util;
-using ElroLin.Utils;
 using ElroLin.Vo;
-using ElroLin.NorrarelDataHelper;
 
 namespace ElroLin.Helpers
 {

@@ -2,7 +2,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using BizEntity;
 using NLog;
-using NORRAREL.Automation.AcceptData;
 
 namespace ElroLin.Helpers
 {

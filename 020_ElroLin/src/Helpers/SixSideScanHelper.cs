@@ -1,21 +1,12 @@
 using System.Collections.Generic;
 using BizEntity;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using MvCodeReaderSDKNet;
 using NLog;
-using ElroLin.Properties;
-using NORRAREL.Automation.AcceptData;
 using ElroLin.Vo;
-using ElroLin1.Aspects;
-using ElroLin1.Attributes;
 using ElroLin.Proto;
 using System.Drawing.Imaging;
-using ElroLin.Database;
-using ElroLin.Websocket;
 using ElroLin.Helpers;
 using Microsoft.Win32;
-using ElroLin.Sitemaps;
-using ElroLin.Devices;
 
 namespace ElroLin.Helpers
 {

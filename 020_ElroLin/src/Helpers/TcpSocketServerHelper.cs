@@ -1,12 +1,11 @@
+using System.Net;
+using System.Threading;
 using System;
 using System.Net.Sockets;
 using BizEntity;
-using Global;
 using NLog;
-using ElroLin.Database;
 using ElroLin.Vo;
 using ElroLin.Proto;
-using ElroLin.Sitemaps;
 
 namespace ElroLin.Helpers
 {
@@ -30,5 +29,40 @@ namespace ElroLin.Helpers
         public Action<Socket> OnSocketConnect;
 
         public string logSign { get; set; }
+
+        public Action OnSocketClose;
+
+        /// <summary>
+        /// Listens on the port on a background thread and serves one client at a time.
+        /// </summary>
+        public void Start(int port)
+        {
+            cvServerSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            cvServerSocket.Bind(new IPEndPoint(IPAddress.Any, port));
+            cvServerSocket.Listen(1);
+            new Thread(() =>
+            {
+                var buffer = new byte[CommonData._buffer_len];
+                while (true)
+                {
+                    clientSocket = cvServerSocket.Accept();
+                    OnSocketConnect?.Invoke(clientSocket);
+                    try
+                    {
+                        int count;
+                        while ((count = clientSocket.Receive(buffer)) > 0)
+                        {
+                            OnDataReceive?.Invoke(buffer, count);
+                        }
+                    }
+                    catch (SocketException ex)
+                    {
+                        logger.Error(ex, logSign);
+                    }
+                    clientSocket.Close();
+                    OnSocketClose?.Invoke();
+                }
+            }) { IsBackground = true }.Start();
+        }
     }
 }

@@ -1,6 +1,4 @@
-using ElroLin.Controllers;
 using ElroLin.Vo;
-using ElroLin.NorrarelDataHelper;
 
 namespace ElroLin.Helpers
 {

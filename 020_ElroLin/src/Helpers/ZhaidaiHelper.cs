@@ -1,12 +1,5 @@
-using NORRAREL.Automation.AcceptData;
-using NORRAREL.DataSend;
-using ElroLin.Bll.Helpers;
-using ElroLin.Controllers;
-using ElroLin.Dto;
-using ElroLin.Models;
 using ElroLin.Vo;
 using ElroLin.Vo.Parameters;
-using ElroLin.NorrarelDataHelper;
 
 namespace ElroLin.Helpers
 {

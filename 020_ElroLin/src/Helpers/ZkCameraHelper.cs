@@ -1,14 +1,7 @@
-using MvCodeReaderSDK.Net.MVSDKDotnetWarp;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
-using NORRAREL.Automation.AcceptData;
-using ElroLin.Bll.Helpers;
-using ElroLin.Controllers;
-using ElroLin.Models;
-using ElroLin.Utils;
 using ElroLin.Vo;
 using ElroLin.Vo.Parameters;
-using ElroLin.NorrarelDataHelper;
 
 namespace ElroLin.Helpers
 {

@@ -14,5 +14,14 @@ namespace ElroLin.LayoutRender
         private PerformanceCounter cpuCounter;
         private PerformanceCounter ramCounter;
 
+        protected override void Append(System.Text.StringBuilder builder, LogEventInfo logEvent)
+        {
+            if (cpuCounter == null)
+            {
+                cpuCounter = new PerformanceCounter("Processor", "% Processor Time", "_Total");
+                ramCounter = new PerformanceCounter("Memory", "Available MBytes");
+            }
+            builder.Append($"CPU:{cpuCounter.NextValue():F1}% RAM:{ramCounter.NextValue()}MB");
+        }
     }
 }

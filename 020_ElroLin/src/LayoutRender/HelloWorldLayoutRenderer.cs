@@ -14,5 +14,10 @@ namespace ElroLin.LayoutRender
         private string _text;
         private string text;
         private bool useLogLevel;
+
+        protected override void Append(System.Text.StringBuilder builder, LogEventInfo logEvent)
+        {
+            builder.Append(useLogLevel ? logEvent.Level.ToString() : text ?? _text ?? "hello world!");
+        }
     }
 }

@@ -11,5 +11,10 @@ namespace ElroLin.LayoutRender
         /// Static, so one count is shared by every instance of the renderer.
         /// </summary>
         private static int linecount = 0;
+
+        protected override void Append(System.Text.StringBuilder builder, LogEventInfo logEvent)
+        {
+            builder.Append(System.Threading.Interlocked.Increment(ref linecount));
+        }
     }
 }

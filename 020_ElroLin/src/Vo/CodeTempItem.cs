@@ -11,5 +11,10 @@ namespace ElroLin.Vo
         private DateTime? _createTime;
         private string _mac;
         private bool? _isSecurityCode;
+
+        public bool Equals(CodeTempItem other)
+        {
+            return other != null && _value == other._value;
+        }
     }
 }

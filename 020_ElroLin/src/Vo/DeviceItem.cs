@@ -1,6 +1,5 @@
 using System;
 using MvCodeReaderSDKNet;
-using ElroLin.Websocket;
 
 namespace ElroLin.Vo
 {

@@ -1,5 +1,4 @@
 using MvCodeReaderSDKNet;
-using ElroLin.Websocket;
 
 namespace ElroLin.Vo
 {

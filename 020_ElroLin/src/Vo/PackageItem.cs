@@ -1,11 +1,7 @@
-using PluginNorrarel;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Linq;
-using NORRAREL.Automation.AcceptData;
-using NORRAREL.DataSend;
-using ElroLin.Controllers;
 
 namespace ElroLin.Vo
 {
@@ -126,6 +122,6 @@ namespace ElroLin.Vo
         /// Joins VMS weights, code, SizeX, the global last weight, VMS code and volume with "-".
         /// Throws if _vmsWeights or _checkResult is null, so both must be set before reading this.
         /// </summary>
-        public string StrCode => string.Join("|", this._vmsWeights) + "-" + this._code + "-" + this._checkResult.SizeX + "-" + InternalGlobal.LastWeight + "-" + this._vmsCode + "-" + this._checkResult.Volume;
+        public string StrCode => string.Join("|", this._vmsWeights) + "-" + this._code + "-" + this._checkResult.SizeX + "-" + ElroLin.Helpers.CommonData.LastWeight + "-" + this._vmsCode + "-" + this._checkResult.Volume;
     }
 }

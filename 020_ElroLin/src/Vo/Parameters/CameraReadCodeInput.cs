@@ -1,12 +1,5 @@
-using MvCodeReaderSDK.Net.MVSDKDotnetWarp;
 using System.Drawing.Imaging;
-using NORRAREL.Automation.AcceptData;
-using ElroLin.Bll.Helpers;
-using ElroLin.Controllers;
-using ElroLin.Models;
-using ElroLin.Utils;
 using ElroLin.Vo;
-using ElroLin.NorrarelDataHelper;
 
 namespace ElroLin.Vo.Parameters
 {

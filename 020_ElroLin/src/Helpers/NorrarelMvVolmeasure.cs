@@ -1,0 +1,9 @@
+namespace NorrarelVolCamera
+{
+    /// <summary>
+    /// Own wrapper of the volume camera SDK. Only created so far.
+    /// </summary>
+    public class NorrarelMvVolmeasure
+    {
+    }
+}
