@@ -144,8 +144,8 @@ namespace Sense.UHF
             if (gpio_thread != null)
             {
                 gpio_thread.Abort();
-                // Busy-waits in 100 ms steps until the abort completes.
-                while (gpio_thread.ThreadState != ThreadState.Aborted)
+                // Busy-waits in 100 ms steps until the aborted thread has ended.
+                while ((gpio_thread.ThreadState & (ThreadState.Aborted | ThreadState.Stopped)) == 0)
                 {
                     Thread.Sleep(100);
                 }
