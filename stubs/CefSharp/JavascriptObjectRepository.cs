@@ -1,0 +1,74 @@
+// Stand-in for CefSharp's JavascriptObjectRepository: the .NET objects bound into the page under a
+// name (window.<name> in JavaScript). Invoke plays the page calling a method of a bound object.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace CefSharp
+{
+    public class JavascriptObjectRepository
+    {
+        private readonly Dictionary<string, object> objects = new Dictionary<string, object>();
+
+        public void Register(string name, object objectToBind, bool isAsync = false)
+        {
+            lock (objects)
+            {
+                if (objects.ContainsKey(name))
+                {
+                    throw new ArgumentException("Object already bound with name: " + name, nameof(name));
+                }
+                objects.Add(name, objectToBind);
+            }
+        }
+
+        public bool UnRegister(string name)
+        {
+            lock (objects)
+            {
+                return objects.Remove(name);
+            }
+        }
+
+        public bool IsBound(string name)
+        {
+            lock (objects)
+            {
+                return objects.ContainsKey(name);
+            }
+        }
+
+        /// <summary>
+        /// Calls a public method of the object bound under objectName, as page script does; arguments
+        /// are converted to the parameter types where they are convertible (JavaScript numbers, strings).
+        /// </summary>
+        public object Invoke(string objectName, string methodName, params object[] args)
+        {
+            object target;
+            lock (objects)
+            {
+                if (!objects.TryGetValue(objectName, out target))
+                {
+                    throw new InvalidOperationException("No object bound with name: " + objectName);
+                }
+            }
+            MethodInfo method = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
+            if (method == null)
+            {
+                throw new MissingMethodException(target.GetType().FullName, methodName);
+            }
+            ParameterInfo[] parameters = method.GetParameters();
+            object[] converted = new object[args.Length];
+            for (int i = 0; i < args.Length; i++)
+            {
+                Type type = parameters[i].ParameterType;
+                converted[i] = args[i] == null || type.IsInstanceOfType(args[i]) || !(args[i] is IConvertible)
+                    ? args[i]
+                    : Convert.ChangeType(args[i], type);
+            }
+            return method.Invoke(target, converted);
+        }
+    }
+}
