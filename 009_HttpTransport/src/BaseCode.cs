@@ -1,0 +1,6 @@
+namespace HttpTransport
+{
+    public class BaseCode
+    {
+    }
+}

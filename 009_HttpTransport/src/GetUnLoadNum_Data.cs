@@ -1,0 +1,7 @@
+namespace HttpTransport
+{
+    public class GetUnLoadNum_Data
+    {
+        public string number;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace HttpTransport
+{
+    public class ioTypes_Data
+    {
+        public string queryNo;
+        public List<ioType_Item> busiDataArray;
+    }
+}
