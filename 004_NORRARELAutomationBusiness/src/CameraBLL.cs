@@ -12,7 +12,6 @@ using HttpTransport;
 using NORRAREL.Automation.Model.HttpModel;
 using NORRAREL.Automation.Model;
 using System.Xml;
-using common.Extensions;
 
 
 

@@ -1,0 +1,8 @@
+// Stand-in for the Dahua SDK wrapper's video-widget (OSD) configuration structures (see NETClient).
+namespace RenreTro
+{
+    public struct NET_AV_CFG_VideoWidgetSensorInfo_Description
+    {
+        public int nStructSize;
+    }
+}
