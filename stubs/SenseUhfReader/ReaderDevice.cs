@@ -13,7 +13,7 @@ using System.Threading;
 
 namespace SenseUhfReader
 {
-    class ReaderDevice
+    public class ReaderDevice
     {
         public const int ModelCode = 3;
         private readonly TagField field;
@@ -22,6 +22,8 @@ namespace SenseUhfReader
         private int power = 30;
         private string lastReport = "";
         private Timer keepAlive;
+        private readonly List<TcpListener> listeners = new List<TcpListener>();
+        private static readonly List<TcpClient> clients = new List<TcpClient>();
 
         public ReaderDevice(TagField field, int scanMs)
         {
@@ -31,28 +33,48 @@ namespace SenseUhfReader
 
         public void Start(IPAddress address)
         {
-            Listen(new TcpListener(address, 8090), ServeCommands);
-            Listen(new TcpListener(address, 8091), ServeGpio);
+            listeners.Add(Listen(new TcpListener(address, 8090), ServeCommands));
+            listeners.Add(Listen(new TcpListener(address, 8091), ServeGpio));
             keepAlive = new Timer(_ => SendGpio(0, 0), null, 1000, 1000);
         }
 
-        public static void Listen(TcpListener listener, Action<NetworkStream> serve)
+        /// <summary>
+        /// Stops listening and drops the driver's connections.
+        /// </summary>
+        public void Stop()
         {
+            keepAlive.Dispose();
+            listeners.ForEach(l => l.Stop());
+            lock (clients)
+                clients.ForEach(c => c.Close());
+        }
+
+        public static TcpListener Listen(TcpListener listener, Action<NetworkStream> serve)
+        {
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             new Thread(() =>
             {
                 while (true)
                 {
-                    var client = listener.AcceptTcpClient();
+                    TcpClient client;
+                    try { client = listener.AcceptTcpClient(); }
+                    catch (SocketException) { return; }
+                    catch (ObjectDisposedException) { return; }
+                    lock (clients)
+                        clients.Add(client);
                     new Thread(() =>
                     {
                         try { serve(client.GetStream()); }
                         catch (IOException) { }
                         catch (ObjectDisposedException) { }
                         client.Close();
+                        lock (clients)
+                            clients.Remove(client);
                     }) { IsBackground = true }.Start();
                 }
             }) { IsBackground = true }.Start();
+            return listener;
         }
 
         private static bool ReadExact(Stream s, byte[] buf, int offset, int count)

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace SenseUhfReader
 {
-    class TagField
+    public class TagField
     {
         private readonly string file;
         private readonly TimeSpan dwell;
