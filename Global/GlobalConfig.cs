@@ -26,6 +26,11 @@ namespace Global
             PortName = Setting("WeighPortName", ""),
             BaudRate = int.Parse(Setting("WeighBaudRate", "9600"))
         };
+        /// <summary>
+        /// 海康小机（线体控制器）地址
+        /// </summary>
+        public static string HKSocketIP = Setting("HKSocketIP", "127.0.0.1");
+        public static int HKSocketPort = int.Parse(Setting("HKSocketPort", "18088"));
         public static LoginInfo LoginInfoData = new LoginInfo
         {
             userCode = Setting("UserCode", ""),

@@ -1,15 +1,15 @@
 using System;
-using System.Configuration;
 using System.Net.Sockets;
 using System.Text;
 using BizEntity;
 using common;
+using Global;
 using Newtonsoft.Json;
 
 namespace MyTcpSocket
 {
     /// <summary>
-    /// 与海康小机（线体控制器）的 TCP 连接。地址取程序配置 HKSocketIP / HKSocketPort，
+    /// 与海康小机（线体控制器）的 TCP 连接。地址取 GlobalConfig.HKSocketIP / HKSocketPort，
     /// 每条消息为一行 JSON：{"DataType":"LatticeNoOK","Data":"单号|格口"}
     /// </summary>
     public class HKSocket
@@ -41,7 +41,7 @@ namespace MyTcpSocket
                         if (client == null || !client.Connected)
                         {
                             client?.Close();
-                            client = new TcpClient(ConfigurationManager.AppSettings["HKSocketIP"] ?? "127.0.0.1", int.Parse(ConfigurationManager.AppSettings["HKSocketPort"] ?? "9000"));
+                            client = new TcpClient(GlobalConfig.HKSocketIP, GlobalConfig.HKSocketPort);
                         }
                         var bytes = Encoding.UTF8.GetBytes(line);
                         client.GetStream().Write(bytes, 0, bytes.Length);

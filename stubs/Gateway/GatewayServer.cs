@@ -1,0 +1,159 @@
+// Replacement for the company's business gateway (HTTP, JSON POST to /<interface>). It serves the calls of
+// 021's Form1 and computes every answer from its data file: code type rules (regex -> type), waybills
+// (chute, floor, DA_TOU_BI, destination), intercepted codes with their message, receive types, car signs,
+// vehicles and next stations. Uploads are kept in Uploads and logged.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Gateway
+{
+    public class GatewayServer
+    {
+        private readonly JObject data;
+        private HttpListener listener;
+
+        /// <summary>
+        /// Every request received: interface name and body.
+        /// </summary>
+        public List<KeyValuePair<string, JObject>> Requests { get; } = new List<KeyValuePair<string, JObject>>();
+
+        public GatewayServer(string dataFile)
+        {
+            data = JObject.Parse(File.ReadAllText(dataFile));
+        }
+
+        public void Start(int port)
+        {
+            listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            listener.BeginGetContext(OnContext, null);
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void OnContext(IAsyncResult ar)
+        {
+            HttpListenerContext ctx;
+            try
+            {
+                ctx = listener.EndGetContext(ar);
+                listener.BeginGetContext(OnContext, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            string path = ctx.Request.Url.AbsolutePath.Trim('/');
+            string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            string answer;
+            try
+            {
+                var request = string.IsNullOrEmpty(body) ? new JObject() : JObject.Parse(body);
+                lock (Requests)
+                {
+                    Requests.Add(new KeyValuePair<string, JObject>(path, request));
+                }
+                answer = JsonConvert.SerializeObject(Answer(path, request));
+            }
+            catch (Exception ex)
+            {
+                answer = JsonConvert.SerializeObject(Fail(ex.Message));
+            }
+            Console.WriteLine(path + " " + body + " -> " + answer);
+            var bytes = Encoding.UTF8.GetBytes(answer);
+            ctx.Response.ContentType = "application/json; charset=utf-8";
+            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            ctx.Response.Close();
+        }
+
+        private object Answer(string path, JObject request)
+        {
+            string value = (string)request.SelectToken("body.queryValue") ?? "";
+            switch (path)
+            {
+                case "CheckCodesAndType":
+                    return CodeType((string)request["codes"]?.First ?? "");
+                case "DwsSortQueryNew":
+                case "DwsSortQuery":
+                    return Sort((string)request.SelectToken("body.wayBillNo") ?? "");
+                case "CheckWanted":
+                    string code = (string)request.SelectToken("body.waybillNo") ?? "";
+                    string msg = (string)data["intercepted"]?[code];
+                    return Ok(msg ?? "", new JObject { { "isWanted", msg != null } });
+                case "CheckioTypes":
+                    var items = ((JObject)data["ioTypes"]).Properties().Select(p => new JObject { { "key", p.Name }, { "value", p.Value } });
+                    return Ok("", new JObject { { "queryNo", "6000" }, { "busiDataArray", new JArray(items) } });
+                case "CheckCode":
+                    string orgName = (string)data["nextOrgs"]?[value];
+                    return orgName == null ? Fail("条码不存在：" + value) : Ok("", new JObject { { "queryNoType", "CODE0010" }, { "queryNo", value }, { "nextOrgCodeName", orgName } });
+                case "GetUnLoadNum":
+                    return Ok("", new JObject { { "number", (string)data["carSigns"]?[value]?["number"] ?? "0" } });
+                case "NewGetCQInfoByCode":
+                    var car = data["carSigns"]?[value];
+                    return car == null ? Fail("车签不存在：" + value) : Ok("", new JObject { { "CarNumber", car["carNumber"] } });
+                case "GetCqNoByCpNo":
+                    return Ok("", new JObject { { "extend1", data["vehicles"]?[value] } });
+                case "AbnormalMovingPartDataUpload":
+                case "NewGetOff":
+                case "OsdUpload":
+                case "ExceptionHandingTimeUpload":
+                    return Ok("上传成功", null);
+                default:
+                    return Fail("未知接口：" + path);
+            }
+        }
+
+        private object CodeType(string code)
+        {
+            foreach (var rule in (JArray)data["codeTypes"])
+            {
+                if (Regex.IsMatch(code, (string)rule["pattern"]))
+                {
+                    return new { ResultCode = "200", Type = (string)rule["type"], Info = code };
+                }
+            }
+            return new { ResultCode = "201", Type = "", Info = "条码类型未知，" };
+        }
+
+        private object Sort(string waybill)
+        {
+            string extend1 = (string)data["extend1"];
+            string intercepted = (string)data["intercepted"]?[waybill];
+            if (intercepted != null)
+            {
+                return Ok(intercepted, new JObject { { "WAYBILL_NO", waybill }, { "LATTICE_NO", "" }, { "DA_TOU_BI", "-1" }, { "EXTEND1", extend1 } });
+            }
+            var bill = data["waybills"]?[waybill];
+            if (bill == null)
+            {
+                return Ok("无格口", new JObject { { "WAYBILL_NO", waybill }, { "LATTICE_NO", "" }, { "DA_TOU_BI", "" }, { "EXTEND1", extend1 } });
+            }
+            return Ok("成功", new JObject
+            {
+                { "WAYBILL_NO", waybill }, { "LATTICE_NO", bill["chute"] }, { "SOUND_FLOOR_NO", bill["floor"] },
+                { "DA_TOU_BI", bill["daTouBi"] }, { "DEST_ORG", bill["destOrg"] }, { "EXTEND1", extend1 }
+            });
+        }
+
+        private static object Ok(string message, JObject result)
+        {
+            return new { isSuccess = true, respcode = "200", respMessage = message, data = result };
+        }
+
+        private static object Fail(string message)
+        {
+            return new { isSuccess = false, respcode = "500", respMessage = message, data = (object)null };
+        }
+    }
+}

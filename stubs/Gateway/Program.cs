@@ -1,0 +1,21 @@
+// Start of the business-gateway replacement (see GatewayServer): listens on 127.0.0.1 at the port set in
+// App.config and computes its answers from the data file set there.
+using System;
+using System.Configuration;
+using System.IO;
+using System.Threading;
+
+namespace Gateway
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            string port = ConfigurationManager.AppSettings["Port"] ?? "18087";
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DataFile"] ?? "gateway.json");
+            new GatewayServer(file).Start(int.Parse(port));
+            Console.WriteLine("Gateway on http://127.0.0.1:" + port + "/ with " + file);
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
+}
