@@ -6,6 +6,7 @@ namespace HttpTransport
     public struct LoginData_Return
     {
         public string userCode;
+        public string userName;
         public string employeeName;
         public string orgCode;
         public string orgName;

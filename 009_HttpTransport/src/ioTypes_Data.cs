@@ -5,6 +5,6 @@ namespace HttpTransport
     public class ioTypes_Data
     {
         public string queryNo;
-        public List<ioType_Item> busiDataArray;
+        public List<IoTypesArrayData> busiDataArray;
     }
 }

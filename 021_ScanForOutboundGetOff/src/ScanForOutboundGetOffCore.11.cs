@@ -7,7 +7,6 @@ using common.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PostSharp.Patterns.Diagnostics;
-using PostSharp.Patterns.Model;
 using SerialPortHelper;
 using System;
 using System.Linq;
@@ -21,7 +20,6 @@ using System.Media;
 using BizEntity;
 using NORRAREL.Automation.Model.BusinessModel;
 using HttpTransport.R02TZService;
-using BizEntity.Interceptor;
 using MyWebSocket;
 using NorrarelControl;
 

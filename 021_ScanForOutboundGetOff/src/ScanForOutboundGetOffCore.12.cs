@@ -21,7 +21,6 @@ using NORRAREL.Automation.Business;
 using NORRAREL.Automation.Model.BusinessModel;
 using NORRAREL.Automation.Model.HttpModel;
 using NORRAREL.Automation.Model;
-using NORRAREL.Automation.Model.WhiteList;
 using NorrarelWebViewFramework;
 using NorrarelControl;
 using System.Net.Http.Headers;

@@ -1,26 +1,18 @@
 using common;
 using Global;
 using HttpTransport;
-using ScanForOutbound_GetOff.CoreResponseData;
 using System;
 using System.Threading;
 using NORRAREL.Automation.Model.HttpModel;
 using NorrarelWebViewFramework;
 
-using NORRAREL.Automation.AcceptData.PdaInterface;
 using BizEntity;
 using System.Windows.Forms;
-using NORRAREL.Automation.Model.SysModel;
 using SerialPortHelper;
 using System.Net.Sockets;
 using MyTcpSocket;
 using Newtonsoft.Json;
-using common.Model;
-using Camera.IPCamera;
-using HttpTransport.Http;
 using System.Runtime.InteropServices;
-using NORRAREL.Automation.Model.HttpModel.Response;
-using common.Entity.common_Upload_Queue;
 using System.Net.Http;
 using NORRAREL.Automation.Model;
 using NORRAREL.Automation.AcceptData;

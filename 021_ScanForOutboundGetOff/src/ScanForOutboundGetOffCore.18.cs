@@ -3,10 +3,8 @@ using Camera;
 using CefSharp;
 using CloneExtensions;
 using common;
-using CommonUserControl;
 using Global;
 using HttpTransport;
-using HttpTransport.DataService;
 using HttpTransport.R02TZService;
 using log4net;
 using MyTcpSocket;
@@ -14,10 +12,6 @@ using MyWebSocket;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PostSharp.Patterns.Diagnostics;
-using ScanForOutbound_GetOff.Config;
-using ScanForOutbound_GetOff.Manual;
-using ScanForOutbound_GetOff.Operation;
-using ScanForOutbound_GetOff.Utils;
 using ScanForOutbound_GetOff.Vo;
 using SerialPortHelper;
 using System;
@@ -35,7 +29,6 @@ using NORRAREL.Automation.AcceptData;
 using NORRAREL.Automation.Business;
 using NORRAREL.Automation.DAL;
 using NORRAREL.Automation.Task.Vo;
-using StringUtil = HttpTransport.StringUtil;
 
 namespace ScanForOutbound_GetOff
 {

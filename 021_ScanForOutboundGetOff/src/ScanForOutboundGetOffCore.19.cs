@@ -10,15 +10,11 @@ using NORRAREL.Automation.Model.BusinessModel;
 using NORRAREL.Automation.DAL;
 using common;
 using common.Models;
-using common.tcp;
-using common.websocket;
 using Global;
 using HttpTransport;
 using BizEntity;
 using MyTcpSocket;
 using Newtonsoft.Json.Linq;
-using HttpTransport.interfaces;
-using NORRAREL.Automation.Model.Http;
 using Newtonsoft.Json;
 using log4net;
 

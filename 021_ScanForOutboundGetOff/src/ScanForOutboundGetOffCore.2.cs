@@ -1,69 +1,22 @@
 using BizEntity;
-using BizEntity.BasicInfo;
-using BizEntity.PacketArea;
-using BizEntity.UserMessage;
-using BizEntity.VehicleSchedule;
-using BizEntity.VehicleService;
 using CefSharp;
 using CloneExtensions;
-using Common.Common;
-using Common.Models;
 using common;
-using common.ImageLoader;
-using common.PrintLabel;
-using common.PrintLabel.JiBa;
-using common.Vos;
-using CommonUserControl.js;
-using CommonUserControl.RecvCarVoiceHelper;
-using CommonUserControl.UserControlEx;
-using CommonUserControl.UserControlEx.CameraEx;
-using CommonUserControl.UserControlEx.CommonEx;
-using CommonUserControl.Views;
-using DataSynchronization;
-using DataSynchronization.Base;
-using DataSynchronization.ExpressCompany;
-using DataSynchronization.ExpressCompany.YunDa;
-using DataSynchronization.ExpressCompany.ZhongTong;
-using DataSynchronization.ExpressCompany.ZhongtongInfoUpload;
-using DataSynchronization.Vos.Upload;
-using DataSynchronization.Vos.Upload.ZhongtongInfoUpload;
 using Global;
 using HttpTransport;
-using Kingnode.MobileDevice;
-using Kingnode.MobileDevice.Jrt;
-using LibEasyIDAdapter;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using PhoneRecvAndSend;
-using Print;
-using ScanForInBound_Sign.Comm;
-using Sunny.UI;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using NORRAREL.Automation.AcceptData;
 using NORRAREL.Automation.Business;
-using ImageHelper = common.ImageSimpleHelper;
 using System.Drawing.Printing;
-using NORRAREL.Automation.AcceptData.Base;
-using Util;
 using System.Web;
-using ScanForInBound_Sign.WebView;
-using PostSharp.Patterns.Threading;
 using NorrarelWebViewFramework;
-using HttpApiDemos.Comm;
 using System.Net.Http;
-using CommonUserControl.UserControlEx.CoreStatisticsEx;
-using BizEntity.PubMessage;
 using log4net;
-using CommonUserControl.UserControlEx.VersionEx;
-using ScanForOutbound_GetOff.Comm;
-using CommonUserControl.FloatingSpace.DataSynchronization;
-using PostSharp.Patterns.Contracts;
-using NORRAREL.Automation.Business.VehicleServiceImpl;
 using System.Web.UI;
-using HttpTransport.Vos;
-using NORRAREL.Services.Service;
 
 namespace ScanForOutbound_GetOff
 {
@@ -326,7 +279,7 @@ namespace ScanForOutbound_GetOff
             SetRecvType?.ExecuteAsync(value);
         }
 
-        private void SetRecvTypesValue(List<ioTypes_Array_Data> items , string defaultValue)
+        private void SetRecvTypesValue(List<IoTypesArrayData> items , string defaultValue)
         {
             // The item list and the default value are passed together in one call, so the page
             // receives both at once.

@@ -5,7 +5,6 @@ using common.Log;
 using common.Managers;
 using Global;
 using HttpTransport;
-using HttpTransport.DataService.PrintManagementService;
 using MyTcpSocket;
 using MyWebSocket;
 using Newtonsoft.Json;

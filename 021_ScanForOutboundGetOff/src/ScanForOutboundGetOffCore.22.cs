@@ -7,7 +7,6 @@ using log4net;
 using log4net.Config;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using ScanForOutbound_GetOff.Response;
 using ScanForOutbound_GetOff.Service;
 using ScanForOutbound_GetOff.Vo;
 using SerialPortHelper;
@@ -20,18 +19,13 @@ using System.Threading.Tasks;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using NORRAREL.Automation.Business;
-using NORRAREL.Automation.Business.WeighingInterceptor;
 using NORRAREL.Automation.DAL;
 using NORRAREL.Automation.Model;
 using NORRAREL.Automation.Model.BusinessModel;
 using NORRAREL.Automation.Model.HttpModel;
-using NORRAREL.Automation.Model.Responses;
-using NORRAREL.Automation.Plugin.Voice;
-using NORRAREL.Automation.Task.DelegateInfo;
 using NORRAREL.Automation.Task.Vo;
 using NorrarelControl;
 using NorrarelWebViewFramework;
-using static ScanForOutbound_GetOff.Service.FacadeService;
 
 namespace ScanForOutbound_GetOff
 {

@@ -15,21 +15,9 @@ using CefSharp;
 using ScanForOutbound_GetOff.Vo;
 using CloneExtensions;
 using PostSharp;
-using PostSharp.Laos;
 
-using LinqToExcel.Extensions;
-using NORRAREL.Automation.Model.HttpModel.Operate;
-using System.Threading.Tasks.Dataflow;
-using NORRAREL.Automation.Model.HttpModel.BaseData;
 using NORRAREL.Automation.Model.HttpModel;
-using NORRAREL.Automation.Model.JsonModel.CarSign;
-using static CefSharp.ZoomLevelHelper;
-using NORRAREL.Automation.Model.HttpModel.BaseData.DwsSortQuery;
-using NORRAREL.Automation.Model.HttpModel.Operate.ScanForOutbound;
 using NORRAREL.Automation.Model.BusinessModel;
-using NORRAREL.Automation.Model.BusinessModel.CarSign;
-using NORRAREL.Automation.Business.CarSign;
-using static ScanForOutbound_GetOff.Vo.SocketServerSimple;
 
 namespace ScanForOutbound_GetOff
 {

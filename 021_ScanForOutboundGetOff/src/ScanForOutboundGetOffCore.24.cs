@@ -1,5 +1,3 @@
-using CommonUserControl.Code;
-using Global.Code;
 using HttpTransport;
 using log4net;
 using Newtonsoft.Json;
@@ -7,7 +5,6 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Runtime.CompilerServices;
 using NorrarelWebViewFramework;
-using NORRARELSystem.SQLiteDB;
 
 namespace ScanForOutbound_GetOff
 {
@@ -73,85 +70,6 @@ namespace ScanForOutbound_GetOff
             ScanTime = 10,
             Status = 11,
             Tips = 12
-        }
-    }
-
-    /// <summary>
-    /// Value is settable after construction, while Text only has a getter.
-    /// </summary>
-    public class NorrarelSelectItem
-    {
-        private readonly string itemText;
-        private string itemValue;
-        public string Text => itemText;
-
-        public string Value
-        {
-            get => itemValue;
-            set => itemValue = value;
-        }
-
-        public NorrarelSelectItem()
-        {
-        }
-    }
-
-    /// <summary>
-    /// A parcel's three dimensions plus an entered weight. FormSize carries the dimensions only.
-    /// All values default to 0 until set.
-    /// </summary>
-    public class NorrarelSize
-    {
-        private double length;
-        private double width;
-        private double height;
-        private double putinWeight;
-        public double Length
-        {
-            get
-            {
-                return length;
-            }
-            set
-            {
-                length = value;
-            }
-        }
-        public double Width
-        {
-            get
-            {
-                return width;
-            }
-            set
-            {
-                width = value;
-            }
-        }
-        public double Height
-        {
-            get
-            {
-                return height;
-            }
-            set
-            {
-                height = value;
-            }
-        }
-        public double PutinWeight
-        {
-            get
-            {
-                return putinWeight;
-            }
-            set
-            {
-                putinWeight = value;
-            }
-        }
-        public NorrarelSize()
-        {
         }
     }
 

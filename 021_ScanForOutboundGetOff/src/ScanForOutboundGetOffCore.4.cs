@@ -13,7 +13,6 @@ using NorrarelWebViewFramework;
 using NORRAREL.Automation.Business;
 using System.IO;
 using NORRAREL.Automation.Model;
-using static Form1;
 using common;
 using Camera;
 using System.Media;

@@ -16,9 +16,6 @@ using System.Linq;
 using System.Threading;
 using Global;
 using NORRAREL.Automation.Model.HttpModel;
-using NORRAREL.Automation.Business.BizOperation;
-using NORRAREL.Automation.Model.Codes;
-using NorrarelWebViewFramework.Enum;
 
 namespace ScanForOutbound_GetOff
 {

@@ -17,7 +17,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web.Script.Serialization;
 using Camera;
-using CommonUserControl;
 
 namespace ScanForOutbound_GetOff
 {

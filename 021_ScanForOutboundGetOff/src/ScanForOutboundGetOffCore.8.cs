@@ -16,32 +16,22 @@ using HttpTransport;
 using HttpTransport.R02TZService;
 using Microsoft.Win32;
 using MyTcpSocket;
-using MyWebSocket.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
-using ScanForOutbound_GetOff.Model;
 using ScanForOutbound_GetOff.Vo;
 using SerialPortHelper;
 using WebSocketSharp;
 using NORRAREL.Automation.AcceptData;
 using NORRAREL.Automation.Business;
 using NORRAREL.Automation.Model.BusinessModel;
-using NORRAREL.Automation.Model.BusinessModel.Entities.ScanForOutbound_GetOff;
 using NORRAREL.Automation.Model.HttpModel;
-using NORRAREL.Automation.Model.HttpModel.Request;
-using NORRAREL.Automation.Model.HttpModel.Response;
-using NORRAREL.Automation.Model.HttpModel.YZModel;
-using NORRAREL.Automation.Model.HttpModel.YZModel.RelevantClauses;
-using NORRAREL.Automation.Model.HttpModel.YZModel.RelevantModel;
-using NORRAREL.Automation.Model.TcpModel;
 using NorrarelControl;
 
 using NorrarelWebViewFramework;
 
 
 using Global;
-using NORRAREL.Automation.Model.BusinessModel.Entities;
 
 namespace ScanForOutbound_GetOff
 {

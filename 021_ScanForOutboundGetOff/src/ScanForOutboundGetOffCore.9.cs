@@ -1,7 +1,6 @@
 using BizEntity;
 using CefSharp;
 using common;
-using DAL.MyConfig;
 using Global;
 using HttpTransport;
 using log4net;
@@ -10,7 +9,6 @@ using MyWebSocket;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PostSharp.Aspects;
-using ScanForOutbound_GetOff.MyControls;
 using ScanForOutbound_GetOff.Vo;
 using System;
 using System.Collections.Concurrent;

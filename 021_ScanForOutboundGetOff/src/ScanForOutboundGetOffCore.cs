@@ -4,11 +4,6 @@ using HttpTransport;
 using MyTcpSocket;
 using MyWebSocket;
 using Newtonsoft.Json;
-using PostSharp.Patterns.Model;
-using ScanForOutbound_GetOff.core.tcp;
-using ScanForOutbound_GetOff.Decorators;
-using ScanForOutbound_GetOff.js;
-using ScanForOutbound_GetOff.scan;
 using ScanForOutbound_GetOff.Vo;
 using System;
 using System.Collections;
@@ -22,20 +17,12 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using WebSocketSharp;
-using Web.Global.PicDecoder;
-using NORRAREL.Automation.Business.Lib;
-using NORRAREL.Automation.AcceptData.core;
 using CefSharp;
 using NorrarelControl;
 using NORRAREL.Automation.Business;
-using NORRAREL.Automation.Business.Lib.Model;
-using NORRAREL.Automation.Business.Lib.Tables;
 using NorrarelWebViewFramework;
 using NORRAREL.Automation.DAL;
 using NORRAREL.Automation.Model;
-using CameraInfoBody = NORRAREL.Automation.Business.Lib.Model.CameraInfoBody;
-using S_CodeBody = BizEntity.S_CodeBody;
-using SDKClass = MyWebSocket.SDKClass;
 
 namespace ScanForOutbound_GetOff
 {
@@ -266,7 +253,7 @@ namespace ScanForOutbound_GetOff
         /// <summary>
         /// 收集设备自动类型集合
         /// </summary>
-        private List<ioTypes_Array_Data> ioTypes;
+        private List<IoTypesArrayData> ioTypes;
         /// <summary>
         /// 是tcp异步调用的设备类型集合
         /// </summary>

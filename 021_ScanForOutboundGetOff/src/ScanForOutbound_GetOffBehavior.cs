@@ -2,11 +2,9 @@ using Newtonsoft.Json;
 using WebSocketSharp;
 using WebSocketSharp.Server;
 using log4net;
-using MyWebSocket.MassageHandler;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Collections.Generic;
-using NORRAREL.Automation.Model.CarApper;
 using ScanForOutbound_GetOff.Vo;
 using common;
 using NORRAREL.Automation.Model;
@@ -14,18 +12,10 @@ using Camera;
 using System.Runtime.Serialization.Json;
 using Global;
 using NORRAREL.Automation.Business;
-using NORRAREL.Automation.Model.LoadCars;
-using NORRAREL.Automation.Model.LoadCars.Json;
 using NORRAREL.Automation.DAL;
-using ScanForOutbound_GetOff.Handling.PostProcess;
-using ScanForOutbound_GetOff.Exceptions;
-using ScanForOutbound_GetOff.Util;
-using NORRAREL.Automation.Model.Appraises;
 using NORRAREL.Automation.AcceptData;
 using System.Runtime.ExceptionServices;
 using System.Diagnostics.CodeAnalysis;
-using ScanForOutbound_GetOff.Handling.PreProcess;
-using NORRAREL.Automation.Model.ClientPostModel;
 
 namespace ScanForOutbound_GetOff
 {

@@ -1,0 +1,22 @@
+namespace HttpTransport
+{
+    public class Record_BusiData
+    {
+        public string wayBillNo;
+        public string containerNo;
+        public string previousOrgCode;
+        public string previousOrgCodeName;
+        public string nextOrgCode;
+        public string nextOrgCodeName;
+        public string weighWeight;
+        public string volumnWeight;
+        public string pkgLength;
+        public string pkgWidth;
+        public string pkgHeight;
+        public string inputWeight;
+        public string effectiveTypeCode;
+        public string ioType;
+        public string status;
+        public string expType;
+    }
+}

@@ -1,0 +1,7 @@
+namespace HttpTransport
+{
+    public class Record_Data
+    {
+        public Record_BusiData busiData;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace BizEntity
+{
+	public class Camera_State_Out
+	{
+		public List<Camera_State_Body> camList;
+	}
+}

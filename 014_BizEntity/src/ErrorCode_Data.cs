@@ -1,0 +1,9 @@
+namespace BizEntity
+{
+	public struct ErrorCode_Data
+	{
+		public string DataType;
+
+		public string errorCode;
+	}
+}

@@ -1,0 +1,9 @@
+namespace BizEntity
+{
+	/// <summary>
+	/// 排行榜推送
+	/// </summary>
+	public struct RankInfo
+	{
+	}
+}

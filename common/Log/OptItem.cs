@@ -1,0 +1,12 @@
+namespace common.Log
+{
+    /// <summary>
+    /// 条码的一步操作记录
+    /// </summary>
+    public class OptItem
+    {
+        public string OptTime { get; set; }
+        public string OptType { get; set; }
+        public string OptValue { get; set; }
+    }
+}
