@@ -69,6 +69,11 @@ namespace HttpTransport
             return Call<JObject>("NewGetOff", request);
         }
 
+        public BaseResponse<JObject> GetAutoCreatedCarCode(BaseRequest<JObject> request)
+        {
+            return Call<JObject>("GetAutoCreatedCarCode", request);
+        }
+
         public BaseResponse<string> OsdUpload(OsdUploadRequest request)
         {
             return Call<string>("OsdUpload", request);

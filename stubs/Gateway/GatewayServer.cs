@@ -1,7 +1,8 @@
 // Replacement for the company's business gateway (HTTP, JSON POST to /<interface>). It serves the calls of
-// 021's Form1 and computes every answer from its data file: code type rules (regex -> type), waybills
-// (chute, floor, DA_TOU_BI, destination), intercepted codes with their message, receive types, car signs,
-// vehicles and next stations. Uploads are kept in Uploads and logged.
+// 021's Form1 and 001's Form1 and computes every answer from its data file: code type rules (regex -> type),
+// waybills (chute, floor, DA_TOU_BI, destination), intercepted codes with their message, receive types, car
+// signs, vehicles, next stations and the car sign issued for each next station. Uploads are kept in Uploads
+// and logged.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -102,6 +103,9 @@ namespace Gateway
                 case "NewGetCQInfoByCode":
                     var car = data["carSigns"]?[value];
                     return car == null ? Fail("车签不存在：" + value) : Ok("", new JObject { { "CarNumber", car["carNumber"] } });
+                case "GetAutoCreatedCarCode":
+                    string issued = (string)data["autoCarCodes"]?[value];
+                    return issued == null ? Fail("该网点无自动车签：" + value) : Ok("", new JObject { { "waybillno", issued } });
                 case "GetCqNoByCpNo":
                     return Ok("", new JObject { { "extend1", data["vehicles"]?[value] } });
                 case "AbnormalMovingPartDataUpload":
