@@ -48,6 +48,34 @@ namespace Global
         public static int MelnoNexSDKUserID;
         public static int HKDeviceSupportCharCount;
 
+        // 下车模块（021 web 界面）
+        public static List<ClientConfigModel> ClientConfigData = new List<ClientConfigModel>();
+        public static CompInfo CompInfo = new CompInfo { NoReadSwitch = int.Parse(Setting("NoReadSwitch", "0")) };
+        public static string CompName = Setting("CompName", "");
+        public static bool DeviceStatusValid = Setting("DeviceStatusValid", "true") == "true";
+        public static bool DwsSendWeight = Setting("DwsSendWeight", "false") == "true";
+        public static ExceptionNo ExceptionNo = new ExceptionNo { nonLattice = Setting("NonLatticeNo", "0"), abnormal = Setting("AbnormalNo", "0") };
+        public static bool IsAllowSpecialShapedSorting = Setting("IsAllowSpecialShapedSorting", "false") == "true";
+        public static string IsBackLine = Setting("IsBackLine", "0");
+        public static bool IsCommunicateWithWcsForTcp = Setting("IsCommunicateWithWcsForTcp", "false") == "true";
+        public static bool IsDoubleCarCodeMode = Setting("IsDoubleCarCodeMode", "false") == "true";
+        public static int? LatticeOverTime = int.TryParse(Setting("LatticeOverTime", ""), out int latticeOverTime) ? latticeOverTime : (int?)null;
+        public static string LoginVision = Setting("LoginVision", "");
+        public static double MinWeight = double.Parse(Setting("MinWeight", "0"));
+        public static MonitorConfig MonitorConfig = new MonitorConfig();
+        public static double RefuseScanWeigt = double.Parse(Setting("RefuseScanWeigt", "0"));
+        public static int RequiredWeight = int.Parse(Setting("RequiredWeight", "0"));
+        public static string SpecialLitticeNo = Setting("SpecialLitticeNo", "");
+        public static string WcsExtend4Value = Setting("WcsExtend4Value", "");
+        public static PlanManager g_PlanManager = new PlanManager();
+        public static string mac = LocalMac;
+        public static int queryDeviceStatusNumber;
+
+        public static bool IsElroLin()
+        {
+            return Setting("IsElroLin", "false") == "true";
+        }
+
         private static string Setting(string key, string defaultValue)
         {
             return ConfigurationManager.AppSettings[key] ?? defaultValue;

@@ -8,5 +8,7 @@ namespace Global
         public string userCode { get; set; }
         public string employeeName { get; set; }
         public string orgCode { get; set; }
+        public string orgName { get; set; }
+        public string userName { get; set; }
     }
 }

@@ -8,6 +8,8 @@ namespace common
         混装枪扫模式 = 0,
         枪扫模式 = 1,
         混装dws模式 = 2,
-        手扫模式 = 3
+        手扫模式 = 3,
+        Add_Roll = 4,
+        RollWeigh = 5
     }
 }

@@ -5,6 +5,16 @@ namespace common
     /// </summary>
     public enum ModeType
     {
-        hybrid = 1
+        hybrid = 1,
+        AutoMation = 1,
+        NewMode = 2,
+        Mode_Use = 3,
+        VoiceLayer = 4,
+        集新_集中验单对比模式 = 7,
+        // 下车方式（GetAutoMode 的取值）
+        在线模式 = 4,
+        离线模式 = 0,
+        离线模式_拦截模式 = 1,
+        线下模式_不拦截模式 = 2
     }
 }

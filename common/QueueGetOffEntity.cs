@@ -3,7 +3,7 @@ namespace common
     /// <summary>
     /// 下车记录（界面历史列表的一行）
     /// </summary>
-    public class QueueGetOffEntity
+    public class QueueGetOffEntity : BasePackageEntity
     {
         public string code { get; set; }
         public string CarSignNum { get; set; }
@@ -17,6 +17,21 @@ namespace common
         public string height { get; set; }
         public string UploadStateName { get; set; }
         public string Info { get; set; }
-        public bool IsPackage { get; set; }
+        public string DataType { get; set; }
+        public string EffectiveTypeCode { get; set; }
+        public string NextWebPointName { get; set; }
+        public string PreviousWebPoint { get; set; }
+        public string PreviousWebPointName { get; set; }
+        public System.DateTime ScanTime { get; set; }
+        public string cbxFee { get; set; }
+        public string mac { get; set; }
+        public string optArea { get; set; }
+        public int Index2 { get; set; }
+        public string Str9 { get; set; }
+        public string Str10 { get; set; }
+        public int UploadStateCode { get; set; }
+        public long createTime { get; set; }
+        public long modifyTime { get; set; }
+        public long uploadTime { get; set; }
     }
 }

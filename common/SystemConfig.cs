@@ -16,6 +16,15 @@ namespace common
             public ModeType Mode_Type { get; set; }
             public ModeAddType ModeAdd_Type { get; set; }
             public string CommunicationMode { get; set; }
+            public string RollWeightCom { get; set; }
+            public int RollWeightBaudrate { get; set; } = 9600;
+            public string RollCtlCmd { get; set; }
+        }
+        public ImageParamConfig ImageParam { get; set; } = new ImageParamConfig();
+        public class ImageParamConfig
+        {
+            public string DWSServicePath { get; set; }
+            public string OtherServicePath { get; set; }
         }
 
         public class ServerConfigInfo

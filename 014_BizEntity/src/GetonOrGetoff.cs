@@ -2,6 +2,10 @@ namespace BizEntity
 {
 	public enum GetonOrGetoff
 	{
-		GetOff
+		GetOff,
+		Getoff = GetOff,
+		get_off = GetOff,
+		getoff = GetOff,
+		下车 = GetOff
 	}
 }

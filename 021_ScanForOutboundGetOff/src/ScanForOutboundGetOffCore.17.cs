@@ -340,7 +340,7 @@ namespace ScanForOutbound_GetOff
                                 var sendData = $"{check.Info}|{matchResult.Groups[2].Value}";
                                 HKSocket.SynSendDataCallBack(SendDataType.NeedWeightTube, sendData);
 
-                                DebusAndDeliveryExcepitonNoUploadEntity unUp = GetUnUpEntity(check.Info);//避免编码错误
+                                QueueGetOffEntity unUp = GetUnUpEntity(check.Info);//避免编码错误
                                 unUp.Str10 = matchResult.Groups[2].Value;
                                 InsertDataToList(unUp);
                                 // If a supplementary code is pending, this bag code satisfies it.
@@ -573,7 +573,7 @@ namespace ScanForOutbound_GetOff
                                         var sendData = $"{check.Info}|{matchResult.Groups[2].Value}";
                                         HKSocket.SynSendDataCallBack(SendDataType.NeedWeightTube, sendData);
 
-                                        DebusAndDeliveryExcepitonNoUploadEntity unUp = GetUnUpEntity(check.Info);//避免编码错误
+                                        QueueGetOffEntity unUp = GetUnUpEntity(check.Info);//避免编码错误
                                         unUp.Str10 = matchResult.Groups[2].Value;
                                         InsertDataToList(unUp);
                                         return;

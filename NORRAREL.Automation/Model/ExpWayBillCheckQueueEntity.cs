@@ -17,7 +17,7 @@ namespace NORRAREL.Automation.Model.BusinessModel
         public string latticeNo { get; set; }
         public string destOrgCode { get; set; }
         public string sourceOrgCode { get; set; }
-        public bool isWantedCode { get; set; }
+        public string isWantedCode { get; set; }
         public HttpModel.OpCodeEnum OpCode { get; set; }
         public string daTouBi { get; set; }
         public string protocolType { get; set; }

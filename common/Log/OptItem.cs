@@ -5,7 +5,7 @@ namespace common.Log
     /// </summary>
     public class OptItem
     {
-        public string OptTime { get; set; }
+        public System.DateTime OptTime { get; set; }
         public string OptType { get; set; }
         public string OptValue { get; set; }
     }
