@@ -194,7 +194,7 @@ namespace ScanForOutbound_GetOff
                     return false;
                 }
 
-                var dwsQueryResponseNew = SetCodeCheckForTcpSync(codeCheckData.code, text);
+                var dwsQueryResponseNew = SetCodeCheckForTcpSync(codeCheckData.code, text, GlobalConfig.LatticeOverTime ?? 400);
                 var currentTime = Environment.TickCount;
                 // This indexer throws `KeyNotFoundException` if the code was never added to
                 // `codeInterceptioLevel`. The outer catch then logs it and the method returns

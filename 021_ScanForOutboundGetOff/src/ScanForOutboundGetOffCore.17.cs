@@ -532,7 +532,7 @@ namespace ScanForOutbound_GetOff
                                         {
                                             Task.Run(() =>
                                             {
-                                                NewAbnormalMovingPartUpload(scanAreaContent, checkWantedResponse.respMessage, GetRecvTypeValue(), respCode: checkWantedResponse?.respcode, carSign: GetCarSignNumValue());
+                                                NewAbnormalMovingPartUpload(scanAreaContent, checkWantedResponse.respMessage, GetRecvTypeValue(), respCode: checkWantedResponse?.respcode, containNo: GetCarSignNumValue());
                                             });
                                         }
 
@@ -665,7 +665,7 @@ namespace ScanForOutbound_GetOff
                         // upload is made for it.
                         if (check.ResultCode != "407")
                         {
-                            NewAbnormalMovingPartUpload(scanAreaContent, check.Info, GetRecvTypeValue(), carSign: GetCarSignNumValue());
+                            NewAbnormalMovingPartUpload(scanAreaContent, check.Info, GetRecvTypeValue(), containNo: GetCarSignNumValue());
                         }
                         PlayFailSound();
                         return;
