@@ -161,7 +161,7 @@ namespace AgvPackagePrint
                     {"mty","8218" },
                     {"createTime",strTime },
                     {"createUserCode",GlobalConfig.LoginInfoData.userCode },
-                    {"createUserName",GlobalConfig.LoginInfoData.userName },
+                    {"createUserName",GlobalConfig.LoginInfoData.employeeName },
                     {"createOrgCode",m_stLoginReturn.orgCode },
                     {"createOrgName",m_stLoginReturn.orgName },
                     {"channel","CV-PC" },
@@ -217,15 +217,17 @@ namespace AgvPackagePrint
                     // The WCS names (shelfNo, chipNo) are renamed to the page's names (huoJiaNo,
                     // xinPianNo); ResponseFor8223 and UploadPrintRet map them back, so the three
                     // places must change together.
-                    string strhuoJiaNo = data["shelfNo"]?.Value<string>();
-                    string strxinPianNo = data["chipNo"]?.Value<string>();
-                    string strlatticeNo = data["latticeNo"]?.Value<string>();
-                    string strfirstCode = data["firstCode"]?.Value<string>();
-                    string strlocationCode = data["locationCode"]?.Value<string>();
-                    string strdeviceName = data["deviceName"]?.Value<string>();
-                    string strcreateTime = data["createTime"]?.Value<string>();
-                    string strbindLatticeNoTime = data["bindLatticeNoTime"]?.Value<string>();
-                    string stragvNo = data["agvNo"]?.Value<string>();
+                    // A wrapped message carries the fields under "data", beside its mty.
+                    JToken body = data.ContainsKey("code") ? data["data"] : data;
+                    string strhuoJiaNo = body["shelfNo"]?.Value<string>();
+                    string strxinPianNo = body["chipNo"]?.Value<string>();
+                    string strlatticeNo = body["latticeNo"]?.Value<string>();
+                    string strfirstCode = body["firstCode"]?.Value<string>();
+                    string strlocationCode = body["locationCode"]?.Value<string>();
+                    string strdeviceName = body["deviceName"]?.Value<string>();
+                    string strcreateTime = body["createTime"]?.Value<string>();
+                    string strbindLatticeNoTime = body["bindLatticeNoTime"]?.Value<string>();
+                    string stragvNo = body["agvNo"]?.Value<string>();
                     JObject dataObj = new JObject
                     {
                         { "huoJiaNo",strhuoJiaNo},

@@ -69,6 +69,7 @@ namespace AgvPackagePrint
             webView.BindObj("obj_LocalData_Core", localDataCore);
 
             //将WebView设为窗口的子控件
+            webView.Dock = DockStyle.Fill;
             this.Controls.Add(webView);
         }
 
