@@ -90,7 +90,7 @@ namespace ScanForGetOn
                     return;
                 }
 
-                this.GetAutoCarCode(tbx_nextWebPoint.Text);
+                this.RequestAutoCarCode(tbx_nextWebPoint.Text);
             }
             else
             {
