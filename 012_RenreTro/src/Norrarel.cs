@@ -1,4 +1,4 @@
-using common;
+using RenroTix;
 
 /// <summary>
 /// 主体设置文档

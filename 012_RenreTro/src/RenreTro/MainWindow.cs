@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autofac;
+using Autofac.Core;
+using Global;
+using HttpTransport;
+using Newtonsoft.Json.Linq;
+using NorrarelWebViewFramework;
+using RenreTro.Framework;
+
+namespace RenreTro
+{
+    /// <summary>
+    /// 主窗体：每个模块窗体（DIConfig 注册的窗体）一页，各带自己的 NorrarelWebView 与登录信息；
+    /// 有 WCS 收发的窗体接到 WCS 连接
+    /// </summary>
+    public class MainWindow : Form
+    {
+        public List<NorrarelWebView> Views { get; } = new List<NorrarelWebView>();
+
+        public WcsTcpLink WcsLink { get; }
+
+        public MainWindow(LoginData_Return loginData)
+        {
+            Text = "RenreTro";
+            ClientSize = new System.Drawing.Size(1200, 650);
+            TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+            Controls.Add(tabs);
+
+            if (GlobalConfig.IsCommunicateWithWcsForTcp)
+            {
+                var wcsConfig = common.ToolsSystemConfig.GetConfig().WscConfig;
+                WcsLink = new WcsTcpLink(wcsConfig.WcsIP, int.Parse(wcsConfig.WcsPort));
+            }
+
+            IEnumerable<Type> formTypes = DIConfig.Container.ComponentRegistry.Registrations
+                .SelectMany(r => r.Services).OfType<TypedService>().Select(s => s.ServiceType)
+                .Where(t => typeof(Form).IsAssignableFrom(t)).Distinct();
+            foreach (Type formType in formTypes)
+            {
+                NorrarelWebView view = new NorrarelWebView();
+                Form form = (Form)DIConfig.Container.Resolve(formType, new TypedParameter(typeof(NorrarelWebView), view));
+                Views.Add(view);
+
+                MethodInfo setParam = formType.GetMethod("setParam") ?? formType.GetMethod("SetParam");
+                object[] args = { loginData, GlobalConfig.LocalMacIPv4, GlobalConfig.LocalMac, GlobalConfig.LocalIPv4, 0 };
+                setParam?.Invoke(form, args.Take(setParam.GetParameters().Length).ToArray());
+
+                MethodInfo recv = formType.GetMethod("RecvWcsTcpMessage", new[] { typeof(JObject) });
+                if (WcsLink != null && recv != null)
+                {
+                    formType.GetMethod("SetWcsTcpMessageAction", new[] { typeof(Action<object>) })?.Invoke(form, new object[] { new Action<object>(WcsLink.Send) });
+                    WcsLink.Received += data => recv.Invoke(form, new object[] { data });
+                }
+
+                form.TopLevel = false;
+                form.FormBorderStyle = FormBorderStyle.None;
+                form.Dock = DockStyle.Fill;
+                TabPage page = new TabPage(formType.Name);
+                page.Controls.Add(form);
+                tabs.TabPages.Add(page);
+                form.Show();
+            }
+            WcsLink?.Start();
+        }
+    }
+}
