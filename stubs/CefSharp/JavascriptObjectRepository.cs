@@ -41,7 +41,8 @@ namespace CefSharp
 
         /// <summary>
         /// Calls a public method of the object bound under objectName, as page script does; arguments
-        /// are converted to the parameter types where they are convertible (JavaScript numbers, strings).
+        /// are converted to the parameter types where they are convertible (JavaScript numbers, strings); a
+        /// method taking only a params array gets them all in it.
         /// </summary>
         public object Invoke(string objectName, string methodName, params object[] args)
         {
@@ -55,6 +56,13 @@ namespace CefSharp
             }
             MethodInfo method = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
                 .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
+            if (method == null)
+            {
+                // a method taking only a params array gets all the page's arguments in it
+                method = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                    .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == 1 && m.GetParameters()[0].IsDefined(typeof(ParamArrayAttribute), false));
+                args = new object[] { args };
+            }
             if (method == null)
             {
                 throw new MissingMethodException(target.GetType().FullName, methodName);

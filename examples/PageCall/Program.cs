@@ -1,0 +1,93 @@
+// Plays the page of RenreTro's module forms (the Vue page is not in the repository and no browser runs):
+// starts the modules as RenreTro.exe does (Config/Modules.json, login data, WCS link), then calls the method
+// of the object bound under the given name, as the page's script would, and prints what comes back and
+// what is pushed to the page (scripts given to the browser; with --listen, a WebSocket's messages).
+//   PageCall.exe <bound object> <method> [JSON argument ...] [--listen ws://127.0.0.1:40890/] [--wait s]
+// An argument "@callback" is a page function that prints what it is called with.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CefSharp;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using NorrarelWebViewFramework;
+using RenreTro;
+using RenreTro.Framework;
+using WebSocketSharp;
+
+namespace PageCall
+{
+    public static class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            var rest = args.ToList();
+            string listen = Option(rest, "--listen");
+            int wait = int.Parse(Option(rest, "--wait") ?? "1");
+            if (rest.Count < 2)
+            {
+                Console.WriteLine("PageCall.exe <bound object> <method> [JSON argument ...] [--listen ws-url] [--wait s]");
+                return 2;
+            }
+
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            log4net.Config.XmlConfigurator.Configure();
+            AppConfig.Init();
+            DIConfig.Init();
+            var window = new MainWindow(new LoginCore().Login());
+
+            if (listen != null)
+            {
+                var ws = new WebSocket(listen);
+                ws.OnMessage += (s, e) => Console.WriteLine("pushed (websocket): " + e.Data);
+                ws.Connect();
+            }
+            NorrarelWebView view = window.Views.FirstOrDefault(v => v.Browser.JavascriptObjectRepository.IsBound(rest[0]));
+            if (view == null)
+            {
+                Console.WriteLine("No object bound as " + rest[0]);
+                return 1;
+            }
+            object[] callArgs = rest.Skip(2).Select(a => a == "@callback"
+                ? new JavascriptCallback(p => { Console.WriteLine("callback: " + JsonConvert.SerializeObject(p)); return null; })
+                : FromJson(JToken.Parse(a))).ToArray();
+            object result = view.Browser.JavascriptObjectRepository.Invoke(rest[0], rest[1], callArgs);
+            Console.WriteLine("returned: " + JsonConvert.SerializeObject(result));
+            Thread.Sleep(wait * 1000);
+            view.Browser.ExecutedScripts.ForEach(s => Console.WriteLine("pushed (page): " + s));
+            Environment.Exit(0);
+            return 0;
+        }
+
+        private static string Option(List<string> args, string name)
+        {
+            int i = args.IndexOf(name);
+            if (i < 0 || i + 1 >= args.Count)
+            {
+                return null;
+            }
+            string value = args[i + 1];
+            args.RemoveRange(i, 2);
+            return value;
+        }
+
+        /// <summary>
+        /// JSON as the browser hands JavaScript values to .NET: objects as dictionaries, arrays as lists.
+        /// </summary>
+        private static object FromJson(JToken token)
+        {
+            switch (token.Type)
+            {
+                case JTokenType.Object:
+                    return ((JObject)token).Properties().ToDictionary(p => p.Name, p => FromJson(p.Value));
+                case JTokenType.Array:
+                    return token.Select(FromJson).ToList();
+                default:
+                    return ((JValue)token).Value;
+            }
+        }
+    }
+}
