@@ -5,6 +5,7 @@ using BizEntity;
 using common;
 using Global;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace MyTcpSocket
 {
@@ -27,11 +28,12 @@ namespace MyTcpSocket
         }
 
         /// <summary>
-        /// 同步发送一条消息，连接断开时先重连
+        /// 同步发送一条消息（附加参数 param 随消息发出），连接断开时先重连
         /// </summary>
-        public bool SynSendDataCallBack(SendDataType dataType, string data)
+        public bool SynSendDataCallBack(SendDataType dataType, string data, JObject param = null)
         {
-            var line = JsonConvert.SerializeObject(new { DataType = dataType.ToString(), Data = data }) + "\n";
+            var line = (param == null ? JsonConvert.SerializeObject(new { DataType = dataType.ToString(), Data = data })
+                : JsonConvert.SerializeObject(new { DataType = dataType.ToString(), Data = data, Param = param })) + "\n";
             lock (locker)
             {
                 for (int i = 0; i < 2; i++)

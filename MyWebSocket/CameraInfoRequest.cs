@@ -5,6 +5,10 @@ namespace MyWebSocket
     /// </summary>
     public class CameraInfoRequest
     {
-        public CameraInfoBody body { get; set; } = new CameraInfoBody();
+        public string mac { get; set; }
+
+        public string type { get; set; }
+
+        public CameraInfo body { get; set; } = new CameraInfo();
     }
 }

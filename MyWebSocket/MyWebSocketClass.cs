@@ -1,11 +1,22 @@
 using System;
 using Newtonsoft.Json;
+using NorrarelWebViewFramework;
 using WebSocketSharp;
 
 namespace MyWebSocket
 {
     public class MyWebSocketClass
     {
+        /// <summary>
+        /// 操作数据（发给页面）
+        /// </summary>
+        public static event Action<string> WebSocketDataSend;
+
+        /// <summary>
+        /// 排版列表（发给页面）
+        /// </summary>
+        public static event Action<RankingListEntity, string> DisplayRankList;
+
         /// <summary>
         /// 设备状态上报到监控网关（ws://{MonitorIP}:{MonitorPort}/）
         /// </summary>

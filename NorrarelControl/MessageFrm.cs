@@ -10,6 +10,11 @@ namespace NorrarelControl
     {
         private readonly Label labelMsg = new Label();
 
+        /// <summary>
+        /// 最近一次提示是否按了确定
+        /// </summary>
+        public static bool bIsOk;
+
         public string Message
         {
             get { return labelMsg.Text; }
@@ -39,15 +44,33 @@ namespace NorrarelControl
             }
         }
 
-        public static DialogResult NoticeFrmShow(string msg, string okText = "", string cancelText = "", bool showCancel = false, IWin32Window owner = null)
+        public static DialogResult NoticeFrmShow(string msg, string okText = "", string cancelText = "", bool isYesOrNo = false, IWin32Window owner = null)
         {
-            var frm = new MessageFrm(msg, okText, cancelText, showCancel);
-            if (showCancel)
+            return Show(new MessageFrm(msg, okText, cancelText, isYesOrNo), isYesOrNo, owner);
+        }
+
+        /// <summary>
+        /// 标题为 caption 的提示；按钮为 OK 时不阻塞，否则为确认框
+        /// </summary>
+        public static DialogResult NoticeFrmShow(string msg, string caption, MessageBoxButtons buttons)
+        {
+            bool isYesOrNo = buttons != MessageBoxButtons.OK;
+            return Show(new MessageFrm(msg, "", "", isYesOrNo) { Text = caption }, isYesOrNo, null);
+        }
+
+        private static DialogResult Show(MessageFrm frm, bool isYesOrNo, IWin32Window owner)
+        {
+            DialogResult result = DialogResult.OK;
+            if (isYesOrNo)
             {
-                return frm.ShowDialog(owner);
+                result = frm.ShowDialog(owner);
             }
-            frm.Show(owner);
-            return DialogResult.OK;
+            else
+            {
+                frm.Show(owner);
+            }
+            bIsOk = result == DialogResult.OK;
+            return result;
         }
     }
 }

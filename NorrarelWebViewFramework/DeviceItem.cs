@@ -5,5 +5,12 @@ namespace NorrarelWebViewFramework
     /// </summary>
     public class DeviceItem
     {
+        public string Mac { get; set; }
+
+        public string No { get; set; }
+
+        public string Model { get; set; }
+
+        public string Status { get; set; }
     }
 }

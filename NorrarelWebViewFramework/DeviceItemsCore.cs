@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
+using BizEntity;
+
 namespace NorrarelWebViewFramework
 {
     /// <summary>
@@ -11,6 +15,16 @@ namespace NorrarelWebViewFramework
         {
             deviceItems = items;
             GetJavascriptCallback("SetDeviceItems")?.ExecuteAsync(new object[] { items });
+        }
+
+        /// <summary>
+        /// 按相机状态重建设备列表：每台相机一项
+        /// </summary>
+        public List<DeviceItem> RefreshState(Camera_State state)
+        {
+            return (state?.cameraState?.camList ?? new List<Camera_State_Body>())
+                .Select(c => new DeviceItem { Mac = c.camMac, No = c.camNo, Model = c.camModel, Status = c.camStatus })
+                .ToList();
         }
     }
 }

@@ -15,6 +15,32 @@ namespace common
             Write("Log", type, msg);
         }
 
+        public static void Error(string msg, Exception ex)
+        {
+            Write("Log", "Error", msg + " " + ex);
+        }
+
+        /// <summary>
+        /// 落格日志（Log\Drop）
+        /// </summary>
+        public static readonly LogWriter dropOutput = new LogWriter(Path.Combine("Log", "Drop"));
+
+        /// <summary>
+        /// 称重流程日志（Log\Weigh）
+        /// </summary>
+        public static void WeighWriteLog(string msg)
+        {
+            Write(Path.Combine("Log", "Weigh"), "", msg);
+        }
+
+        /// <summary>
+        /// 相机日志（Log\Camera）
+        /// </summary>
+        public static void CameraWriteLog(string msg)
+        {
+            Write(Path.Combine("Log", "Camera"), "", msg);
+        }
+
         /// <summary>
         /// 写日志并输出到控制台
         /// </summary>

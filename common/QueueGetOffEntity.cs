@@ -33,5 +33,17 @@ namespace common
         public long createTime { get; set; }
         public long modifyTime { get; set; }
         public long uploadTime { get; set; }
+        /// <summary>
+        /// 记录时间
+        /// </summary>
+        public System.DateTime record_time { get; set; }
+        /// <summary>
+        /// 已封车
+        /// </summary>
+        public bool OperateState { get; set; }
+        /// <summary>
+        /// 重量与尺寸有效
+        /// </summary>
+        public bool isWeightAndLengthValid { get; set; }
     }
 }

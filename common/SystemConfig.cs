@@ -17,7 +17,7 @@ namespace common
             public ModeAddType ModeAdd_Type { get; set; }
             public string CommunicationMode { get; set; }
             public string RollWeightCom { get; set; }
-            public int RollWeightBaudrate { get; set; } = 9600;
+            public string RollWeightBaudrate { get; set; } = "9600";
             public string RollCtlCmd { get; set; }
         }
         public ImageParamConfig ImageParam { get; set; } = new ImageParamConfig();

@@ -12,6 +12,16 @@ namespace common
     {
         private static SystemConfig config;
 
+        /// <summary>
+        /// 主服务器在线（未检测到掉线前视为在线）
+        /// </summary>
+        public static bool IsMainServerOnline { get; set; } = true;
+
+        /// <summary>
+        /// 是否需要分层语音
+        /// </summary>
+        public static bool IsNeedLayerSound { get; set; }
+
         public static SystemConfig GetConfig(string path = null)
         {
             if (path == null && config != null)

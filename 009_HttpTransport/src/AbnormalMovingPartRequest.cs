@@ -18,5 +18,9 @@ namespace HttpTransport
         public string waybillNo { get; set; }
         public string weight { get; set; }
         public string deviceType { get; set; }
+        public string errorCode { get; set; }
+        public string extend1 { get; set; }
+        public string extend2 { get; set; }
+        public string extend3 { get; set; }
     }
 }

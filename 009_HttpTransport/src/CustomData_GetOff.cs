@@ -12,5 +12,6 @@ namespace HttpTransport
         public string extend1;
         public string extend2;
         public string optArea;
+        public string multiTruck;
     }
 }

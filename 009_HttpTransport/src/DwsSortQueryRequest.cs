@@ -11,5 +11,13 @@ namespace HttpTransport
         public string extend1 { get; set; }
         public string extend2 { get; set; }
         public string extend3 { get; set; }
+        public string optFlag { get; set; }
+        public string inOutFlag { get; set; }
+        public string containerNo { get; set; }
+        public string validateRepeat { get; set; }
+        public string timeout { get; set; }
+        public string clientTime { get; set; }
+        public string createUserCode { get; set; }
+        public string createUserName { get; set; }
     }
 }

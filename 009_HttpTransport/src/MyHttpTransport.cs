@@ -40,6 +40,36 @@ namespace HttpTransport
             return Call(HttpFacade.ServerUrl(), "GetUnLoadNum", input, ref output);
         }
 
+        public string GetUnLoadDetail(GetUnLoadDetail_Input input, ref GetUnLoadDetail_ReturnData output)
+        {
+            return Call(HttpFacade.ServerUrl(), "GetUnLoadDetail", input, ref output);
+        }
+
+        public string QueryRecordByCode(Code_Check_Input input, ref Record_Return_Data output)
+        {
+            return Call(HttpFacade.ServerUrl(), "QueryRecordByCode", input, ref output);
+        }
+
+        /// <summary>
+        /// 下车上传；bUseWcs 为 true 时发往 WCS
+        /// </summary>
+        public string NewGetOff(ScanForGetOff_Input input, ref Return_Common output, bool bUseWcs)
+        {
+            var urls = new VueCommonFunction().GetServerUrl();
+            return Call(bUseWcs ? urls.wscUrl : urls.serverUrl, "NewGetOff", input, ref output);
+        }
+
+        /// <summary>
+        /// 设备状态查询：网关应答原文写入 deviceStatus
+        /// </summary>
+        public string QueryDeviceStatus(ref string deviceStatus)
+        {
+            JObject output = null;
+            var ret = Call(HttpFacade.ServerUrl(), "QueryDeviceStatus", new JObject(), ref output);
+            deviceStatus = output?.ToString(Formatting.None);
+            return ret;
+        }
+
         /// <summary>
         /// 三段码查询；bUseWcs 为 true 时发往 WCS
         /// </summary>

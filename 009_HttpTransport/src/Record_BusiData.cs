@@ -5,9 +5,9 @@ namespace HttpTransport
         public string wayBillNo;
         public string containerNo;
         public string previousOrgCode;
-        public string previousOrgCodeName;
+        public string previousOrgName;
         public string nextOrgCode;
-        public string nextOrgCodeName;
+        public string nextOrgName;
         public string weighWeight;
         public string volumnWeight;
         public string pkgLength;

@@ -47,5 +47,8 @@ namespace HttpTransport
         public string volumeWeight;
         public string waybillNo;
         public string weighWeight;
+        public string cpNo;
+        public string supplementCpFlag;
+        public string isAutoEfficacy;
     }
 }

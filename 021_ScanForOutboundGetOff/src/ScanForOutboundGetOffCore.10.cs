@@ -21,6 +21,7 @@ using NORRAREL.Automation.Model;
 using NORRAREL.Automation.Model.BusinessModel;
 using NORRAREL.Automation.Task.Vo;
 using NorrarelWebViewFramework;
+using ScanForAcceptPacket;
 namespace ScanForOutbound_GetOff
 {
     public partial class ScanForOutboundGetOffCore : WebCore
@@ -118,7 +119,7 @@ namespace ScanForOutbound_GetOff
 
                     try
                     {
-                        VoiceLayerHelper.PlaySoundFloor(stVoiceLayerInfo.soundFloor);
+                        VoiceLayerHelper.PlayVoiceLayer(stVoiceLayerInfo.soundFloor);
                     }
                     catch (System.Exception)
                     {

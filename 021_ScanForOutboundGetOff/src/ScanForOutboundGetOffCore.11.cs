@@ -440,7 +440,7 @@ namespace ScanForOutbound_GetOff
                         }
                         else
                         {
-                            SetErrorMsg(FormatErrorMessage(checkWantedResponse, strCode));
+                            SetErrorMsg(FormatErrorMessage(checkWantedResponse.respcode, checkWantedResponse.respMessage, strCode));
                         }
                         // The indexer adds or overwrites, so a repeat scan of the same code keeps
                         // only the latest respMessage.

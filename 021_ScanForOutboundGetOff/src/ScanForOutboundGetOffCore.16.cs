@@ -66,7 +66,7 @@ namespace ScanForOutbound_GetOff
                         }
                         m_strValidState = "2";
                         //提示红色
-                        SetErrorMsg(FormatErrorMessage(checkWantedResponse, strCode));
+                        SetErrorMsg(FormatErrorMessage(checkWantedResponse.respcode, checkWantedResponse.respMessage, strCode));
                         // The generic intercept voice is the default; it is replaced only when the
                         // code has an entry and interceptVoiceDict holds a voice for this exact
                         // respcode.
@@ -115,7 +115,7 @@ namespace ScanForOutbound_GetOff
                             // The message is built here, outside Task.Run, so the background
                             // upload sends the text for this waybill even if later scans change
                             // shared state.
-                            string strInfo = FormatErrorMessage(checkWantedResponse, strCode);
+                            string strInfo = FormatErrorMessage(checkWantedResponse.respcode, checkWantedResponse.respMessage, strCode);
                             Task.Run(() =>
                             {
                                 NewAbnormalMovingPartUpload(

@@ -520,7 +520,7 @@ namespace ScanForOutbound_GetOff
                                         }
                                         else
                                         {
-                                            SetErrorMsg(FormatErrorMessage(checkWantedResponse, scanAreaContent));
+                                            SetErrorMsg(FormatErrorMessage(checkWantedResponse.respcode, checkWantedResponse.respMessage, scanAreaContent));
                                         }
 
                                         // Entries are stored by indexer, so a rescan of the same
@@ -532,7 +532,7 @@ namespace ScanForOutbound_GetOff
                                         {
                                             Task.Run(() =>
                                             {
-                                                NewAbnormalMovingPartUpload(scanAreaContent, checkWantedResponse.respMessage, GetRecvTypeValue(), respCode: checkWantedResponse?.respcode, containNo: GetCarSignNumValue());
+                                                NewAbnormalMovingPartUpload(scanAreaContent, checkWantedResponse.respMessage, GetRecvTypeValue(), DaTouBi: checkWantedResponse?.respcode, containNo: GetCarSignNumValue());
                                             });
                                         }
 

@@ -360,9 +360,9 @@ namespace ScanForOutbound_GetOff
                 SetErrorMsg("请输入合理内容");
                 return false;
             }
-            UploadPeelBtnInfo(scanAreaContent);
+            UploadPeelAnomaly(scanAreaContent);
             //计算条码是快件还是集包
-            var strCodeType = !bIsBagCode ? CheckCodeService.CheckCodes(new HttpTransport.StringUtil().AddString(scanAreaContent))?.FirstOrDefault().Value : "230"; //扫描数据返回的类型
+            var strCodeType = !bIsBagCode ? NORRARELHttpTransport.CheckCodes(new HttpTransport.StringUtil().AddString(scanAreaContent))?.FirstOrDefault().Value : "230"; //扫描数据返回的类型
 
             // Codes starting with "JECY" are turned away here before any weighing or record is
             // made.
@@ -381,10 +381,8 @@ namespace ScanForOutbound_GetOff
                     return false;
                 }
 
-                var weigtResult = GetWeight();
+                var weigtResult = new { weight = GetWeight(scanAreaContent) };
 
-                // A null weight result fails both comparisons, so the scan goes through without a
-                // weight check.
                 if (weigtResult?.weight > GlobalConfig.RefuseScanWeigt)
                 {
                     SetErrorMsg("无法扫描码，请检查包裹是否超重");
@@ -409,8 +407,8 @@ namespace ScanForOutbound_GetOff
                 ManualPackCodeOptArea.Value = scanAreaContent;
 
                 CreateCarCodeMasterRecord(scanAreaContent);
-                CleanSerial();
-                CleanResource();
+                ClearScanArea();
+                ClearData();
             }
             return true;
         }

@@ -17,6 +17,7 @@ using System.Web.Script.Serialization;
 using NorrarelWebViewFramework;
 using NORRAREL.Automation.Model.BusinessModel;
 using NORRAREL.Automation.Model.HttpModel;
+using ScanForAcceptPacket;
 
 namespace ScanForOutbound_GetOff
 {
@@ -238,7 +239,7 @@ namespace ScanForOutbound_GetOff
                 armList = armList
             };
             request.body = cameraInfo;
-            DeviceMonitorDataUpload.DeviceStatusInfoEnqueue(request);
+            NORRAREL.Automation.Business.DeviceStatusUploadBLL.DeviceStatusInfoEnqueue(request);
         }
 
         /// <summary>
@@ -319,7 +320,7 @@ namespace ScanForOutbound_GetOff
                     SetOtherErrorInfo(new JavaScriptSerializer().Deserialize<ErrorInfo_Data>(receiveDataEventArgs.JsonData.ToString()));
                     break;
                 case ReceiveDataType.PeelBtnInfo:
-                    UploadPeelBtnInfo(receiveDataEventArgs.JsonData.ToString());
+                    UploadPeelAnomaly(receiveDataEventArgs.JsonData.ToString());
                     break;
                 case ReceiveDataType.ExceptionTimeInfo:
                     ExceptionTimeInfo(receiveDataEventArgs.JsonData.ToString());
@@ -461,7 +462,7 @@ namespace ScanForOutbound_GetOff
 
         private void PlayFloorVoice(string floor, bool bIsFloor = false)
         {
-            VoiceLayerHelper.PlaySoundFloor(floor, null);
+            VoiceLayerHelper.PlayVoiceLayer(floor);
         }
         #endregion
     }

@@ -259,7 +259,7 @@ namespace ScanForOutbound_GetOff
                         }
                         else
                         {
-                            SetErrorMsg(FormatErrorMessage(checkWantedResponse, scanAreaContent));
+                            SetErrorMsg(FormatErrorMessage(checkWantedResponse.respcode, checkWantedResponse.respMessage, scanAreaContent));
                         }
 
                         _interceptorList[scanAreaContent] = checkWantedResponse.respMessage;

@@ -26,6 +26,7 @@ using Microsoft.Win32.SafeHandles;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using MyWebSocket;
+using RenroTix;
 /// <summary>
 /// 出港扫描取件JS主线程
 /// </summary>
@@ -232,7 +233,7 @@ namespace ScanForOutbound_GetOff
         /// <summary>
         /// 从出口地磅读取重量
         /// </summary>
-        private double GetWeight(string code, bool isPromotErr = true)
+        private double GetWeight(string code = null, bool isPromotErr = true)
         {
             try
             {

@@ -616,7 +616,7 @@ namespace ScanForOutbound_GetOff
                                     }
                                     else
                                     {
-                                        SetErrorMsg(FormatErrorMessage(checkWantedResponse, stPackageData.code));
+                                        SetErrorMsg(FormatErrorMessage(checkWantedResponse.respcode, checkWantedResponse.respMessage, stPackageData.code));
                                     }
                                     _interceptorList[stPackageData.code] = checkWantedResponse.respMessage;
 

@@ -18,6 +18,7 @@ using NORRAREL.Automation.Business;
 using NORRAREL.Automation.Model.BusinessModel;
 using NORRAREL.Automation.Model.HttpModel;
 using NorrarelWebViewFramework;
+using ScanForAcceptPacket;
 
 namespace ScanForOutbound_GetOff
 {
@@ -192,7 +193,7 @@ namespace ScanForOutbound_GetOff
 
 
                 #region 去除称重控制音柱
-                string weight = itemWeights.FirstOrDefault(f => f.Key == stPackageData.code)?.Weight;
+                string weight = itemWeights.FirstOrDefault(f => f.Key == stPackageData.code)?.Weight.ToString();
                 #endregion
 
                 LogHelper.WriteLog("发送数据完成:" + stPackageData.code, "");

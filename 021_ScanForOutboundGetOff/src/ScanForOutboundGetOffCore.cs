@@ -43,7 +43,7 @@ namespace ScanForOutbound_GetOff
         /// </summary>
         private OnCodeGetReqVo currentForm;
         private string NoramlRecvType;
-        private CallbackDictionary callbackdic;
+        private CallbackDictionary callbackdic = new CallbackDictionary();
         private string m_strMacAndIp;
         private string m_strMac;
         private string m_strIp;
@@ -107,16 +107,16 @@ namespace ScanForOutbound_GetOff
          * 02   第二部分：外框部分。
          * 示例：ABCDE-HQR-45,当前部分：ABCDE，外框部分：HQR
          */
-        private Regex bigbagRegex;//大包外框
+        private Regex bigbagRegex = new Regex(@"^([A-Z0-9]+)-([A-Z0-9]+)-([0-9]+)$");//大包外框
         /// <summary>
         /// The split example in the comment above shows only the large-bag frame. This regex plays
         /// the same role for mixed-bag frames.
         /// </summary>
         private Regex blendbagRegex;//混包外框
         //播放器
-        private SoundPlayer soundPlayer;
+        private SoundPlayer soundPlayer = new SoundPlayer();
         //回车前光电开关端口
-        private SerialPort spRoll;
+        private SerialPort spRoll = new SerialPort();
         //回车前光电开关是否初始化
         private bool bIsRollInit;
         //称重时间
@@ -167,9 +167,9 @@ namespace ScanForOutbound_GetOff
         /// </summary>
         public Form1.StartStatus startStatus;
         /// <summary>
-        /// Public and null until assigned. Callers outside the class can replace the whole list.
+        /// Public. Callers outside the class can replace the whole list.
         /// </summary>
-        public List<Vo.OneProcessStatus> processList;
+        public List<Vo.OneProcessStatus> processList = new List<Vo.OneProcessStatus>();
 
         /// <summary>
         /// The trailing space is part of the value. Any comparison or concatenation with these
@@ -200,9 +200,9 @@ namespace ScanForOutbound_GetOff
         bool IsTsMode;
 
         /// <summary>
-        /// Null until assigned, unlike _http, which is created at construction.
+        /// Created at construction, like _http.
         /// </summary>
-        private MyHttpTransport myHttpTransport;
+        private MyHttpTransport myHttpTransport = new MyHttpTransport();
         /// <summary>
         /// Null until login data is stored.
         /// </summary>
@@ -227,16 +227,16 @@ namespace ScanForOutbound_GetOff
         List<Camera_State_Body> lstCameraState;
 
         //数据字典类型
-        Dictionary<string, string> dicIoType;
+        Dictionary<string, string> dicIoType = new Dictionary<string, string>();
         /// <summary>
         /// 拦截等级
         /// </summary>
-        private Dictionary<string, CodeInfo> codeInterceptioLevel;
+        private Dictionary<string, CodeInfo> codeInterceptioLevel = new Dictionary<string, CodeInfo>();
 
         /// <summary>
         /// 拦截口码
         /// </summary>
-        private Dictionary<string, string> _interceptorList;
+        private Dictionary<string, string> _interceptorList = new Dictionary<string, string>();
         //当前单号
         private string currentCode;
         //允许上传
@@ -253,7 +253,7 @@ namespace ScanForOutbound_GetOff
         /// <summary>
         /// 收集设备自动类型集合
         /// </summary>
-        private List<IoTypesArrayData> ioTypes;
+        private List<IoTypesArrayData> ioTypes = new List<IoTypesArrayData>();
         /// <summary>
         /// 是tcp异步调用的设备类型集合
         /// </summary>
@@ -362,7 +362,7 @@ namespace ScanForOutbound_GetOff
         /// A non-generic Hashtable, so keys and values are object and readers must cast them. The
         /// indexer returns null for a missing key rather than throwing.
         /// </summary>
-        Hashtable scanDataHt;//存放曾经出现的单号，以便带出体积重量信息
+        Hashtable scanDataHt = new Hashtable();//存放曾经出现的单号，以便带出体积重量信息
 
         private bool isLockDws;  // 控制是否锁定动态脉动称
         private bool IsEnableLockDws;

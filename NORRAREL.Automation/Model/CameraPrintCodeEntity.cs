@@ -13,6 +13,7 @@ namespace NORRAREL.Automation.Model.BusinessModel
         public string NextOrgCode { get; set; }
         public string OpName { get; set; }
         public string OptTime { get; set; }
+        public string LatticeNo { get; set; }
         public int OsdDevice { get; set; }
         public int MaxTextSize { get; set; }
     }

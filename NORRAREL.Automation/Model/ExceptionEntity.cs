@@ -16,5 +16,7 @@ namespace NORRAREL.Automation.Model.BusinessModel
         public string cqNumber { get; set; }
         public long optTime { get; set; }
         public int opCode { get; set; }
+        public string Extend2 { get; set; }
+        public string Extend3 { get; set; }
     }
 }

@@ -5,6 +5,11 @@ namespace NORRAREL.Automation.Model.HttpModel
     /// </summary>
     public class GetServerConfigRequest
     {
-        public string type { get; set; }
+        public string queryValue { get; set; }
+        public string queryType { get; set; }
+        public string viewType { get; set; }
+        public string extend1 { get; set; }
+        public string extend2 { get; set; }
+        public string extend3 { get; set; }
     }
 }
