@@ -298,6 +298,55 @@ namespace ElroLin
         [ServerConfig]
         public static int bosh_is_weight_max = 0;
 
+        //----------设置控件（CommonUserControl.ElroLinConfig）读写的配置-------------------------------------------
+        [ServerConfig] public static int PVer = 0;
+        [ServerConfig] public static int SendWithPackageDataType = 0;
+        [ServerConfig] public static int BaiBiPositionDelayTime = 0;
+        [ServerConfig] public static int MaxLength = 0;
+        [ServerConfig] public static int DwsPlcTcpMode = 0;
+        [ServerConfig] public static int DwsPlcTcpPort = 0;
+        [ServerConfig] public static int DwsPlcCommunicate = 0;
+        [ServerConfig] public static int BaibiPlcPort = 0;
+        [ServerConfig] public static int DwsSpeed = 0;
+        [ServerConfig] public static int CvTcpPort = 0;
+        [ServerConfig] public static int TcpServerEnableBaiBiPLCMode = 0;
+        [ServerConfig] public static int DWSPlcTimeMode = 0;
+        [ServerConfig] public static int DWSPlcTimePort = 0;
+        [ServerConfig] public static int VolumeCameraType = 0;
+        [ServerConfig] public static int VolumeCameraType2 = 0;
+        [ServerConfig] public static int VolumeCameraType3 = 0;
+        [ServerConfig] public static byte DwsLineNo = 1;
+        [ServerConfig] public static bool Reply880B = false;
+        [ServerConfig] public static bool BaibiEnable = false;
+        [ServerConfig] public static bool Sendwith8885 = false;
+        [ServerConfig] public static bool Sync8803Result = false;
+        [ServerConfig] public static bool IsCompatibleMode = false;
+        [ServerConfig] public static string Cmd8883 = "";
+        [ServerConfig] public static string Cmd0106Error = "";
+        [ServerConfig] public static string PlcComName = "";
+        [ServerConfig] public static string OutputComName = "";
+        [ServerConfig] public static string DwsPlcTcpIp = "";
+        [ServerConfig] public static string Baudrate = "";
+        [ServerConfig] public static string WeightCom = "";
+        [ServerConfig] public static string BaiBiIpStrAddress = "";
+        [ServerConfig] public static string DwsPlcTimeIp = "";
+        [ServerConfig] public static string JishiType = "";
+        [ServerConfig] public static string JishiType2 = "";
+        [ServerConfig] public static string NoPortDataError = "";
+        [ServerConfig] public static string NoCodeError = "";
+        [ServerConfig] public static string SuppleCodeCmd = "";
+        [ServerConfig] public static string PlcWeightComName = "";
+        [ServerConfig] public static int? PlcComRate = null;
+        [ServerConfig] public static int? OutputComRate = null;
+        [ServerConfig] public static int? PlcWeightComRate = null;
+        [ServerConfig] public static int? MaxWeight = null;
+        [ServerConfig] public static int? DiffTime = 200;
+        [ServerConfig] public static int? WaitTime = 500;
+        [ServerConfig] public static int? MaxWaitTime = null;
+        [ServerConfig] public static int? HKReadMode = 0;
+        [ServerConfig] public static long? MinWaitTime = 2000;
+        [ServerConfig] public static bool? SaveImage = false;
+
     }
 
 

@@ -9,7 +9,7 @@ namespace CommonUserControl
         const int len = 2;
         static string convert(HK_DEVICE_INFO item) 
         {
-            var macstr = string.Format("{0:X}{1:X}",
+            var macstr = string.Format("{0:X4}{1:X8}",
                 item.nMacAddrHigh,
                 item.nMacAddrLow);
             // Joins two-character pairs with colons, e.g. "A1B2C3" becomes "A1:B2:C3".

@@ -10,6 +10,7 @@ namespace CommonUserControl
     using System.Windows.Forms;
     using NorrarelControl;
     using common;
+    using RenroTix;
 
     public partial class ElroLinConfig : UserControl
     {
@@ -64,7 +65,7 @@ namespace CommonUserControl
             // InvalidOperationException on null.
             this.cb_saveimg.Checked = ElroLin.EditConfig.SaveImage.Value;
             this.cb_dws_baud.Text = ElroLin.EditConfig.PlcComRate + "";
-            this.cb_dws_plcCommunicate.SelectedIndex = ElroLin.EditConfig.DwsPlcCommunicate2;
+            this.cb_dws_plcCommunicate.SelectedIndex = ElroLin.EditConfig.DwsPlcCommunicate;
             this.cb_dws_tcpmode.SelectedIndex = ElroLin.EditConfig.DwsPlcTcpMode;
             this.dws_tcp_ip.Text = ElroLin.EditConfig.DwsPlcTcpIp;
             this.txt_dws_tcpport.Text = ElroLin.EditConfig.DwsPlcTcpPort + "";
@@ -89,10 +90,10 @@ namespace CommonUserControl
             this.cb_dws_tcp_iplist.Text = ElroLin.EditConfig.DwsPlcTcpIp;
             // MasterMac takes priority, and mastermac2 is used only when it is empty. A value of
             // "1" marks the virtual master rather than a MAC.
-            string masterMac = common.NorrarelSetting.Instance.Get("elrolin", "MasterMac", "");
+            string masterMac = RenroTix.NorrarelSetting.Instance.Get("elrolin", "MasterMac", "");
             if (string.IsNullOrEmpty(masterMac))
             {
-                masterMac = common.NorrarelSetting.Instance.Get("elrolin", "mastermac2", "");
+                masterMac = RenroTix.NorrarelSetting.Instance.Get("elrolin", "mastermac2", "");
             }
             if (masterMac == "1")
             {
@@ -117,7 +118,7 @@ namespace CommonUserControl
             this.cb_highweight.Checked = NorrarelSetting.Instance.Get("elrolin", "highspeedweight", "0") == "1";
             // Speed mode has no setting of its own and is true whenever mastermac2 holds anything.
             this.cb_ts_mode.Checked = !string.IsNullOrEmpty(NorrarelSetting.Instance.Get("elrolin", "mastermac2", ""));
-            this.EnumDeviceAcq();
+            this.EnumDeviceAcq2();
             this.txt_sixreadCodeTime.Visible = common.NorrarelCommonConfig.Default.OrgType != "TRANSFER_CENTER";
             this.label27.Visible = common.NorrarelCommonConfig.Default.OrgType != "TRANSFER_CENTER";
             this.label28.Visible = common.NorrarelCommonConfig.Default.OrgType != "TRANSFER_CENTER";
@@ -183,10 +184,10 @@ namespace CommonUserControl
             try
             {
                 ElroLin.EditConfig.PlcComName = this.cb_dws_com.Text;
-                this.SetIntValue(this.cb_dws_baud.Text, delegate (int Value) {
+                this.TryParsePositive(this.cb_dws_baud.Text, delegate (int Value) {
                     ElroLin.EditConfig.PlcComRate = new int?(Value);
                 });
-                ElroLin.EditConfig.DwsPlcCommunicate2 = this.cb_dws_plcCommunicate.SelectedIndex;
+                ElroLin.EditConfig.DwsPlcCommunicate = this.cb_dws_plcCommunicate.SelectedIndex;
                 if (this.cb_dws_tcpmode.SelectedIndex >= 0)
                 {
                     ElroLin.EditConfig.DwsPlcTcpMode = this.cb_dws_tcpmode.SelectedIndex;
@@ -211,7 +212,7 @@ namespace CommonUserControl
                     ElroLin.EditConfig.MaxWeight = new int?(num3);
                 }
                 ElroLin.EditConfig.PlcWeightComName = this.cb_dws_weightcom.Text;
-                this.SetIntValue(this.cb_dws_weight_baud.Text, delegate (int Value) {
+                this.TryParsePositive(this.cb_dws_weight_baud.Text, delegate (int Value) {
                     ElroLin.EditConfig.PlcWeightComRate = new int?(Value);
                 });
                 if (this.cb_dws_time_mode.SelectedIndex >= 0)
@@ -244,7 +245,7 @@ namespace CommonUserControl
                     ElroLin.EditConfig.PVer = this.cb_pver.SelectedIndex;
                 }
                 ElroLin.EditConfig.Cmd8883 = this.cb_cmd_8803.Text;
-                this.SetLongValue(this.txt_min_wait_time.Text, delegate (long Value) {
+                this.ParseLongAndInvoke(this.txt_min_wait_time.Text, delegate (long Value) {
                     ElroLin.EditConfig.MinWaitTime = new long?(Value);
                 });
                 ElroLin.EditConfig.NoCodeError = this.cb_no_code_cmd.Text;
@@ -279,7 +280,7 @@ namespace CommonUserControl
 
         private void SaveCameraConfig()
         {
-            this.SetIntValue(this.txt_cv_tcpport.Text, delegate (int i) {
+            this.TryParsePositive(this.txt_cv_tcpport.Text, delegate (int i) {
                 ElroLin.EditConfig.CvTcpPort = i;
             });
             bool flag = NorrarelSetting.Instance.Get("elrolin", "MasterMac", "") == "1";
@@ -387,7 +388,7 @@ namespace CommonUserControl
 
         private void OnNoreadSaveChanged(object sender, EventArgs e)
         {
-            this.SendNoreadImageInfo();
+            this.SendNoreadImageInfo2();
         }
 
         private void OnBrowseNoreadPathClick(object sender, EventArgs e)
@@ -404,13 +405,13 @@ namespace CommonUserControl
             {
                 txt_noread_savepath.Text = dialog.FileName;
                 // Choosing a folder sends the new path straight away, with no separate save step.
-                this.SendNoreadImageInfo();
+                this.SendNoreadImageInfo2();
             }
         }
 
         private void OnRefreshDevicesClick(object sender, EventArgs e)
         {
-            this.EnumDeviceAcq();
+            this.EnumDeviceAcq2();
         }
 
         private void EnumDeviceAcq2()
@@ -445,17 +446,6 @@ namespace CommonUserControl
                     }
                 }
             }
-        }
-
-        private void DisposeComponents(bool disposing)
-        {
-            // components is only set when the designer created components, so it is checked for
-            // null before disposing.
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

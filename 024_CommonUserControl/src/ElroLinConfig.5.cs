@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Net;
 using System.Windows.Forms;
-using BizEntity.TransportBillManager;
-using Common;
 using NorrarelControl;
 using Global;
 

@@ -580,6 +580,15 @@ namespace CommonUserControl
             this.label18.TabIndex = 116;
             this.label18.Text = "下位机TCP时间IP:";
             // 
+            // btn_loadConfig
+            // 
+            this.btn_loadConfig.Location = new System.Drawing.Point(20, 450);
+            this.btn_loadConfig.Name = "btn_loadConfig";
+            this.btn_loadConfig.Size = new System.Drawing.Size(120, 30);
+            this.btn_loadConfig.TabIndex = 140;
+            this.btn_loadConfig.Text = "导入原配置";
+            this.btn_loadConfig.Click += new System.EventHandler(this.OnLoadConfigClick);
+            // 
             // groupBox1
             // 
             this.groupBox1.BackColor = System.Drawing.Color.LightSkyBlue;
@@ -836,12 +845,287 @@ namespace CommonUserControl
             this.label12.TabIndex = 82;
             this.label12.Text = "KG";
             // 
+            // label27
+            // 
+            this.label27.AutoSize = true;
+            this.label27.Location = new System.Drawing.Point(21, 24);
+            this.label27.Name = "label27";
+            this.label27.Size = new System.Drawing.Size(56, 16);
+            this.label27.TabIndex = 0;
+            this.label27.Text = "主相机";
+            // 
+            // cb_devices
+            // 
+            this.cb_devices.Location = new System.Drawing.Point(120, 20);
+            this.cb_devices.Name = "cb_devices";
+            this.cb_devices.Size = new System.Drawing.Size(300, 24);
+            this.cb_devices.TabIndex = 1;
+            this.cb_devices.FormattingEnabled = true;
+            // 
+            // btn_enum_device
+            // 
+            this.btn_enum_device.Location = new System.Drawing.Point(440, 19);
+            this.btn_enum_device.Name = "btn_enum_device";
+            this.btn_enum_device.Size = new System.Drawing.Size(90, 27);
+            this.btn_enum_device.TabIndex = 2;
+            this.btn_enum_device.Text = "刷新相机";
+            this.btn_enum_device.Click += new System.EventHandler(this.OnRefreshDevicesClick);
+            // 
+            // cb_ts_mode
+            // 
+            this.cb_ts_mode.AutoSize = true;
+            this.cb_ts_mode.Location = new System.Drawing.Point(120, 56);
+            this.cb_ts_mode.Name = "cb_ts_mode";
+            this.cb_ts_mode.Size = new System.Drawing.Size(90, 20);
+            this.cb_ts_mode.TabIndex = 3;
+            this.cb_ts_mode.Text = "提速模式";
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Location = new System.Drawing.Point(21, 24);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(56, 16);
+            this.label6.TabIndex = 0;
+            this.label6.Text = "CV端口";
+            // 
+            // txt_cv_tcpport
+            // 
+            this.txt_cv_tcpport.Location = new System.Drawing.Point(180, 20);
+            this.txt_cv_tcpport.Name = "txt_cv_tcpport";
+            this.txt_cv_tcpport.Size = new System.Drawing.Size(100, 23);
+            this.txt_cv_tcpport.TabIndex = 1;
+            // 
+            // label28
+            // 
+            this.label28.AutoSize = true;
+            this.label28.Location = new System.Drawing.Point(21, 57);
+            this.label28.Name = "label28";
+            this.label28.Size = new System.Drawing.Size(98, 16);
+            this.label28.TabIndex = 2;
+            this.label28.Text = "六面扫读码时间";
+            // 
+            // txt_sixreadCodeTime
+            // 
+            this.txt_sixreadCodeTime.Location = new System.Drawing.Point(180, 53);
+            this.txt_sixreadCodeTime.Name = "txt_sixreadCodeTime";
+            this.txt_sixreadCodeTime.Size = new System.Drawing.Size(100, 23);
+            this.txt_sixreadCodeTime.TabIndex = 3;
+            // 
+            // label20
+            // 
+            this.label20.AutoSize = true;
+            this.label20.Location = new System.Drawing.Point(21, 105);
+            this.label20.Name = "label20";
+            this.label20.Size = new System.Drawing.Size(98, 16);
+            this.label20.TabIndex = 84;
+            this.label20.Text = "格口发送延时";
+            // 
+            // txt_deplytime
+            // 
+            this.txt_deplytime.Location = new System.Drawing.Point(180, 101);
+            this.txt_deplytime.Name = "txt_deplytime";
+            this.txt_deplytime.Size = new System.Drawing.Size(100, 23);
+            this.txt_deplytime.TabIndex = 85;
+            // 
+            // label19
+            // 
+            this.label19.AutoSize = true;
+            this.label19.Location = new System.Drawing.Point(292, 105);
+            this.label19.Name = "label19";
+            this.label19.Size = new System.Drawing.Size(24, 16);
+            this.label19.TabIndex = 86;
+            this.label19.Text = "ms";
+            // 
+            // label38
+            // 
+            this.label38.AutoSize = true;
+            this.label38.Location = new System.Drawing.Point(21, 138);
+            this.label38.Name = "label38";
+            this.label38.Size = new System.Drawing.Size(56, 16);
+            this.label38.TabIndex = 87;
+            this.label38.Text = "等待时间";
+            // 
+            // txt_wait_time
+            // 
+            this.txt_wait_time.Location = new System.Drawing.Point(180, 134);
+            this.txt_wait_time.Name = "txt_wait_time";
+            this.txt_wait_time.Size = new System.Drawing.Size(100, 23);
+            this.txt_wait_time.TabIndex = 88;
+            // 
+            // label25
+            // 
+            this.label25.AutoSize = true;
+            this.label25.Location = new System.Drawing.Point(292, 138);
+            this.label25.Name = "label25";
+            this.label25.Size = new System.Drawing.Size(24, 16);
+            this.label25.TabIndex = 89;
+            this.label25.Text = "ms";
+            // 
+            // label26
+            // 
+            this.label26.AutoSize = true;
+            this.label26.Location = new System.Drawing.Point(21, 171);
+            this.label26.Name = "label26";
+            this.label26.Size = new System.Drawing.Size(56, 16);
+            this.label26.TabIndex = 90;
+            this.label26.Text = "时间差";
+            // 
+            // txt_diff_time
+            // 
+            this.txt_diff_time.Location = new System.Drawing.Point(180, 167);
+            this.txt_diff_time.Name = "txt_diff_time";
+            this.txt_diff_time.Size = new System.Drawing.Size(100, 23);
+            this.txt_diff_time.TabIndex = 91;
+            // 
+            // label31
+            // 
+            this.label31.AutoSize = true;
+            this.label31.Location = new System.Drawing.Point(21, 204);
+            this.label31.Name = "label31";
+            this.label31.Size = new System.Drawing.Size(70, 16);
+            this.label31.TabIndex = 92;
+            this.label31.Text = "协议版本";
+            // 
+            // cb_pver
+            // 
+            this.cb_pver.Location = new System.Drawing.Point(180, 200);
+            this.cb_pver.Name = "cb_pver";
+            this.cb_pver.Size = new System.Drawing.Size(150, 24);
+            this.cb_pver.TabIndex = 93;
+            this.cb_pver.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_pver.FormattingEnabled = true;
+            this.cb_pver.Items.AddRange(new object[] {
+            "standard",
+            "4.1.3"});
+            // 
+            // label37
+            // 
+            this.label37.AutoSize = true;
+            this.label37.Location = new System.Drawing.Point(21, 237);
+            this.label37.Name = "label37";
+            this.label37.Size = new System.Drawing.Size(84, 16);
+            this.label37.TabIndex = 94;
+            this.label37.Text = "体积相机类型";
+            // 
+            // cb_vol_device_type
+            // 
+            this.cb_vol_device_type.Location = new System.Drawing.Point(180, 233);
+            this.cb_vol_device_type.Name = "cb_vol_device_type";
+            this.cb_vol_device_type.Size = new System.Drawing.Size(150, 24);
+            this.cb_vol_device_type.TabIndex = 95;
+            this.cb_vol_device_type.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_vol_device_type.FormattingEnabled = true;
+            this.cb_vol_device_type.Items.AddRange(new object[] {
+            "0",
+            "1",
+            "2",
+            "3"});
+            // 
+            // label36
+            // 
+            this.label36.AutoSize = true;
+            this.label36.Location = new System.Drawing.Point(21, 270);
+            this.label36.Name = "label36";
+            this.label36.Size = new System.Drawing.Size(84, 16);
+            this.label36.TabIndex = 96;
+            this.label36.Text = "相机读码模式";
+            // 
+            // cb_camera_read_code_mode
+            // 
+            this.cb_camera_read_code_mode.Location = new System.Drawing.Point(180, 266);
+            this.cb_camera_read_code_mode.Name = "cb_camera_read_code_mode";
+            this.cb_camera_read_code_mode.Size = new System.Drawing.Size(150, 24);
+            this.cb_camera_read_code_mode.TabIndex = 97;
+            this.cb_camera_read_code_mode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_camera_read_code_mode.FormattingEnabled = true;
+            this.cb_camera_read_code_mode.Items.AddRange(new object[] {
+            "0",
+            "1",
+            "2"});
+            // 
+            // label39
+            // 
+            this.label39.AutoSize = true;
+            this.label39.Location = new System.Drawing.Point(21, 303);
+            this.label39.Name = "label39";
+            this.label39.Size = new System.Drawing.Size(56, 16);
+            this.label39.TabIndex = 98;
+            this.label39.Text = "计时方式";
+            // 
+            // rdbtn00_jishi
+            // 
+            this.rdbtn00_jishi.AutoSize = true;
+            this.rdbtn00_jishi.Location = new System.Drawing.Point(180, 301);
+            this.rdbtn00_jishi.Name = "rdbtn00_jishi";
+            this.rdbtn00_jishi.Size = new System.Drawing.Size(50, 20);
+            this.rdbtn00_jishi.TabIndex = 99;
+            this.rdbtn00_jishi.Text = "00";
+            this.rdbtn00_jishi.Tag = "00";
+            this.rdbtn00_jishi.CheckedChanged += new System.EventHandler(this.OnJishiTypeChanged);
+            // 
+            // rdbtn01_jishi
+            // 
+            this.rdbtn01_jishi.AutoSize = true;
+            this.rdbtn01_jishi.Location = new System.Drawing.Point(250, 301);
+            this.rdbtn01_jishi.Name = "rdbtn01_jishi";
+            this.rdbtn01_jishi.Size = new System.Drawing.Size(50, 20);
+            this.rdbtn01_jishi.TabIndex = 100;
+            this.rdbtn01_jishi.Text = "01";
+            this.rdbtn01_jishi.Tag = "01";
+            this.rdbtn01_jishi.CheckedChanged += new System.EventHandler(this.OnJishiTypeChanged);
+            // 
+            // cb_jianrong
+            // 
+            this.cb_jianrong.AutoSize = true;
+            this.cb_jianrong.Location = new System.Drawing.Point(180, 334);
+            this.cb_jianrong.Name = "cb_jianrong";
+            this.cb_jianrong.Size = new System.Drawing.Size(90, 20);
+            this.cb_jianrong.TabIndex = 101;
+            this.cb_jianrong.Text = "兼容模式";
+            // 
+            // label41
+            // 
+            this.label41.AutoSize = true;
+            this.label41.Location = new System.Drawing.Point(21, 369);
+            this.label41.Name = "label41";
+            this.label41.Size = new System.Drawing.Size(98, 16);
+            this.label41.TabIndex = 102;
+            this.label41.Text = "不读码图片路径";
+            // 
+            // txt_noread_savepath
+            // 
+            this.txt_noread_savepath.Location = new System.Drawing.Point(180, 365);
+            this.txt_noread_savepath.Name = "txt_noread_savepath";
+            this.txt_noread_savepath.Size = new System.Drawing.Size(300, 23);
+            this.txt_noread_savepath.TabIndex = 103;
+            // 
+            // btn_noread_openfolder
+            // 
+            this.btn_noread_openfolder.Location = new System.Drawing.Point(490, 363);
+            this.btn_noread_openfolder.Name = "btn_noread_openfolder";
+            this.btn_noread_openfolder.Size = new System.Drawing.Size(70, 27);
+            this.btn_noread_openfolder.TabIndex = 104;
+            this.btn_noread_openfolder.Text = "浏览";
+            this.btn_noread_openfolder.Click += new System.EventHandler(this.OnBrowseNoreadPathClick);
+            // 
+            // cb_noread
+            // 
+            this.cb_noread.AutoSize = true;
+            this.cb_noread.Location = new System.Drawing.Point(180, 400);
+            this.cb_noread.Name = "cb_noread";
+            this.cb_noread.Size = new System.Drawing.Size(118, 20);
+            this.cb_noread.TabIndex = 105;
+            this.cb_noread.Text = "保存不读码图片";
+            this.cb_noread.CheckedChanged += new System.EventHandler(this.OnNoreadSaveChanged);
+            // 
             // tabPage3
             // 
             this.tabPage3.BackColor = System.Drawing.Color.LightSteelBlue;
             this.tabPage3.Controls.Add(this.label27);
             this.tabPage3.Controls.Add(this.cb_devices);
             this.tabPage3.Controls.Add(this.btn_enum_device);
+            this.tabPage3.Controls.Add(this.cb_ts_mode);
             this.tabPage3.Location = new System.Drawing.Point(4, 25);
             this.tabPage3.Name = "tabPage3";
             this.tabPage3.Size = new System.Drawing.Size(1235, 595);

@@ -5,16 +5,13 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using Norrarel.Config;
 using BizEntity;
 using Global;
 using System.Configuration;
 using System.Runtime.InteropServices;
 using System.Management;
 using NorrarelControl;
-using Common;
 using Newtonsoft.Json;
-using WinformMvvm;
 
 namespace CommonUserControl
 {
@@ -32,22 +29,13 @@ namespace CommonUserControl
         public Action<string> HkSocketSyncConfig;
         private List<HK_DEVICE_INFO> dEVICE_INFOs = new List<HK_DEVICE_INFO>();
 
-        public List<Control> GetAllControls(Control control)
-        {
-            foreach (Control con in control.Controls)
-            {
-                GetAllControls(con);
-            }
-            return ControlList;
-        }
-
         /// <summary>
         /// 禁用鼠标滚轮滚动导致参数修改
         /// </summary>
         public void DisableMouseWheel()
         {
             // Each call adds the handler again, so it should be called once per instance.
-            foreach (Control item in GetAllControls(this))
+            foreach (Control item in FlattenControls(this))
             {
                 item.MouseWheel += Item_MouseWheel;
             }
@@ -60,7 +48,8 @@ namespace CommonUserControl
                 InitializeComponent();
                 this.Load += new EventHandler(OnLoad);
                 // This runs in the constructor, before OnLoad has removed any page.
-                LoadElroLinConfig();
+                ElroLin.Aspects.ConfigAspects.Load(typeof(ElroLin.EditConfig));
+                LoadElroLinConfig2();
             }
             catch (Exception ex)
             {
@@ -105,7 +94,7 @@ namespace CommonUserControl
 
         private void ApplyTheme()
         {
-            var item = this.tabControl2.TabPages.OfType<TabPage>().SelectMany(x => GetAllControls(x));
+            var item = this.tabControl2.TabPages.OfType<TabPage>().SelectMany(x => FlattenControls(x));
             foreach (var control in item)
             {
                 if (control is GroupBox)
@@ -281,6 +270,7 @@ namespace CommonUserControl
                 }
                 else if (!System.IO.File.Exists(to_f))              //若不存在，直接复制文件
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(to_f));
                     System.IO.File.Copy(from_f, to_f, true);
                     return true;
                 }

@@ -31,5 +31,13 @@ namespace ElroLin.Configs
         public int OptionIndex { get => optionIndex; set => optionIndex = value; }
         [XmlElement(ElementName = "Description")]
         public string Description { get => description; set => description = value; }
+
+        /// <summary>
+        /// The port name for the chosen index, e.g. 3 gives "COM3".
+        /// </summary>
+        public string GetComName()
+        {
+            return "COM" + value;
+        }
     }
 }

@@ -105,6 +105,8 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "PlcCommunicate")]
     public class PlcCommunicate
     {
+        [XmlElement(ElementName = "Value")]
+        public int Value { get; set; }
         [XmlElement(ElementName = "CommunicateModel")]
         public string CommunicateModel { get; set; }
         [XmlElement(ElementName = "Index")]
@@ -124,6 +126,8 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "PortNum")]
     public class PortNum
     {
+        [XmlElement(ElementName = "Value")]
+        public int Value { get; set; }
         [XmlElement(ElementName = "StrPort")]
         public string StrPort { get; set; }
         [XmlElement(ElementName = "Verify")]
@@ -442,6 +446,8 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "TcpServerConfig4PLC")]
     public class TcpServerConfig4PLC
     {
+        [XmlElement(ElementName = "IpStrAddress")]
+        public IpStrAddress IpStrAddress { get; set; }
         [XmlElement(ElementName = "StrIpAddress")]
         public IpStrAddress StrIpAddress { get; set; }
         [XmlElement(ElementName = "PortNum")]
@@ -451,6 +457,10 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "TcpServerConfigBaiBiPLC")]
     public class TcpServerConfigBaiBiPLC
     {
+        [XmlElement(ElementName = "BaiBiIpStrAddress")]
+        public BaiBiIpStrAddress BaiBiIpStrAddress { get; set; }
+        [XmlElement(ElementName = "BaiBiPortNum")]
+        public BaiBiPortNum BaiBiPortNum { get; set; }
         /// <summary>
         /// The BaiBi and DwsTime configs use their own address and port types rather than
         /// IpStrAddress and PortNum. Their sections follow those types' element names.
@@ -464,6 +474,10 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "TcpServerConfigDwsTimePLC")]
     public class TcpServerConfigDwsTimePLC
     {
+        [XmlElement(ElementName = "DwsTimeIpStrAddress")]
+        public DwsTimeIpStrAddress DwsTimeIpStrAddress { get; set; }
+        [XmlElement(ElementName = "DwsTimePortNum")]
+        public DwsTimePortNum DwsTimePortNum { get; set; }
         [XmlElement(ElementName = "StrIpAddress")]
         public DwsTimeIpStrAddress StrIpAddress { get; set; }
         [XmlElement(ElementName = "PortNum")]
@@ -500,6 +514,8 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "TcpServerEnable4PLC")]
     public class TcpServerEnable4PLC
     {
+        [XmlElement(ElementName = "Value")]
+        public int Value { get; set; }
         [XmlElement(ElementName = "Enable")]
         public string Enable { get; set; }
         [XmlElement(ElementName = "Verify")]
@@ -519,6 +535,8 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "TcpServerEnableBaiBiPLC")]
     public class TcpServerEnableBaiBiPLC
     {
+        [XmlElement(ElementName = "Value")]
+        public int Value { get; set; }
         [XmlElement(ElementName = "Enable")]
         public string Enable { get; set; }
         [XmlElement(ElementName = "Verify")]
@@ -538,6 +556,8 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "TcpServerEnableDwsTimePLC")]
     public class TcpServerEnableDwsTimePLC
     {
+        [XmlElement(ElementName = "Value")]
+        public int Value { get; set; }
         [XmlElement(ElementName = "Enable")]
         public string Enable { get; set; }
         [XmlElement(ElementName = "Verify")]
@@ -872,6 +892,8 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "DrarelorMaxLenght")]
     public class DrarelorMaxLenght
     {
+        [XmlElement(ElementName = "Value")]
+        public int Value { get; set; }
         [XmlElement(ElementName = "StrAddr")]
         public string StrAddr { get; set; }
         [XmlElement(ElementName = "Verify")]
@@ -889,6 +911,8 @@ namespace ElroLin.Configs
     [XmlRoot(ElementName = "DrarelorMaxWeight")]
     public class DrarelorMaxWeight
     {
+        [XmlElement(ElementName = "Value")]
+        public int Value { get; set; }
         [XmlElement(ElementName = "StrAddr")]
         public string StrAddr { get; set; }
         [XmlElement(ElementName = "Verify")]

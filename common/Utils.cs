@@ -1,0 +1,20 @@
+using System.IO.Ports;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace common
+{
+    public static class Utils
+    {
+        /// <summary>
+        /// 把本机实际存在的串口加入下拉框（已有的不重复加入）
+        /// </summary>
+        public static void EnumRealCom(ComboBox comboBox)
+        {
+            foreach (var name in SerialPort.GetPortNames().Where(n => !comboBox.Items.Contains(n)))
+            {
+                comboBox.Items.Add(name);
+            }
+        }
+    }
+}
