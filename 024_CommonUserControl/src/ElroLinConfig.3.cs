@@ -408,6 +408,7 @@ namespace CommonUserControl
             }
             finally
             {
+                XmlConfigAttribute.ClearBasePath();
                 ServerConfigAttribute.SetBasePath(serverBasePath);
             }
 
