@@ -5,10 +5,10 @@ namespace BizEntity
 	/// </summary>
 	public enum DevType
 	{
-		DEBUS_DEVICE = 1,
-		DOWN_DEBUS_DEVICE = 2,
-		PDD = 3,
-		SIX_SIDE_SCAN = 4,
-		X_RAY = 5
+		DEBUS_DEVICE = 2,
+		DOWN_DEBUS_DEVICE = 5,
+		X_RAY = 6,
+		PDD = 7,
+		SIX_SIDE_SCAN = 8
 	}
 }

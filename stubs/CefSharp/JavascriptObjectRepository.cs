@@ -71,12 +71,39 @@ namespace CefSharp
             object[] converted = new object[args.Length];
             for (int i = 0; i < args.Length; i++)
             {
-                Type type = parameters[i].ParameterType;
-                converted[i] = args[i] == null || type.IsInstanceOfType(args[i]) || !(args[i] is IConvertible)
-                    ? args[i]
-                    : Convert.ChangeType(args[i], type);
+                converted[i] = Bind(args[i], parameters[i].ParameterType);
             }
             return method.Invoke(target, converted);
+        }
+
+        /// <summary>
+        /// A page object (a dictionary) becomes an instance of the parameter's class, its members set by name
+        /// (any case); other values are converted where they are convertible.
+        /// </summary>
+        private static object Bind(object value, Type type)
+        {
+            if (value is IDictionary<string, object> members && !type.IsInstanceOfType(value))
+            {
+                object target = Activator.CreateInstance(type);
+                const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
+                foreach (KeyValuePair<string, object> member in members)
+                {
+                    FieldInfo field = type.GetField(member.Key, flags);
+                    PropertyInfo property = type.GetProperty(member.Key, flags);
+                    if (field != null)
+                    {
+                        field.SetValue(target, Bind(member.Value, field.FieldType));
+                    }
+                    else if (property != null && property.CanWrite)
+                    {
+                        property.SetValue(target, Bind(member.Value, property.PropertyType));
+                    }
+                }
+                return target;
+            }
+            return value == null || type.IsInstanceOfType(value) || !(value is IConvertible)
+                ? value
+                : Convert.ChangeType(value, type);
         }
     }
 }

@@ -84,7 +84,7 @@ namespace Gateway
             switch (path)
             {
                 case "CheckCodesAndType":
-                    return CodeType((string)request["codes"]?.First ?? "");
+                    return CodeType((string)request["codes"]?.First ?? "", (string)request["opCode"]);
                 case "DwsSortQueryNew":
                 case "DwsSortQuery":
                     return Sort((string)request.SelectToken("body.wayBillNo") ?? "");
@@ -118,8 +118,32 @@ namespace Gateway
             }
         }
 
-        private object CodeType(string code)
+        /// <summary>
+        /// The three-code (TCP) chute query: the answer of DwsSortQueryNew for the request's waybillNo, its
+        /// field names in the TCP form (WAYBILL_NO -> WaybillNo) and its code "000" on success.
+        /// </summary>
+        public JObject ThreeCode(JObject request)
         {
+            lock (Requests)
+            {
+                Requests.Add(new KeyValuePair<string, JObject>("tcp:" + (string)request["mty"], request));
+            }
+            var sort = JObject.FromObject(Sort((string)request["waybillNo"] ?? ""));
+            var result = new JObject();
+            foreach (var field in ((JObject)sort["data"]).Properties())
+            {
+                result[string.Concat(field.Name.Split('_').Select(w => w.Substring(0, 1) + w.Substring(1).ToLower()))] = field.Value;
+            }
+            return new JObject { { "code", "000" }, { "msg", sort["respMessage"] }, { "data", result } };
+        }
+
+        private object CodeType(string code, string opCode = null)
+        {
+            string intercepted = (string)data["intercepted"]?[code];
+            if (opCode != null && intercepted != null)
+            {
+                return new { ResultCode = "406", Type = "", Info = intercepted + code };
+            }
             foreach (var rule in (JArray)data["codeTypes"])
             {
                 if (Regex.IsMatch(code, (string)rule["pattern"]))
@@ -152,7 +176,7 @@ namespace Gateway
 
         private static object Ok(string message, JObject result)
         {
-            return new { isSuccess = true, respcode = "200", respMessage = message, data = result };
+            return new { isSuccess = true, respcode = "000", respMessage = message, data = result };
         }
 
         private static object Fail(string message)

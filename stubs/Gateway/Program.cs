@@ -13,8 +13,12 @@ namespace Gateway
         {
             string port = ConfigurationManager.AppSettings["Port"] ?? "18087";
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DataFile"] ?? "gateway.json");
-            new GatewayServer(file).Start(int.Parse(port));
+            var server = new GatewayServer(file);
+            server.Start(int.Parse(port));
             Console.WriteLine("Gateway on http://127.0.0.1:" + port + "/ with " + file);
+            string tcpPort = ConfigurationManager.AppSettings["ThreeCodePort"] ?? "18092";
+            new ThreeCodePeer(server).Start(int.Parse(tcpPort));
+            Console.WriteLine("Three-code TCP channel on 127.0.0.1:" + tcpPort);
             Thread.Sleep(Timeout.Infinite);
         }
     }

@@ -4,7 +4,7 @@ using System;
 
 namespace MvCodeReaderSDKNet
 {
-    public class MvCodeReader
+    public partial class MvCodeReader
     {
         public delegate void cbExceptiondelegate(uint nMsgType, IntPtr pUser);
 

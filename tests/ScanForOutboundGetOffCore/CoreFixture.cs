@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using CefSharp;
+using common;
+using Gateway;
+using Global;
+using HKController;
+using MyTcpSocket;
+using NorrarelWebViewFramework;
+using GetOffCore = global::ScanForOutbound_GetOff.ScanForOutboundGetOffCore;
+using GetOffForm = global::ScanForOutbound_GetOff.ScanForOutboundGetOffForm;
+using WebSocketSharp;
+
+namespace Tests.ScanForOutboundGetOffCore
+{
+    /// <summary>
+    /// 021's web form opened as the shell opens it, its page played: form state and callbacks given, VueLoaded;
+    /// the gateway replacement (HTTP and three-code TCP), the controller stand-in and a code-reader port on free
+    /// loopback ports; a page WebSocket client on 40998.
+    /// </summary>
+    public sealed class CoreFixture : IDisposable
+    {
+        public GatewayServer Gateway { get; }
+        public ThreeCodePeer ThreeCode { get; }
+        public int ThreeCodePort { get; } = FreePort();
+        public ControllerPeer Controller { get; } = new ControllerPeer();
+        public static int CameraPort { get; } = FreePort();
+        public NorrarelWebView View { get; } = new NorrarelWebView();
+        public GetOffForm Form { get; }
+        public List<string> Pushes { get; } = new List<string>();
+        public List<string> Errors { get; } = new List<string>();
+        private readonly WebSocket page;
+
+        public CoreFixture()
+        {
+            int gatewayPort = FreePort(), controllerPort = FreePort();
+            Gateway = new GatewayServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.json"));
+            Gateway.Start(gatewayPort);
+            ThreeCode = new ThreeCodePeer(Gateway);
+            ThreeCode.Start(ThreeCodePort);
+            Controller.Start(controllerPort);
+            var config = ToolsSystemConfig.GetConfig();
+            config.ServerConfig.ServerIP = "127.0.0.1";
+            config.ServerConfig.ServerPort = gatewayPort.ToString();
+            config.ModeInfo.Mode_Type = ModeType.VoiceLayer;
+            config.ModeInfo.ModeAdd_Type = ModeAddType.枪扫模式;
+            GlobalConfig.HKSocketIP = "127.0.0.1";
+            GlobalConfig.HKSocketPort = controllerPort;
+            Reconnect();
+            GlobalConfig.CurrentDeviceType = 1;
+            GlobalConfig.LatticeOverTime = 3000;
+            Environment.SetEnvironmentVariable("MVCODEREADER_PORTS", CameraPort.ToString());
+
+            StopPageSocket(GetOffForm.GetGetOffCore());
+            Form = new GetOffForm(View);
+            Form.Show();
+            Page("SetFormInput", new Dictionary<string, object>
+            {
+                { "CarSignNum", "CQ12345678" }, { "RecvType", "正常" }, { "NextWebPoint", "" },
+                { "PackageSize", new Dictionary<string, object>() }, { "ReqIoType", new Dictionary<string, object>() }
+            });
+            Page("RegisterJavascriptCallback", "SetErrorMessage", new JavascriptCallback(p =>
+            {
+                lock (Errors) Errors.Add(string.Join(" ", p));
+                return null;
+            }));
+            Page("VueLoaded");
+            page = new WebSocket("ws://127.0.0.1:40998/");
+            page.OnMessage += (s, e) =>
+            {
+                lock (Pushes) Pushes.Add(e.Data);
+            };
+            page.Connect();
+        }
+
+        public object Page(string method, params object[] args)
+        {
+            return View.Browser.JavascriptObjectRepository.Invoke("obj_ScanForOutbound_GetOff", method, args);
+        }
+
+        /// <summary>
+        /// A code read by the camera: written to the code reader's port.
+        /// </summary>
+        public void Read(string code)
+        {
+            using (var client = new TcpClient("127.0.0.1", CameraPort))
+            {
+                var bytes = Encoding.UTF8.GetBytes(code + "\n");
+                client.GetStream().Write(bytes, 0, bytes.Length);
+            }
+        }
+
+        public static List<T> Wait<T>(List<T> list, Func<T, bool> match, int count = 1)
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                lock (list)
+                {
+                    var got = list.Where(match).ToList();
+                    if (got.Count >= count) return got;
+                }
+                Thread.Sleep(100);
+            }
+            lock (list) return list.Where(match).ToList();
+        }
+
+        public List<string> GatewayCalls(string code)
+        {
+            Thread.Sleep(300);
+            lock (Gateway.Requests)
+            {
+                return Gateway.Requests.Where(r => r.Value.ToString().Contains(code)).Select(r => r.Key).ToList();
+            }
+        }
+
+        private static void StopPageSocket(GetOffCore core)
+        {
+            var server = core == null ? null : (WebSocketSharp.Server.WebSocketServer)typeof(GetOffCore)
+                .GetField("webSocketServer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(core);
+            if (server != null && server.IsListening) server.Stop();
+        }
+
+        /// <summary>
+        /// The line controller's address changed: the shared HKSocket connects anew.
+        /// </summary>
+        private static void Reconnect()
+        {
+            typeof(HKSocket).GetField("client", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(HKSocket.GetHKSocket(), null);
+        }
+
+        private static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            page.Close();
+            Form.LoadCameraEvent(false);
+            StopPageSocket(GetOffForm.GetGetOffCore());
+            Form.Close();
+            Gateway.Stop();
+            ThreeCode.Stop();
+            Controller.Stop();
+            Reconnect();
+        }
+    }
+}
