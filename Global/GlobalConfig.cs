@@ -49,7 +49,11 @@ namespace Global
         public static int HKDeviceSupportCharCount;
 
         // 下车模块（021 web 界面）
-        public static List<ClientConfigModel> ClientConfigData = new List<ClientConfigModel>();
+        /// <summary>
+        /// 客户端配置（登录所得）：设置 ClientConfig 为 键=值;键=值（through、maxWeightForCrossBelt、maxWeightForDws、maxLengthForDws）
+        /// </summary>
+        public static List<ClientConfigModel> ClientConfigData = Setting("ClientConfig", "").Split(';').Where(t => t.Contains("="))
+            .Select(t => new ClientConfigModel { Key = t.Substring(0, t.IndexOf('=')), Value = t.Substring(t.IndexOf('=') + 1) }).ToList();
         public static CompInfo CompInfo = new CompInfo { NoReadSwitch = int.Parse(Setting("NoReadSwitch", "0")) };
         public static string CompName = Setting("CompName", "");
         public static bool DeviceStatusValid = Setting("DeviceStatusValid", "true") == "true";
@@ -58,6 +62,10 @@ namespace Global
         public static bool IsAllowSpecialShapedSorting = Setting("IsAllowSpecialShapedSorting", "false") == "true";
         public static string IsBackLine = Setting("IsBackLine", "0");
         public static bool IsCommunicateWithWcsForTcp = Setting("IsCommunicateWithWcsForTcp", "false") == "true";
+        /// <summary>
+        /// 三段码网关 TCP 通道地址 ip:端口（空则格口走 HTTP）
+        /// </summary>
+        public static string ThreeCodeTcp = Setting("ThreeCodeTcp", "");
         public static bool IsDoubleCarCodeMode = Setting("IsDoubleCarCodeMode", "false") == "true";
         public static int? LatticeOverTime = int.TryParse(Setting("LatticeOverTime", ""), out int latticeOverTime) ? latticeOverTime : (int?)null;
         public static string LoginVision = Setting("LoginVision", "");

@@ -311,7 +311,7 @@ namespace ScanForOutbound_GetOff
         /// <summary>
         /// 拦截提示列表（需要配置在拦截码表）
         /// </summary>
-        List<string> _lanJieList = null;
+        List<string> _lanJieList = new List<string>();
         /// <summary>
         /// 码拦截提示--检查码
         /// </summary>

@@ -1,8 +1,9 @@
 // Replacement for the company's business gateway (HTTP, JSON POST to /<interface>). It serves the calls of
-// 021's Form1 and 001's Form1 and computes every answer from its data file: code type rules (regex -> type),
-// waybills (chute, floor, DA_TOU_BI, destination), intercepted codes with their message, receive types, car
-// signs, vehicles, next stations and the car sign issued for each next station. Uploads are kept in Uploads
-// and logged.
+// 021's Form1, 021's web Core and 001's Form1 and computes every answer from its data file: code type rules
+// (regex -> type; intercepted codes refused for an operation), waybills (chute, floor, DA_TOU_BI, destination),
+// intercepted codes with their message, receive types, car signs, vehicles, next stations and the car sign
+// issued for each next station; the chute query also over the three-code TCP channel (ThreeCodePeer). Uploads
+// are acknowledged ("000"), kept in Requests and logged.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -108,6 +109,9 @@ namespace Gateway
                     return issued == null ? Fail("该网点无自动车签：" + value) : Ok("", new JObject { { "waybillno", issued } });
                 case "GetCqNoByCpNo":
                     return Ok("", new JObject { { "extend1", data["vehicles"]?[value] } });
+                case "CloudPress":
+                    string mty = (string)request["mty"];
+                    return mty == "8606" ? new { code = "000", msg = "上传成功", data = (object)null } : new { code = "500", msg = "未知报文：" + mty, data = (object)null };
                 case "AbnormalMovingPartDataUpload":
                 case "NewGetOff":
                 case "OsdUpload":

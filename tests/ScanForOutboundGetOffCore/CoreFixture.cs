@@ -56,14 +56,16 @@ namespace Tests.ScanForOutboundGetOffCore
             Reconnect();
             GlobalConfig.CurrentDeviceType = 1;
             GlobalConfig.LatticeOverTime = 3000;
+            GlobalConfig.ClientConfigData = new List<ClientConfigModel> { new ClientConfigModel { Key = "maxWeightForCrossBelt", Value = "30" } };
             Environment.SetEnvironmentVariable("MVCODEREADER_PORTS", CameraPort.ToString());
 
+            NORRAREL.Automation.Business.AbnormalBLL.AbnormalFacade();
             StopPageSocket(GetOffForm.GetGetOffCore());
             Form = new GetOffForm(View);
             Form.Show();
             Page("SetFormInput", new Dictionary<string, object>
             {
-                { "CarSignNum", "CQ12345678" }, { "RecvType", "正常" }, { "NextWebPoint", "" },
+                { "CarSignNum", "CQ12345678" }, { "RecvType", "正常" }, { "NextWebPoint", "" }, { "CkOverWeightPromot", true },
                 { "PackageSize", new Dictionary<string, object>() }, { "ReqIoType", new Dictionary<string, object>() }
             });
             Page("RegisterJavascriptCallback", "SetErrorMessage", new JavascriptCallback(p =>
@@ -79,6 +81,8 @@ namespace Tests.ScanForOutboundGetOffCore
             };
             page.Connect();
         }
+
+        public GetOffCore Core => GetOffForm.GetGetOffCore();
 
         public object Page(string method, params object[] args)
         {

@@ -1,4 +1,9 @@
 using System.Linq;
+using System.Windows.Forms;
+using BizEntity;
+using common;
+using NorrarelControl;
+using RenreTro;
 using Xunit;
 
 namespace Tests.ScanForOutboundGetOffCore
@@ -12,16 +17,68 @@ namespace Tests.ScanForOutboundGetOffCore
             this.env = env;
         }
 
+        private string UploadPush(string code)
+        {
+            return CoreFixture.Wait(env.Pushes, m => m.Contains("DataUploadCallback") && m.Contains(code)).Single();
+        }
+
         [Fact]
         public void CameraRead_GetsItsChuteOverHttp_IsUploaded_AndPushedToThePage()
         {
             env.Read("JT0001234567");
 
             Assert.Contains("{\"DataType\":\"OpenPort\",\"Data\":\"JT0001234567|12\",\"Param\":{\"InSsiWhiteList\":null}}", CoreFixture.Wait(env.Controller.Messages, m => m.Contains("JT0001234567")));
-            var push = CoreFixture.Wait(env.Pushes, m => m.Contains("DataUploadCallback") && m.Contains("JT0001234567"));
-            Assert.Single(push);
-            Assert.Contains("\\\"isSuccess\\\":true", push[0]);
+            Assert.Contains("\\\"isSuccess\\\":true", UploadPush("JT0001234567"));
             Assert.Equal(new[] { "CheckCodesAndType", "CheckCodesAndType", "CheckCodesAndType", "DwsSortQueryNew", "NewGetOff" }, env.GatewayCalls("JT0001234567"));
+        }
+
+        [Fact]
+        public void CameraRead_WithAThreeCodeChannel_GetsItsChuteOverTcp()
+        {
+            var link = new WcsTcpLink("127.0.0.1", env.ThreeCodePort, "三段码");
+            GlobalData.ThreeCodeChenel = link;
+            env.Form.RegeditSendActionForTcp(link.Send);
+            link.Received += env.Form.RegeditGetActionForTcp;
+            link.Start();
+            try
+            {
+                env.Read("JT0001234568");
+
+                Assert.Contains("{\"DataType\":\"OpenPort\",\"Data\":\"JT0001234568|27\",\"Param\":{\"InSsiWhiteList\":null}}", CoreFixture.Wait(env.Controller.Messages, m => m.Contains("JT0001234568")));
+                Assert.Contains("\\\"isSuccess\\\":true", UploadPush("JT0001234568"));
+                Assert.Equal(new[] { "CheckCodesAndType", "CheckCodesAndType", "CheckCodesAndType", "tcp:8661", "NewGetOff" }, env.GatewayCalls("JT0001234568"));
+            }
+            finally
+            {
+                GlobalData.ThreeCodeChenel = null;
+            }
+        }
+
+        [Fact]
+        public void CameraRead_InterceptedCode_IsUploadedAsAnException_AndGetsNoChute()
+        {
+            env.Read("JT0009999999");
+            try
+            {
+                Assert.Contains("此件为拦截件，单号：JT0009999999", CoreFixture.Wait(env.Errors, m => m.Contains("JT0009999999")));
+                Assert.Equal(new[] { "CheckCodesAndType", "CheckCodesAndType", "CheckCodesAndType", "CloudPress" }, env.GatewayCalls("JT0009999999"));
+                Assert.Empty(env.Controller.Messages.Where(m => m.Contains("JT0009999999")));
+            }
+            finally
+            {
+                env.Core.SetErrorCode(new ErrorCode_Data { errorCode = ((int)ErrorCode.CLEAR).ToString() });
+            }
+        }
+
+        [Fact]
+        public void Parcel_OverTheCrossBeltWeightLimit_IsRefused()
+        {
+            Assert.False(env.Core.setPackageData(new Package_Data { DataType = "2", code = "JT0001234569", weight = "30.5", length = "0", width = "0", height = "0" }));
+
+            var notice = Application.OpenForms.OfType<MessageFrm>().Last();
+            Assert.Equal("称入重量超过30KG无法下车", notice.Message);
+            notice.Close();
+            Assert.Equal(new[] { "CheckCodesAndType" }, env.GatewayCalls("JT0001234569"));
         }
     }
 }

@@ -23,6 +23,11 @@ namespace RenreTro
 
         public WcsTcpLink WcsLink { get; }
 
+        /// <summary>
+        /// 三段码网关的 TCP 通道（设置 ThreeCodeTcp 为 ip:端口 时开启；未设置时格口走 HTTP）
+        /// </summary>
+        public WcsTcpLink ThreeCodeLink { get; }
+
         public MainWindow(LoginData_Return loginData)
         {
             Text = "RenreTro";
@@ -34,6 +39,17 @@ namespace RenreTro
             {
                 var wcsConfig = common.ToolsSystemConfig.GetConfig().WscConfig;
                 WcsLink = new WcsTcpLink(wcsConfig.WcsIP, int.Parse(wcsConfig.WcsPort));
+            }
+
+            // 后台上传：异常件、异常处理时长
+            NORRAREL.Automation.Business.AbnormalBLL.AbnormalFacade();
+            NORRAREL.Automation.Business.ExceptionHandingTimeBLL.ExceptionHandingTimeFacade();
+
+            if (!string.IsNullOrEmpty(GlobalConfig.ThreeCodeTcp))
+            {
+                string[] address = GlobalConfig.ThreeCodeTcp.Split(':');
+                ThreeCodeLink = new WcsTcpLink(address[0], int.Parse(address[1]), "三段码");
+                common.GlobalData.ThreeCodeChenel = ThreeCodeLink;
             }
 
             IEnumerable<Type> formTypes = DIConfig.Container.ComponentRegistry.Registrations
@@ -56,6 +72,13 @@ namespace RenreTro
                     WcsLink.Received += data => recv.Invoke(form, new object[] { data });
                 }
 
+                MethodInfo recvThreeCode = formType.GetMethod("RegeditGetActionForTcp", new[] { typeof(JObject) });
+                if (ThreeCodeLink != null && recvThreeCode != null)
+                {
+                    formType.GetMethod("RegeditSendActionForTcp", new[] { typeof(Action<object>) })?.Invoke(form, new object[] { new Action<object>(ThreeCodeLink.Send) });
+                    ThreeCodeLink.Received += data => recvThreeCode.Invoke(form, new object[] { data });
+                }
+
                 form.TopLevel = false;
                 form.FormBorderStyle = FormBorderStyle.None;
                 form.Dock = DockStyle.Fill;
@@ -65,6 +88,7 @@ namespace RenreTro
                 form.Show();
             }
             WcsLink?.Start();
+            ThreeCodeLink?.Start();
         }
     }
 }

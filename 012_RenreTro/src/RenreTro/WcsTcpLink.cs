@@ -10,21 +10,23 @@ using Newtonsoft.Json.Linq;
 namespace RenreTro
 {
     /// <summary>
-    /// 与 WCS 的 TCP 连接：每条消息为一行 JSON；断开后每 3 秒重连
+    /// 与 WCS（或三段码网关等）的 TCP 连接：每条消息为一行 JSON；断开后每 3 秒重连
     /// </summary>
     public class WcsTcpLink
     {
         private readonly string ip;
         private readonly int port;
+        private readonly string name;
         private readonly object locker = new object();
         private TcpClient client;
 
         public event Action<JObject> Received;
 
-        public WcsTcpLink(string ip, int port)
+        public WcsTcpLink(string ip, int port, string name = "WCS")
         {
             this.ip = ip;
             this.port = port;
+            this.name = name;
         }
 
         /// <summary>
@@ -55,7 +57,7 @@ namespace RenreTro
             {
                 if (client == null)
                 {
-                    LogHelper.WriteLog("WCS未连接，未发送：" + JsonConvert.SerializeObject(message, Formatting.None));
+                    LogHelper.WriteLog(name + "未连接，未发送：" + JsonConvert.SerializeObject(message, Formatting.None));
                     return;
                 }
                 client.GetStream().Write(bytes, 0, bytes.Length);
@@ -71,12 +73,12 @@ namespace RenreTro
                 {
                     client = tcpClient;
                 }
-                LogHelper.WriteLog("WCS已连接：" + ip + ":" + port);
+                LogHelper.WriteLog(name + "已连接：" + ip + ":" + port);
                 return tcpClient;
             }
             catch (SocketException ex)
             {
-                LogHelper.WriteLog("WCS连接失败：" + ip + ":" + port + " " + ex.Message);
+                LogHelper.WriteLog(name + "连接失败：" + ip + ":" + port + " " + ex.Message);
                 return null;
             }
         }
@@ -99,7 +101,7 @@ namespace RenreTro
                     }
                     catch (JsonException ex)
                     {
-                        LogHelper.WriteLog("WCS消息不是JSON：" + line + " " + ex.Message);
+                        LogHelper.WriteLog(name + "消息不是JSON：" + line + " " + ex.Message);
                     }
                 }
             }
@@ -111,7 +113,7 @@ namespace RenreTro
                 client = null;
             }
             tcpClient.Close();
-            LogHelper.WriteLog("WCS连接断开");
+            LogHelper.WriteLog(name + "连接断开");
         }
     }
 }
