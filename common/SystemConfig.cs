@@ -51,6 +51,8 @@ namespace common
             public bool Startup { get; set; }
             public string IpAddress { get; set; }
             public string Port { get; set; }
+            public string UserName { get; set; }
+            public string Password { get; set; }
             public string TunnelOrder { get; set; }
             public string xPos { get; set; }
             public string yPos { get; set; }

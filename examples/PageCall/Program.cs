@@ -2,13 +2,15 @@
 // starts the modules as RenreTro.exe does (Config/Modules.json, login data, WCS link), then calls the method
 // of the object bound under the given name, as the page's script would, and prints what comes back and
 // what is pushed to the page (scripts given to the browser; with --listen, a WebSocket's messages).
-//   PageCall.exe <bound object> <method> [JSON argument ...] [--listen ws://127.0.0.1:40890/] [--wait s]
-// An argument "@callback" is a page function that prints what it is called with.
+//   PageCall.exe <bound object> <method> [JSON argument ...] [--then <bound object> <method> ...] [--listen ws://127.0.0.1:40890/] [--wait s]
+// An argument "@callback" is a page function that prints what it is called with. Calls joined by --then are
+// made one after the other, as the page makes them.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using CefSharp;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -27,9 +29,21 @@ namespace PageCall
             var rest = args.ToList();
             string listen = Option(rest, "--listen");
             int wait = int.Parse(Option(rest, "--wait") ?? "1");
-            if (rest.Count < 2)
+            var calls = new List<List<string>> { new List<string>() };
+            foreach (string arg in rest)
             {
-                Console.WriteLine("PageCall.exe <bound object> <method> [JSON argument ...] [--listen ws-url] [--wait s]");
+                if (arg == "--then")
+                {
+                    calls.Add(new List<string>());
+                }
+                else
+                {
+                    calls.Last().Add(arg);
+                }
+            }
+            if (calls.Any(c => c.Count < 2))
+            {
+                Console.WriteLine("PageCall.exe <bound object> <method> [JSON argument ...] [--then <bound object> <method> ...] [--listen ws-url] [--wait s]");
                 return 2;
             }
 
@@ -38,6 +52,9 @@ namespace PageCall
             AppConfig.Init();
             DIConfig.Init();
             var window = new MainWindow(new LoginCore().Login());
+            // shown as RenreTro.exe shows it, so each module form loads
+            window.Show();
+            Application.DoEvents();
 
             if (listen != null)
             {
@@ -45,19 +62,24 @@ namespace PageCall
                 ws.OnMessage += (s, e) => Console.WriteLine("pushed (websocket): " + e.Data);
                 ws.Connect();
             }
-            NorrarelWebView view = window.Views.FirstOrDefault(v => v.Browser.JavascriptObjectRepository.IsBound(rest[0]));
-            if (view == null)
+            var views = new List<NorrarelWebView>();
+            foreach (List<string> call in calls)
             {
-                Console.WriteLine("No object bound as " + rest[0]);
-                return 1;
+                NorrarelWebView view = window.Views.FirstOrDefault(v => v.Browser.JavascriptObjectRepository.IsBound(call[0]));
+                if (view == null)
+                {
+                    Console.WriteLine("No object bound as " + call[0]);
+                    return 1;
+                }
+                object[] callArgs = call.Skip(2).Select(a => a == "@callback"
+                    ? new JavascriptCallback(p => { Console.WriteLine("callback: " + JsonConvert.SerializeObject(p)); return null; })
+                    : FromJson(JToken.Parse(a))).ToArray();
+                object result = view.Browser.JavascriptObjectRepository.Invoke(call[0], call[1], callArgs);
+                Console.WriteLine("returned: " + JsonConvert.SerializeObject(result));
+                views.Add(view);
             }
-            object[] callArgs = rest.Skip(2).Select(a => a == "@callback"
-                ? new JavascriptCallback(p => { Console.WriteLine("callback: " + JsonConvert.SerializeObject(p)); return null; })
-                : FromJson(JToken.Parse(a))).ToArray();
-            object result = view.Browser.JavascriptObjectRepository.Invoke(rest[0], rest[1], callArgs);
-            Console.WriteLine("returned: " + JsonConvert.SerializeObject(result));
             Thread.Sleep(wait * 1000);
-            view.Browser.ExecutedScripts.ForEach(s => Console.WriteLine("pushed (page): " + s));
+            views.Distinct().SelectMany(v => v.Browser.ExecutedScripts).ToList().ForEach(s => Console.WriteLine("pushed (page): " + s));
             Environment.Exit(0);
             return 0;
         }

@@ -113,8 +113,9 @@ namespace Gateway
                     string mty = (string)request["mty"];
                     return mty == "8606" ? new { code = "000", msg = "上传成功", data = (object)null } : new { code = "500", msg = "未知报文：" + mty, data = (object)null };
                 case "AbnormalMovingPartDataUpload":
-                case "NewGetOff":
                 case "OsdUpload":
+                    return new { isSuccess = true, respcode = "201", respMessage = "上传成功", data = (object)null };
+                case "NewGetOff":
                 case "ExceptionHandingTimeUpload":
                     return Ok("上传成功", null);
                 default:

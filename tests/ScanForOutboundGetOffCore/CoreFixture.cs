@@ -12,8 +12,10 @@ using common;
 using Gateway;
 using Global;
 using HKController;
+using HttpTransport;
 using MyTcpSocket;
 using NorrarelWebViewFramework;
+using RenreTro;
 using GetOffCore = global::ScanForOutbound_GetOff.ScanForOutboundGetOffCore;
 using GetOffForm = global::ScanForOutbound_GetOff.ScanForOutboundGetOffForm;
 using WebSocketSharp;
@@ -59,10 +61,18 @@ namespace Tests.ScanForOutboundGetOffCore
             GlobalConfig.ClientConfigData = new List<ClientConfigModel> { new ClientConfigModel { Key = "maxWeightForCrossBelt", Value = "30" } };
             Environment.SetEnvironmentVariable("MVCODEREADER_PORTS", CameraPort.ToString());
 
+            config.OSDConfig.Startup = true;
+            config.OSDConfig.IpAddress = "127.0.0.1";
+            config.OSDConfig.Port = "8000";
+            GlobalConfig.MonitorType = "HIK";
+            GlobalConfig.MonitorTypeList = new List<string> { "HIK" };
+            MainWindow.LoginMonitor();
+            NORRAREL.Automation.Business.CameraBLL.DequeueFacade();
             NORRAREL.Automation.Business.AbnormalBLL.AbnormalFacade();
             StopPageSocket(GetOffForm.GetGetOffCore());
             Form = new GetOffForm(View);
             Form.Show();
+            Form.setParam(new LoginData_Return { userCode = "U001", employeeName = "operator", orgCode = "ORG001", orgName = "Depot 1" }, "00-00-00-00-00-01|127.0.0.1", "00-00-00-00-00-01", "127.0.0.1", 0);
             Page("SetFormInput", new Dictionary<string, object>
             {
                 { "CarSignNum", "CQ12345678" }, { "RecvType", "正常" }, { "NextWebPoint", "" }, { "CkOverWeightPromot", true },
@@ -115,12 +125,15 @@ namespace Tests.ScanForOutboundGetOffCore
             lock (list) return list.Where(match).ToList();
         }
 
+        /// <summary>
+        /// The gateway calls about code, in order (the overlay report, made aside, apart).
+        /// </summary>
         public List<string> GatewayCalls(string code)
         {
             Thread.Sleep(300);
             lock (Gateway.Requests)
             {
-                return Gateway.Requests.Where(r => r.Value.ToString().Contains(code)).Select(r => r.Key).ToList();
+                return Gateway.Requests.Where(r => r.Key != "OsdUpload" && r.Value.ToString().Contains(code)).Select(r => r.Key).ToList();
             }
         }
 

@@ -30,6 +30,8 @@ namespace Tests.ScanForOutboundGetOffCore
             Assert.Contains("{\"DataType\":\"OpenPort\",\"Data\":\"JT0001234567|12\",\"Param\":{\"InSsiWhiteList\":null}}", CoreFixture.Wait(env.Controller.Messages, m => m.Contains("JT0001234567")));
             Assert.Contains("\\\"isSuccess\\\":true", UploadPush("JT0001234567"));
             Assert.Equal(new[] { "CheckCodesAndType", "CheckCodesAndType", "CheckCodesAndType", "DwsSortQueryNew", "NewGetOff" }, env.GatewayCalls("JT0001234567"));
+            Assert.Contains("下车 JT0001234567  operator", CoreFixture.Wait(CHCNetSDK.Overlays, m => m.Contains("JT0001234567")));
+            Assert.NotEmpty(CoreFixture.Wait(env.Gateway.Requests, r => r.Key == "OsdUpload" && (string)r.Value["wayBillNo"] == "JT0001234567"));
         }
 
         [Fact]

@@ -41,6 +41,7 @@ namespace RenreTro
                 WcsLink = new WcsTcpLink(wcsConfig.WcsIP, int.Parse(wcsConfig.WcsPort));
             }
 
+            LoginMonitor();
             // 后台上传：异常件、异常处理时长
             NORRAREL.Automation.Business.AbnormalBLL.AbnormalFacade();
             NORRAREL.Automation.Business.ExceptionHandingTimeBLL.ExceptionHandingTimeFacade();
@@ -89,6 +90,22 @@ namespace RenreTro
             }
             WcsLink?.Start();
             ThreeCodeLink?.Start();
+        }
+
+        /// <summary>
+        /// 登录视频监控设备（OSD 打印，OSDConfig 启用且为海康设备时）
+        /// </summary>
+        public static void LoginMonitor()
+        {
+            var osd = common.ToolsSystemConfig.GetConfig().OSDConfig;
+            if (osd.Startup && GlobalConfig.DeviceMonitorType == 0)
+            {
+                CHCNetSDK.NET_DVR_Init();
+                var deviceInfo = new CHCNetSDK.NET_DVR_DEVICEINFO_V30();
+                GlobalConfig.HCNetSDKUserID = CHCNetSDK.NET_DVR_Login_V30(osd.IpAddress, int.Parse(osd.Port), osd.UserName, osd.Password, ref deviceInfo);
+                GlobalConfig.MonitorLoginStatus = GlobalConfig.HCNetSDKUserID >= 0;
+                common.LogHelper.WriteLog("视频监控设备登录" + (GlobalConfig.MonitorLoginStatus ? "成功" : "失败：" + CHCNetSDK.NET_DVR_GetLastError()));
+            }
         }
     }
 }
