@@ -399,6 +399,11 @@ namespace ScanForOutbound_GetOff
         /// </summary>
         private void UploadPeelAnomaly(string peelBtnInfo)
         {
+            // A scanned code (manual scan) is no peel record: nothing to upload.
+            if (!peelBtnInfo.TrimStart().StartsWith("{"))
+            {
+                return;
+            }
             Dictionary<string, object> peelBtnInfoDict = (Dictionary<string, object>)new JavaScriptSerializer().DeserializeObject(peelBtnInfo);
             // Payloads missing any of PreWeight, LaterWeight or CreateTime are dropped without
             // uploading.

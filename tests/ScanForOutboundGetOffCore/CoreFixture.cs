@@ -72,6 +72,7 @@ namespace Tests.ScanForOutboundGetOffCore
             StopPageSocket(GetOffForm.GetGetOffCore());
             Form = new GetOffForm(View);
             Form.Show();
+            Form.SetConfigData(MainWindow.SoundPaths(), (int)config.ModeInfo.Mode_Type, "");
             Form.setParam(new LoginData_Return { userCode = "U001", employeeName = "operator", orgCode = "ORG001", orgName = "Depot 1" }, "00-00-00-00-00-01|127.0.0.1", "00-00-00-00-00-01", "127.0.0.1", 0);
             Page("SetFormInput", new Dictionary<string, object>
             {

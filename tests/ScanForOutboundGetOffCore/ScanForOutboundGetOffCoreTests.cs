@@ -1,7 +1,14 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using BizEntity;
 using common;
+using Global;
+using Mono.Data.Sqlite;
 using NorrarelControl;
 using RenreTro;
 using Xunit;
@@ -69,6 +76,47 @@ namespace Tests.ScanForOutboundGetOffCore
             finally
             {
                 env.Core.SetErrorCode(new ErrorCode_Data { errorCode = ((int)ErrorCode.CLEAR).ToString() });
+            }
+        }
+
+        [Fact]
+        public void ThreeCodeAnswerLate_OnAnXRayLine_IsStoredForLaterUpload()
+        {
+            var silentPeer = new TcpListener(IPAddress.Loopback, 0);
+            silentPeer.Start();
+            var link = new WcsTcpLink("127.0.0.1", ((IPEndPoint)silentPeer.LocalEndpoint).Port, "三段码");
+            GlobalData.ThreeCodeChenel = link;
+            env.Form.RegeditSendActionForTcp(link.Send);
+            link.Start();
+            GlobalConfig.CurrentDeviceType = 6;
+            GlobalConfig.LatticeOverTime = 300;
+            try
+            {
+                // a new code each run: the store outlives the run
+                string code = "JT" + DateTime.Now.Ticks % 10000000000L;
+                env.Read(code);
+
+                Assert.NotEmpty(CoreFixture.Wait(env.Errors, m => m == "【3】无格口-网络超时"));
+                string stored = null;
+                for (int i = 0; i < 30 && stored == null; i++, Thread.Sleep(100))
+                {
+                    using (var db = new SqliteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "local.db")))
+                    using (var query = db.CreateCommand())
+                    {
+                        db.Open();
+                        query.CommandText = "SELECT OpCode || '/' || Status FROM ExpWayBillCheck WHERE WaybillNo = @code";
+                        query.Parameters.AddWithValue("@code", code);
+                        stored = query.ExecuteScalar() as string;
+                    }
+                }
+                Assert.Equal("171/3", stored);
+            }
+            finally
+            {
+                GlobalData.ThreeCodeChenel = null;
+                GlobalConfig.CurrentDeviceType = 1;
+                GlobalConfig.LatticeOverTime = 3000;
+                silentPeer.Stop();
             }
         }
 

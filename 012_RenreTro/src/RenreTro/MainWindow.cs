@@ -66,6 +66,8 @@ namespace RenreTro
                 object[] args = { loginData, GlobalConfig.LocalMacIPv4, GlobalConfig.LocalMac, GlobalConfig.LocalIPv4, 0 };
                 setParam?.Invoke(form, args.Take(setParam.GetParameters().Length).ToArray());
 
+                formType.GetMethod("SetConfigData")?.Invoke(form, new object[] { SoundPaths(), (int)common.ToolsSystemConfig.GetConfig().ModeInfo.Mode_Type, "" });
+
                 MethodInfo recv = formType.GetMethod("RecvWcsTcpMessage", new[] { typeof(JObject) });
                 if (WcsLink != null && recv != null)
                 {
@@ -90,6 +92,21 @@ namespace RenreTro
             }
             WcsLink?.Start();
             ThreeCodeLink?.Start();
+        }
+
+        /// <summary>
+        /// 提示音：程序目录 Sound 下的 wav（成功、失败、警告、通缉件）
+        /// </summary>
+        public static SoundPath SoundPaths()
+        {
+            string dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sound");
+            string success = System.IO.Path.Combine(dir, "success.wav"), fail = System.IO.Path.Combine(dir, "fail.wav");
+            string warn = System.IO.Path.Combine(dir, "warn.wav"), wanted = System.IO.Path.Combine(dir, "wanted.wav");
+            return new SoundPath
+            {
+                strOperSuccessVoice = success, strStartByDVoice = success, strOperFailVoice = fail, strRouteFailVoice = fail,
+                strWarnVoice = warn, strPackFillVoice = warn, strPauseVoice = warn, strHKVoice = warn, strWantedPackVoice = wanted
+            };
         }
 
         /// <summary>
