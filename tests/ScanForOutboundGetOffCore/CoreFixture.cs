@@ -42,6 +42,8 @@ namespace Tests.ScanForOutboundGetOffCore
 
         public CoreFixture()
         {
+            // each camera read is worked on a pool thread; earlier tests leave pollers and timers on the pool
+            ThreadPool.SetMinThreads(32, 32);
             int gatewayPort = FreePort(), controllerPort = FreePort();
             Gateway = new GatewayServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.json"));
             Gateway.Start(gatewayPort);

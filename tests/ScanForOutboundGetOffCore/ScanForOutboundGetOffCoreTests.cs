@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -6,6 +7,7 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using BizEntity;
+using CefSharp;
 using common;
 using Global;
 using Mono.Data.Sqlite;
@@ -77,6 +79,24 @@ namespace Tests.ScanForOutboundGetOffCore
             {
                 env.Core.SetErrorCode(new ErrorCode_Data { errorCode = ((int)ErrorCode.CLEAR).ToString() });
             }
+        }
+
+        [Fact]
+        public void CameraRead_CarTag_BecomesTheCarSign_AndItsRecordIsMade()
+        {
+            var carSigns = new List<string>();
+            env.Page("RegisterJavascriptCallback", "SetCarSignNum", new JavascriptCallback(p =>
+            {
+                lock (carSigns) carSigns.Add((string)p[0]);
+                return null;
+            }));
+
+            env.Read("CQ12345678");
+
+            Assert.Equal(new[] { "CQ12345678" }, CoreFixture.Wait(carSigns, c => true));
+            Assert.Equal(new[] { "NewGetOff", "NewGetCQInfoByCode", "GetUnLoadNum" }, CoreFixture.Wait(env.Gateway.Requests, r =>
+                (string)r.Value.SelectToken("body.opRecord.waybillNo") == "CQ12345678" || (string)r.Value.SelectToken("body.queryValue") == "CQ12345678", 3).Select(r => r.Key));
+            Assert.Empty(env.Controller.Messages.Where(m => m.Contains("CQ12345678")));
         }
 
         [Fact]
