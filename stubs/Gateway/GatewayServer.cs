@@ -93,6 +93,13 @@ namespace Gateway
                     string code = (string)request.SelectToken("body.waybillNo") ?? "";
                     string msg = (string)data["intercepted"]?[code];
                     return Ok(msg ?? "", new JObject { { "isWanted", msg != null } });
+                case "NewestCheckWanted":
+                    string checkedCode = (string)request["waybillNo"] ?? "";
+                    string interceptedMessage = (string)data["intercepted"]?[checkedCode];
+                    var checkedBill = data["waybills"]?[checkedCode];
+                    return interceptedMessage != null
+                        ? new { isSuccess = false, respcode = "-1", respMessage = interceptedMessage, data = (object)new JObject { { "daTouBi", "-1" }, { "uploadOptFlag", "0" }, { "uploadErrorFlag", "1" } } }
+                        : Ok("", new JObject { { "destOrgCode", checkedBill?["destOrg"] }, { "daTouBi", checkedBill?["daTouBi"] }, { "uploadOptFlag", "1" }, { "uploadErrorFlag", "0" } });
                 case "CheckioTypes":
                     var items = ((JObject)data["ioTypes"]).Properties().Select(p => new JObject { { "key", p.Name }, { "value", p.Value } });
                     return Ok("", new JObject { { "queryNo", "6000" }, { "busiDataArray", new JArray(items) } });
