@@ -118,9 +118,12 @@ namespace Tests.ScanForOutboundGetOffCore
 
                 Assert.NotEmpty(CoreFixture.Wait(env.Errors, m => m == "【3】无格口-网络超时"));
                 string stored = null;
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "local.db");
                 for (int i = 0; i < 30 && stored == null; i++, Thread.Sleep(100))
                 {
-                    using (var db = new SqliteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "local.db")))
+                    if (!File.Exists(file))
+                        continue;
+                    using (var db = new SqliteConnection("Data Source=" + file))
                     using (var query = db.CreateCommand())
                     {
                         db.Open();
