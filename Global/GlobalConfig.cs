@@ -43,7 +43,7 @@ namespace Global
         public static string MonitorType = Setting("MonitorType", "");
         public static List<string> MonitorTypeList = Setting("MonitorTypeList", "").Split(',').Where(t => t != "").ToList();
         public static bool MonitorLoginStatus;
-        public static bool bIsMonitorConnect;
+        public static bool bIsMonitorConnect = Setting("bIsMonitorConnect", "false") == "true";
         public static int HCNetSDKUserID = -1;
         public static int MelnoNexSDKUserID;
         public static int HKDeviceSupportCharCount;

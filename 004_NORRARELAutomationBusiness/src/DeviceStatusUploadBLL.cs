@@ -58,7 +58,7 @@ namespace NORRAREL.Automation.Business
                                 if (MyWebSocket.MyWebSocketClass.MonitorDeviceDataUpload(request))
                                 {
                                     //数据上传成功，则把数据上传状态置为0
-                                    ExpWayBillCheckDAL.UpdateDeviceStatusStatus("0", new DateTime(request.body.curTime * 1000 + 621355968000000000).ToString("yyyy-MM-dd HH:mm:ss"));
+                                    ExpWayBillCheckDAL.UpdateDeviceStatusStatus("0", new DateTime(request.body.curTime * 10000 + 621355968000000000).ToString("yyyy-MM-dd HH:mm:ss"));
                                 }
                                 else
                                 {
@@ -97,7 +97,7 @@ namespace NORRAREL.Automation.Business
                 ExpWayBillCheckDAL.InsertDeviceStatusData(new ExpDeviceStatusModel()
                 {
                     Id = Guid.NewGuid().ToString(),
-                    SaveTime = new DateTime(request.body.curTime * 1000 + 621355968000000000).ToString("yyyy-MM-dd HH:mm:ss"),
+                    SaveTime = new DateTime(request.body.curTime * 10000 + 621355968000000000).ToString("yyyy-MM-dd HH:mm:ss"),
                     Status = 1,
                     Request = DataConvertHelper.SerializeObject(request),
                     Response = "",

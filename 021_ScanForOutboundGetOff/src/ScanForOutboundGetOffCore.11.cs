@@ -224,7 +224,7 @@ namespace ScanForOutbound_GetOff
                     {
                         CODE_DATA codeData = GetCodeDataFromRecord(outputCode);
 
-                        InsertDataToList(GetQueueDataFromRecord(outputCode));
+                        AddPackageToHistory(GetQueueDataFromRecord(outputCode));
                         try
                         {
                             // A missing or unplayable success sound only shows a message. The

@@ -259,7 +259,7 @@ namespace ScanForOutbound_GetOff
                 // No-read and multi-code rows are shown with placeholders and are not uploaded.
                 query.UploadStateName = "无需上传";
                 query.ScanTime = Clock.GetNow();
-                InsertDataToList(query);
+                AddPackageToHistory(query);
             }
             else
             {

@@ -252,7 +252,7 @@ namespace ScanForOutbound_GetOff
             switch (receiveDataEventArgs.ReceiveDataType)
             {
                 case ReceiveDataType.CameraState:
-                    SetCameraState(receiveDataEventArgs.JsonData.ToString());
+                    ProcessCameraState(receiveDataEventArgs.JsonData.ToString());
                     break;
                 case ReceiveDataType.PackageData:
                     {
@@ -328,6 +328,7 @@ namespace ScanForOutbound_GetOff
                 case ReceiveDataType.SixScan:
                     SetCodeCheckNewForSixScan(new JavaScriptSerializer().Deserialize<SixScan_Data>(receiveDataEventArgs.JsonData.ToString()));
                     break;
+                case ReceiveDataType.QuickDropLatticeData:
                 case ReceiveDataType.DropLatticeData:
                     {
                         string dropCode = "";

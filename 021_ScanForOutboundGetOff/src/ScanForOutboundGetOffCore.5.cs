@@ -467,6 +467,7 @@ namespace ScanForOutbound_GetOff
                 return;
             }
             DeviceStatusEnqueue();
+            UploadCameraInfo();
         }
 
         #endregion
@@ -718,6 +719,7 @@ namespace ScanForOutbound_GetOff
 
                     break;
                 default:
+                    HandleReceiveData(receiveDataEventArgs);
                     break;
             }
         }

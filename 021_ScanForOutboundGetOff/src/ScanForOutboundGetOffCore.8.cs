@@ -189,7 +189,7 @@ namespace ScanForOutbound_GetOff
 
                     enqueuingEntity.Str10 = match.Groups[2].Value;
 
-                    InsertDataToList(enqueuingEntity);
+                    AddPackageToHistory(enqueuingEntity);
 
                     if (NorrarelCommonConfig.Default.SwingArmPLC)
                     {

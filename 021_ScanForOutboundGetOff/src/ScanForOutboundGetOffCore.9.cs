@@ -172,7 +172,7 @@ namespace ScanForOutbound_GetOff
                     stGetOffHistory.code = stGetOffHistory.code.ToUpper().Replace("R02T", "").Replace("R02Z", "");
                 }
 
-                InsertDataToList(stGetOffHistory);
+                AddPackageToHistory(stGetOffHistory);
 
                 #region 播放语音。如果不需要播放录屏成功语音，此处就屏蔽
                 //音柱语音报201录屏提示错误，此处直接屏蔽播放语音，走音柱的播放语音

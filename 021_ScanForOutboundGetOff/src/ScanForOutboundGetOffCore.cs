@@ -78,7 +78,7 @@ namespace ScanForOutbound_GetOff
         private int m_locallUserID;
         private string m_strSystemType;
         private int m_iScanSystem;
-        private bool m_bFirstGet;
+        private bool m_bFirstGet = true;
         private bool m_bNoNesseryMsg;
         private bool m_bNeedSuppleCode;
         private bool isRecheckPending;

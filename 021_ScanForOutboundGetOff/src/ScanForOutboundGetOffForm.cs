@@ -98,6 +98,9 @@ namespace ScanForOutbound_GetOff
             // would show images twice.
             CameraPicture.Paint += _scanForOutboundGetOffCore.ShowPicImage;
             _scanForOutboundGetOffCore.FromLoad();
+            // 小机（线体控制器）发来的消息交给 ReceiveDataEvent，窗体关闭后不再接收
+            HKSocket.GetHKSocket().ReceiveDataEvent += ReceiveDataEvent;
+            FormClosed += (s, args) => HKSocket.GetHKSocket().ReceiveDataEvent -= ReceiveDataEvent;
         }
 
 

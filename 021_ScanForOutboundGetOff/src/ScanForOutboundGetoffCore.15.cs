@@ -300,7 +300,7 @@ namespace ScanForOutbound_GetOff
                     UploadStateName = "无需上传",
                     ScanTime = Clock.GetNow(),
                 };
-                InsertDataToList(dwsSortQueryResponseItem);
+                AddPackageToHistory(dwsSortQueryResponseItem);
             }
             else
             {

@@ -1,6 +1,7 @@
 // Stand-in for the HK line controller (the sorting line's "small machine") that HKSocket talks to. It
 // accepts HKSocket's TCP connections on loopback, keeps every message line received and raises Received
-// for it; it moves no parcels and answers nothing.
+// for it, and sends the message lines given to Send (one JSON line each, {"DataType":..,"Data":..}, as a
+// controller reports) to every connected HKSocket; it moves no parcels and answers nothing by itself.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +15,7 @@ namespace HKController
     public class ControllerPeer
     {
         private TcpListener listener;
+        private readonly List<TcpClient> clients = new List<TcpClient>();
 
         public List<string> Messages { get; } = new List<string>();
 
@@ -36,6 +38,10 @@ namespace HKController
                     {
                         return;
                     }
+                    lock (clients)
+                    {
+                        clients.Add(client);
+                    }
                     Task.Run(() => Read(client));
                 }
             });
@@ -44,6 +50,27 @@ namespace HKController
         public void Stop()
         {
             listener.Stop();
+            lock (clients)
+            {
+                clients.ForEach(c => c.Close());
+                clients.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Sends one message line to every connected HKSocket; returns how many got it.
+        /// </summary>
+        public int Send(string line)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(line.Trim() + "\n");
+            lock (clients)
+            {
+                foreach (TcpClient client in clients)
+                {
+                    client.GetStream().Write(bytes, 0, bytes.Length);
+                }
+                return clients.Count;
+            }
         }
 
         private void Read(TcpClient client)
@@ -65,6 +92,10 @@ namespace HKController
                 }
                 catch (IOException)
                 {
+                }
+                lock (clients)
+                {
+                    clients.Remove(client);
                 }
             }
         }

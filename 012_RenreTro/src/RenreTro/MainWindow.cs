@@ -42,9 +42,10 @@ namespace RenreTro
             }
 
             LoginMonitor();
-            // 后台上传：异常件、异常处理时长
+            // 后台上传：异常件、异常处理时长、设备状态
             NORRAREL.Automation.Business.AbnormalBLL.AbnormalFacade();
             NORRAREL.Automation.Business.ExceptionHandingTimeBLL.ExceptionHandingTimeFacade();
+            NORRAREL.Automation.Business.DeviceStatusUploadBLL.DeviceStatusFacade();
 
             if (!string.IsNullOrEmpty(GlobalConfig.ThreeCodeTcp))
             {
