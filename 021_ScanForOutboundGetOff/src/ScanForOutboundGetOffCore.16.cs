@@ -283,9 +283,8 @@ namespace ScanForOutbound_GetOff
         // 删除运单
         public bool DeleteClick(QueueGetOffEntity model)
         {
-            // Deletion is allowed only when UploadStateCode equals INIT; every other state shows
-            // the "not uploaded" notice and is refused.
-            if (model.UploadStateCode != Convert.ToInt32(UploadStateEnum.INIT))
+            // A record still in INIT (not uploaded) shows the "not uploaded" notice and is refused.
+            if (model.UploadStateCode == Convert.ToInt32(UploadStateEnum.INIT))
             {
                 MessageFrm.NoticeFrmShow("未上传，不能删除", "错误", MessageBoxButtons.OK);
                 return false;

@@ -363,7 +363,7 @@ namespace ScanForOutbound_GetOff
                                 bPieceCode = true;
                             }
 
-                            if (ManualScanOutput(scanAreaContent, bPieceCode))
+                            if (!ManualScanOutput(scanAreaContent, bPieceCode))
                             {
                                 return;
                             }

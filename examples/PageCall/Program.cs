@@ -2,9 +2,11 @@
 // starts the modules as RenreTro.exe does (Config/Modules.json, login data, WCS link), then calls the method
 // of the object bound under the given name, as the page's script would, and prints what comes back and
 // what is pushed to the page (scripts given to the browser; with --listen, a WebSocket's messages).
-//   PageCall.exe <bound object> <method> [JSON argument ...] [--then <bound object> <method> ...] [--listen ws://127.0.0.1:40890/] [--wait s]
+//   PageCall.exe <bound object> <method> [JSON argument ...] [--then <bound object> <method> ...] [--listen ws://127.0.0.1:40890/] [--wait s] [--callbacks a,b]
 // An argument "@callback" is a page function that prints what it is called with. Calls joined by --then are
-// made one after the other, as the page makes them.
+// made one after the other, as the page makes them. --callbacks a,b,... registers page functions under these names
+// with the first call's object (as the page registers its functions), each printing its name and arguments.
+// --confirm answers a confirmation dialog with OK, as the operator would; the notices left open are printed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +30,8 @@ namespace PageCall
         {
             var rest = args.ToList();
             string listen = Option(rest, "--listen");
+            string callbacks = Option(rest, "--callbacks");
+            bool confirm = rest.Remove("--confirm");
             int wait = int.Parse(Option(rest, "--wait") ?? "1");
             var calls = new List<List<string>> { new List<string>() };
             foreach (string arg in rest)
@@ -63,6 +67,17 @@ namespace PageCall
                 ws.Connect();
             }
             var views = new List<NorrarelWebView>();
+            var confirmTimer = new System.Windows.Forms.Timer { Interval = 300, Enabled = confirm };
+            confirmTimer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f =>
+            {
+                Console.WriteLine("confirmed (OK): " + Shown(f));
+                f.DialogResult = DialogResult.OK;
+            });
+            foreach (string name in (callbacks ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                window.Views.Single(v => v.Browser.JavascriptObjectRepository.IsBound(calls[0][0])).Browser.JavascriptObjectRepository.Invoke(calls[0][0], "RegisterJavascriptCallback",
+                    new object[] { name, new JavascriptCallback(p => { Console.WriteLine("callback " + name + ": " + JsonConvert.SerializeObject(p)); return null; }) });
+            }
             foreach (List<string> call in calls)
             {
                 NorrarelWebView view = window.Views.FirstOrDefault(v => v.Browser.JavascriptObjectRepository.IsBound(call[0]));
@@ -80,8 +95,14 @@ namespace PageCall
             }
             Thread.Sleep(wait * 1000);
             views.Distinct().SelectMany(v => v.Browser.ExecutedScripts).ToList().ForEach(s => Console.WriteLine("pushed (page): " + s));
+            Application.OpenForms.Cast<Form>().Where(f => f != window && f.TopLevel).ToList().ForEach(f => Console.WriteLine("notice: " + Shown(f)));
             Environment.Exit(0);
             return 0;
+        }
+
+        private static string Shown(Form form)
+        {
+            return string.Join(" ", form.Controls.OfType<Label>().Select(l => l.Text));
         }
 
         private static string Option(List<string> args, string name)

@@ -3,7 +3,8 @@
 // (regex -> type; intercepted codes refused for an operation), waybills (chute, floor, DA_TOU_BI, destination),
 // intercepted codes with their message, receive types, car signs, vehicles, next stations and the car sign
 // issued for each next station; the chute query also over the three-code TCP channel (ThreeCodePeer). Uploads
-// are acknowledged ("000"), kept in Requests and logged.
+// are acknowledged ("000"), kept in Requests and logged; get-off records (NewGetOff) are kept in memory, added,
+// updated and deleted as their auxOpCode says, and answer the record query and a car's unloading details.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +26,11 @@ namespace Gateway
         /// Every request received: interface name and body.
         /// </summary>
         public List<KeyValuePair<string, JObject>> Requests { get; } = new List<KeyValuePair<string, JObject>>();
+
+        /// <summary>
+        /// The get-off records uploaded (opRecord of NewGetOff), by waybill and operation code ("JT0001234567/171").
+        /// </summary>
+        private readonly Dictionary<string, JObject> records = new Dictionary<string, JObject>();
 
         public GatewayServer(string dataFile)
         {
@@ -79,7 +85,7 @@ namespace Gateway
             ctx.Response.Close();
         }
 
-        private object Answer(string path, JObject request)
+        internal object Answer(string path, JObject request)
         {
             string value = (string)request.SelectToken("body.queryValue") ?? "";
             switch (path)
@@ -118,12 +124,30 @@ namespace Gateway
                     return Ok("", new JObject { { "extend1", data["vehicles"]?[value] } });
                 case "CloudPress":
                     string mty = (string)request["mty"];
+                    if (mty == "8015")
+                    {
+                        var binds = ((JObject)data["latticeBinds"]).Properties().Select(p => new JObject { { "latticeNo", p.Name }, { "packageNo", p.Value } });
+                        return new { code = "000", msg = "成功", data = new JObject { { "latticeBindList", new JArray(binds) } } };
+                    }
                     return mty == "8606" ? new { code = "000", msg = "上传成功", data = (object)null } : new { code = "500", msg = "未知报文：" + mty, data = (object)null };
                 case "AbnormalMovingPartDataUpload":
                 case "OsdUpload":
                     return new { isSuccess = true, respcode = "201", respMessage = "上传成功", data = (object)null };
                 case "NewGetOff":
+                    return GetOff((JObject)request.SelectToken("body.opRecord"));
+                case "QueryRecordByCode":
+                    JObject record;
+                    lock (records) records.TryGetValue(value + "/" + (string)request.SelectToken("body.extend1"), out record);
+                    return Ok("", new JObject { { "busiData", record == null ? new JObject() : BusiData(record) } });
+                case "CarContainerStatus":
+                    string carCode = (string)request["carCode"];
+                    return data["carSigns"]?[carCode] == null ? new JObject { { "status", "0" }, { "resMsg", "车签不存在：" + carCode } } : new JObject { { "status", "1" }, { "resMsg", "" } };
+                case "GetUnLoadDetail":
+                    return UnloadDetail((string)request.SelectToken("body.containerNo") ?? "");
                 case "ExceptionHandingTimeUpload":
+                case "NewTransferDropUpload":
+                case "UnusualExpress":
+                case "DeviceStatus":
                     return Ok("上传成功", null);
                 default:
                     return Fail("未知接口：" + path);
@@ -147,6 +171,80 @@ namespace Gateway
                 result[string.Concat(field.Name.Split('_').Select(w => w.Substring(0, 1) + w.Substring(1).ToLower()))] = field.Value;
             }
             return new JObject { { "code", "000" }, { "msg", sort["respMessage"] }, { "data", result } };
+        }
+
+        /// <summary>
+        /// A get-off record: NEW keeps it, UPDATE replaces a kept one, DELETE removes it (a record not kept is refused).
+        /// </summary>
+        private object GetOff(JObject record)
+        {
+            string waybill = (string)record?["waybillNo"];
+            string key = waybill + "/" + (string)record?["opCode"];
+            lock (records)
+            {
+                switch ((string)record?["auxOpCode"])
+                {
+                    case "UPDATE":
+                        if (!records.ContainsKey(key))
+                        {
+                            return Fail("无此下车记录：" + waybill);
+                        }
+                        records[key] = record;
+                        return Ok("修改成功", null);
+                    case "DELETE":
+                        return records.Remove(key) ? Ok("删除成功", null) : Fail("无此下车记录：" + waybill);
+                    default:
+                        if (waybill != null)
+                        {
+                            records[key] = record;
+                        }
+                        return Ok("上传成功", null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A kept record as the record query gives it (next station named from the data file, status 1: uploaded).
+        /// </summary>
+        private JObject BusiData(JObject record)
+        {
+            string next = (string)record["nextOrgCode"];
+            return new JObject
+            {
+                { "wayBillNo", record["waybillNo"] }, { "containerNo", record["containerNo"] },
+                { "previousOrgCode", record["previousOrgCode"] }, { "previousOrgName", (string)data["nextOrgs"]?[(string)record["previousOrgCode"] ?? ""] },
+                { "nextOrgCode", next }, { "nextOrgName", (string)data["nextOrgs"]?[next ?? ""] },
+                { "weighWeight", record["weighWeight"] }, { "volumnWeight", record["volumeWeight"] }, { "inputWeight", record["inputWeight"] },
+                { "pkgLength", record["pkgLength"] }, { "pkgWidth", record["pkgWidth"] }, { "pkgHeight", record["pkgHeight"] },
+                { "effectiveTypeCode", record.SelectToken("customData.effectiveTypeCode") }, { "ioType", record["ioType"] },
+                { "status", "1" }, { "expType", record["expType"] }
+            };
+        }
+
+        /// <summary>
+        /// A car's unloading details: the waybills loaded on it (data file) without a get-off record (171) under it
+        /// are not arrived; records under it of waybills not loaded on it are not sent.
+        /// </summary>
+        private object UnloadDetail(string car)
+        {
+            var loaded = data["carSigns"]?[car]?["waybills"]?.Select(w => (string)w).ToList();
+            if (loaded == null)
+            {
+                return Fail("车签不存在：" + car);
+            }
+            List<string> unloaded;
+            lock (records)
+            {
+                unloaded = records.Values.Where(r => (string)r["opCode"] == "171" && (string)r["containerNo"] == car).Select(r => (string)r["waybillNo"]).ToList();
+            }
+            var missing = loaded.Where(w => !unloaded.Contains(w)).Select(w => new JObject
+            {
+                { "wayBillNo", w }, { "containerNo", car }, { "nextOrgCode", data["waybills"]?[w]?["destOrg"] }, { "weighWeight", "" }
+            });
+            return Ok("", new JObject
+            {
+                { "expDetailsBean", new JArray(missing) }, { "notSentCount", unloaded.Count(w => !loaded.Contains(w)) }, { "notArrivingCount", missing.Count() }
+            });
         }
 
         private object CodeType(string code, string opCode = null)
