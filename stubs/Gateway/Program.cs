@@ -1,5 +1,6 @@
 // Start of the business-gateway replacement (see GatewayServer): listens on 127.0.0.1 at the port set in
-// App.config and computes its answers from the data file set there.
+// App.config and computes its answers from the data file set there; the three-code TCP channel and the
+// monitoring gateway (MonitorServer) on their ports beside it.
 using System;
 using System.Configuration;
 using System.IO;
@@ -19,6 +20,9 @@ namespace Gateway
             string tcpPort = ConfigurationManager.AppSettings["ThreeCodePort"] ?? "18092";
             new ThreeCodePeer(server).Start(int.Parse(tcpPort));
             Console.WriteLine("Three-code TCP channel on 127.0.0.1:" + tcpPort);
+            string monitorPort = ConfigurationManager.AppSettings["MonitorPort"] ?? "18089";
+            new MonitorServer(server).Start(int.Parse(monitorPort));
+            Console.WriteLine("Monitoring gateway on http://127.0.0.1:" + monitorPort + "/ (device status over WebSocket at /)");
             Thread.Sleep(Timeout.Infinite);
         }
     }
