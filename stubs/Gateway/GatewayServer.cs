@@ -149,6 +149,9 @@ namespace Gateway
                 case "UnusualExpress":
                 case "DeviceStatus":
                     return Ok("上传成功", null);
+                case "Norrarel_BusiGateway/client/query/newQueryLattice":
+                    string lattices = (string)data["specialLattices"]?[(string)request["operationMac"] ?? ""];
+                    return lattices == null ? new { respcode = "101", respMessage = "无异形格口", data = (object)null } : new { respcode = "000", respMessage = "", data = (object)new JObject { { "specialLattice", lattices } } };
                 default:
                     return Fail("未知接口：" + path);
             }
@@ -289,9 +292,12 @@ namespace Gateway
             return new { isSuccess = true, respcode = "000", respMessage = message, data = result };
         }
 
+        /// <summary>
+        /// A refusal carries no data (a struct answer, such as the code check's, takes no null data).
+        /// </summary>
         private static object Fail(string message)
         {
-            return new { isSuccess = false, respcode = "500", respMessage = message, data = (object)null };
+            return new { isSuccess = false, respcode = "500", respMessage = message };
         }
     }
 }
