@@ -74,6 +74,13 @@ namespace Tests.ScanForOutboundGetOffCore
             StopPageSocket(GetOffForm.GetGetOffCore());
             Form = new GetOffForm(View);
             Form.Show();
+            // an earlier fixture's page connections may still hold port 40998 (TIME_WAIT): take it over
+            var pageSocket = PageSocket(Core);
+            if (!pageSocket.IsListening)
+            {
+                pageSocket.ReuseAddress = true;
+                pageSocket.Start();
+            }
             Form.SetConfigData(MainWindow.SoundPaths(), (int)config.ModeInfo.Mode_Type, "");
             Form.setParam(new LoginData_Return { userCode = "U001", employeeName = "operator", orgCode = "ORG001", orgName = "Depot 1" }, "00-00-00-00-00-01|127.0.0.1", "00-00-00-00-00-01", "127.0.0.1", 0);
             Page("SetFormInput", new Dictionary<string, object>
@@ -140,10 +147,15 @@ namespace Tests.ScanForOutboundGetOffCore
             }
         }
 
+        private static WebSocketSharp.Server.WebSocketServer PageSocket(GetOffCore core)
+        {
+            return core == null ? null : (WebSocketSharp.Server.WebSocketServer)typeof(GetOffCore)
+                .GetField("webSocketServer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(core);
+        }
+
         private static void StopPageSocket(GetOffCore core)
         {
-            var server = core == null ? null : (WebSocketSharp.Server.WebSocketServer)typeof(GetOffCore)
-                .GetField("webSocketServer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(core);
+            var server = PageSocket(core);
             if (server != null && server.IsListening) server.Stop();
         }
 

@@ -243,6 +243,16 @@ namespace Tests.ScanForOutboundGetOffCore
         }
 
         [Fact]
+        public void WcsMessages_ThroughTheForm_WeightGoesToThePage_FaultIsShown()
+        {
+            env.Form.RecvWcsTcpMessage(JObject.Parse("{\"mty\":\"8103\",\"waybillNo\":\"JT0001234573\",\"weight\":\"2.5\"}"));
+            env.Form.RecvWcsTcpMessage(JObject.Parse("{\"mty\":\"8005\",\"faultMsg\":\"线体急停\"}"));
+
+            Assert.NotEmpty(CoreFixture.Wait(env.Pushes, m => m.Contains("WebSocketData") && m.Contains("JT0001234573")));
+            Assert.Contains("线体急停", env.Errors);
+        }
+
+        [Fact]
         public void SpecialShapedSorting_TakesTheStationsFirstSpecialChute_OrTellsTheControllerThereIsNone()
         {
             var config = ToolsSystemConfig.GetConfig();
