@@ -26,6 +26,11 @@ namespace common
         public static readonly LogWriter dropOutput = new LogWriter(Path.Combine("Log", "Drop"));
 
         /// <summary>
+        /// 摆臂通讯日志（Log\SerialPort）
+        /// </summary>
+        public static readonly LogWriter SerialPortInfo = new LogWriter(Path.Combine("Log", "SerialPort"));
+
+        /// <summary>
         /// 称重流程日志（Log\Weigh）
         /// </summary>
         public static void WeighWriteLog(string msg)

@@ -95,6 +95,7 @@ namespace TorviVan
             if (GlobalData.IsFastHandAndEndArmDevice)
             {
                 _tReceiveDataThread = new Thread(ReceiveDataThread);
+                _tReceiveDataThread.IsBackground = true;
                 _tReceiveDataThread.Start();//撤销线程任务启动
             }
         }

@@ -80,11 +80,11 @@ namespace Tests.ScanForOutboundGetOffCore
         {
             Send("CodeCheck", "{\"code\":\"JT0001234567\"}");
             Send("PackageData", "{\"DataType\":\"2\",\"code\":\"JT0001234568\",\"weight\":\"2.5\",\"length\":\"30\",\"width\":\"20\",\"height\":\"10\"}");
-            Send("SixScan", "{\"code\":\"JT0001234567\",\"length\":\"30\",\"width\":\"20\",\"height\":\"10\",\"weight\":\"1.5\"}");
+            Send("SixScan", "{\"code\":\"JT0001234573\",\"length\":\"30\",\"width\":\"20\",\"height\":\"10\",\"weight\":\"1.5\"}");
 
             Assert.NotEmpty(ToController("\"OpenPort\",\"Data\":\"JT0001234567|12\""));
             Assert.NotEmpty(ToController("\"OpenPort\",\"Data\":\"JT0001234568|27\""));
-            Assert.NotEmpty(ToController("\"GeKou\",\"Data\":\"JT0001234567|12|0\""));
+            Assert.NotEmpty(ToController("\"GeKou\",\"Data\":\"JT0001234573|45|0\""));
             Assert.NotEmpty(AtGateway("NewGetOff", r => (string)r.SelectToken("body.opRecord.waybillNo") == "JT0001234568"));
             Assert.NotEmpty(CoreFixture.Wait(env.Pushes, m => m.Contains("InsertDataToListFun") && m.Contains("JT0001234568")));
         }
@@ -201,6 +201,47 @@ namespace Tests.ScanForOutboundGetOffCore
             finally
             {
                 GlobalConfig.bIsMonitorConnect = false;
+            }
+        }
+
+        [Fact]
+        public void SwingArm_AnswersItsHealthCheck_GetsTheSortOrder_AndItsDropIsUploaded()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            GlobalData.IsFastHandAndEndArmDevice = true;
+            TorviVan.SwingArmServer.Init(port);
+            GlobalData.IsFastHandAndEndArmDevice = false;
+            var arm = new TcpClient();
+            for (int i = 0; i < 50 && !arm.Connected; i++, Thread.Sleep(100))
+            {
+                try { arm.Connect("127.0.0.1", port); } catch (SocketException) { }
+            }
+            using (arm)
+            {
+                var stream = arm.GetStream();
+                stream.ReadTimeout = 5000;
+                Func<int, string> read = n =>
+                {
+                    var got = new byte[n];
+                    for (int at = 0; at < n; at += stream.Read(got, at, n - at)) { }
+                    return BitConverter.ToString(got);
+                };
+                byte[] code = System.Text.Encoding.ASCII.GetBytes("JT0001234567");
+                stream.Write(ByteMore.ToBuffer("0A 0B 00 09 01 03 60 00 01 05 00 0D 0A"), 0, 13);
+                Assert.Equal("0A-0B-00-09-03-01-62-00-01-05-00-0D-0A", read(13));
+
+                Thread.Sleep(300);
+                Send("CodeCheck", "{\"code\":\"JT0001234567\"}");
+                Assert.Equal("0A-0B-00-15-03-01-63-01-0C-" + BitConverter.ToString(code) + "-7C-0C-0D-0A", read(25));
+
+                int drops = CoreFixture.Wait(env.Gateway.Requests, r => r.Key == "NewTransferDropUpload", 0).Count;
+                byte[] frame = ByteMore.ToBuffer("0A 0B 00 15 03 01 66 01 0C").Concat(code).Concat(ByteMore.ToBuffer("7C 0C 00 01 0D 0A")).ToArray();
+                stream.Write(frame, 0, frame.Length);
+                var drop = CoreFixture.Wait(env.Gateway.Requests, r => r.Key == "NewTransferDropUpload", drops + 1);
+                Assert.Equal("JT0001234567/12", (string)drop.Last().Value["waybillNo"] + "/" + (string)drop.Last().Value["latticeNo"]);
             }
         }
 

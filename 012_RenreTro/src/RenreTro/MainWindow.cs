@@ -47,6 +47,20 @@ namespace RenreTro
             NORRAREL.Automation.Business.ExceptionHandingTimeBLL.ExceptionHandingTimeFacade();
             NORRAREL.Automation.Business.DeviceStatusUploadBLL.DeviceStatusFacade();
 
+            // 摆臂：主体设置（Norrarel，设置文件）开启 SwingArmPLC 时在 SwingArmPLCTCPPort 起摆臂服务，下车模块据此给摆臂发分拣指令；
+            // 快手末端臂设备（程序配置 IsFastHandAndEndArmDevice）另解析摆臂上报的落格帧
+            var setting = new RenroTix.NorrarelSettingAttribute();
+            foreach (PropertyInfo property in typeof(Norrarel).GetProperties())
+            {
+                setting.OnValueGet(new PostSharp.Aspects.LocationInterceptionArgs(Norrarel.Default, property));
+            }
+            if (Norrarel.Default.SwingArmPLC)
+            {
+                common.NorrarelCommonConfig.Default.SwingArmPLC = true;
+                common.GlobalData.IsFastHandAndEndArmDevice = System.Configuration.ConfigurationManager.AppSettings["IsFastHandAndEndArmDevice"] == "true";
+                TorviVan.SwingArmServer.Init(int.Parse(Norrarel.Default.SwingArmPLCTCPPort));
+            }
+
             if (!string.IsNullOrEmpty(GlobalConfig.ThreeCodeTcp))
             {
                 string[] address = GlobalConfig.ThreeCodeTcp.Split(':');
