@@ -342,7 +342,7 @@ namespace ScanForOutbound_GetOff
 
                                 QueueGetOffEntity unUp = GetUnUpEntity(check.Info);//避免编码错误
                                 unUp.Str10 = matchResult.Groups[2].Value;
-                                InsertDataToList(unUp);
+                                AddPackageToHistory(unUp);
                                 // If a supplementary code is pending, this bag code satisfies it.
                                 // The flag is cleared and processing ends before CheckMainData.
                                 if (m_bNeedSuppleCode)
@@ -575,7 +575,7 @@ namespace ScanForOutbound_GetOff
 
                                         QueueGetOffEntity unUp = GetUnUpEntity(check.Info);//避免编码错误
                                         unUp.Str10 = matchResult.Groups[2].Value;
-                                        InsertDataToList(unUp);
+                                        AddPackageToHistory(unUp);
                                         return;
                                     }
                                 }
