@@ -39,6 +39,7 @@ namespace Tests.ScanForOutboundGetOffCore
         public List<string> Pushes { get; } = new List<string>();
         public List<string> Errors { get; } = new List<string>();
         private readonly WebSocket page;
+        private readonly bool osdStartup;
 
         public CoreFixture()
         {
@@ -63,6 +64,7 @@ namespace Tests.ScanForOutboundGetOffCore
             GlobalConfig.ClientConfigData = new List<ClientConfigModel> { new ClientConfigModel { Key = "maxWeightForCrossBelt", Value = "30" } };
             Environment.SetEnvironmentVariable("MVCODEREADER_PORTS", CameraPort.ToString());
 
+            osdStartup = config.OSDConfig.Startup;
             config.OSDConfig.Startup = true;
             config.OSDConfig.IpAddress = "127.0.0.1";
             config.OSDConfig.Port = "8000";
@@ -162,9 +164,12 @@ namespace Tests.ScanForOutboundGetOffCore
         /// <summary>
         /// The line controller's address changed: the shared HKSocket connects anew.
         /// </summary>
-        private static void Reconnect()
+        public static void Reconnect()
         {
-            typeof(HKSocket).GetField("client", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(HKSocket.GetHKSocket(), null);
+            // close the old connection too: left open, its reader goes on raising every controller message a second time
+            var client = typeof(HKSocket).GetField("client", BindingFlags.Instance | BindingFlags.NonPublic);
+            ((TcpClient)client.GetValue(HKSocket.GetHKSocket()))?.Close();
+            client.SetValue(HKSocket.GetHKSocket(), null);
         }
 
         private static int FreePort()
@@ -186,6 +191,7 @@ namespace Tests.ScanForOutboundGetOffCore
             ThreeCode.Stop();
             Controller.Stop();
             Reconnect();
+            ToolsSystemConfig.GetConfig().OSDConfig.Startup = osdStartup;
         }
     }
 }

@@ -256,6 +256,7 @@ namespace Tests.ScanForOutboundGetOffCore
         public void SpecialShapedSorting_TakesTheStationsFirstSpecialChute_OrTellsTheControllerThereIsNone()
         {
             var config = ToolsSystemConfig.GetConfig();
+            string wcsIp = config.WscConfig.WcsIP, wcsPort = config.WscConfig.WcsPort;
             config.WscConfig.WcsIP = "127.0.0.1";
             config.WscConfig.WcsPort = config.ServerConfig.ServerPort;
             string mac = GlobalConfig.LocalMac;
@@ -274,6 +275,8 @@ namespace Tests.ScanForOutboundGetOffCore
             {
                 GlobalConfig.LocalMac = mac;
                 GlobalConfig.SpecialLitticeNo = "";
+                config.WscConfig.WcsIP = wcsIp;
+                config.WscConfig.WcsPort = wcsPort;
             }
         }
     }

@@ -42,6 +42,15 @@ namespace Tests.ScanForOutbound_GetOff
             GlobalConfig.HKSocketPort = controllerPort;
             GlobalConfig.InterceptorCode = "-1,-3";
             GlobalConfig.CurrentDeviceType = 1;
+            Tests.ScanForOutboundGetOffCore.CoreFixture.Reconnect();
+            // one scan first: a cold first gateway call passes the 400 ms within which a chute is sent
+            using (var form = new Form1())
+            {
+                form.Show();
+                var box = (TextBox)typeof(Form1).GetField("tbx_scanArea", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                box.Text = "JT0005550001";
+                typeof(Form1).GetMethod("tbx_scanArea_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new object[] { box, new KeyPressEventArgs('\r') });
+            }
         }
 
         private static int FreePort()
@@ -57,6 +66,7 @@ namespace Tests.ScanForOutbound_GetOff
         {
             Gateway.Stop();
             Controller.Stop();
+            Tests.ScanForOutboundGetOffCore.CoreFixture.Reconnect();
         }
     }
 
