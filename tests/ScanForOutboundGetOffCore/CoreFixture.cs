@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using CefSharp;
@@ -41,10 +42,16 @@ namespace Tests.ScanForOutboundGetOffCore
         private readonly WebSocket page;
         private readonly bool osdStartup;
 
-        public CoreFixture()
+        private static bool workersStarted;
+
+        static CoreFixture()
         {
             // each camera read is worked on a pool thread; earlier tests leave pollers and timers on the pool
             ThreadPool.SetMinThreads(32, 32);
+        }
+
+        public CoreFixture()
+        {
             int gatewayPort = FreePort(), controllerPort = FreePort();
             Gateway = new GatewayServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.json"));
             Gateway.Start(gatewayPort);
@@ -65,14 +72,24 @@ namespace Tests.ScanForOutboundGetOffCore
             Environment.SetEnvironmentVariable("MVCODEREADER_PORTS", CameraPort.ToString());
 
             osdStartup = config.OSDConfig.Startup;
+            // OSD printing is on only here: the class's first touch starts no worker, the one worker for the run is started below
+            RuntimeHelpers.RunClassConstructor(typeof(NORRAREL.Automation.Business.CameraBLL).TypeHandle);
             config.OSDConfig.Startup = true;
             config.OSDConfig.IpAddress = "127.0.0.1";
             config.OSDConfig.Port = "8000";
             GlobalConfig.MonitorType = "HIK";
             GlobalConfig.MonitorTypeList = new List<string> { "HIK" };
             MainWindow.LoginMonitor();
-            NORRAREL.Automation.Business.CameraBLL.DequeueFacade();
-            NORRAREL.Automation.Business.AbnormalBLL.AbnormalFacade();
+            if (!workersStarted)
+            {
+                // endless upload loops, as the program starts them once
+                NORRAREL.Automation.Business.CameraBLL.DequeueFacade();
+                NORRAREL.Automation.Business.AbnormalBLL.AbnormalFacade();
+                workersStarted = true;
+            }
+            // a fresh program: no waybill printed yet (the overlay skips one printed lately), no overlay shown
+            ((List<string>)typeof(NORRAREL.Automation.Business.CameraBLL).GetField("OsdUploadList", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+            lock (CHCNetSDK.Overlays) CHCNetSDK.Overlays.Clear();
             StopPageSocket(GetOffForm.GetGetOffCore());
             Form = new GetOffForm(View);
             Form.Show();
