@@ -18,6 +18,9 @@ namespace NORRAREL.Automation.Business
         public static void DeviceStatusInfoEnqueue(CameraInfoRequest cameraInfoRequest)
         {
 
+            //插入操作数据到数据库（先于入队：上传线程上传成功后要把这一行置为已传）
+            InsertDeviceStatusToSqlite(cameraInfoRequest);
+
             // Queues for upload only while the monitor is connected. The record is stored locally
             // either way, with Status 1.
             if (Global.GlobalConfig.bIsMonitorConnect)
@@ -25,9 +28,6 @@ namespace NORRAREL.Automation.Business
                 //用于发送设备状态时使用
                 QueueDeviceStatus.Enqueue(cameraInfoRequest);
             }
-
-            //插入操作数据到数据库
-            InsertDeviceStatusToSqlite(cameraInfoRequest);
         }
 
         /// <summary>
