@@ -1,0 +1,9 @@
+namespace RaltaTix.entity
+{
+    /// <summary>
+    /// 指令
+    /// </summary>
+    public class AppInfo
+    {
+    }
+}
