@@ -118,11 +118,13 @@ namespace Tests.ScanForOutbound_GetOff
             return new List<string>();
         }
 
+        // The web module's OSD upload loop is process-wide: an overlay of the same waybill queued by an
+        // earlier test class may reach whichever gateway is configured now, so it is not counted here.
         private List<string> GatewayCalls(string code)
         {
             lock (env.Gateway.Requests)
             {
-                return env.Gateway.Requests.Where(r => r.Value.ToString().Contains(code)).Select(r => r.Key).ToList();
+                return env.Gateway.Requests.Where(r => r.Key != "OsdUpload" && r.Value.ToString().Contains(code)).Select(r => r.Key).ToList();
             }
         }
 
