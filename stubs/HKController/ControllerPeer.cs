@@ -1,7 +1,8 @@
 // Stand-in for the HK line controller (the sorting line's "small machine") that HKSocket talks to. It
 // accepts HKSocket's TCP connections on loopback, keeps every message line received and raises Received
 // for it, and sends the message lines given to Send (one JSON line each, {"DataType":..,"Data":..}, as a
-// controller reports) to every connected HKSocket; it moves no parcels and answers nothing by itself.
+// controller reports) to every connected HKSocket; it moves no parcels and answers nothing by itself. The WCS
+// stand-in uses the same peer for RenreTro's WCS link.
 using System;
 using System.Collections.Generic;
 using System.IO;

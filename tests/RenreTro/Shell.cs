@@ -4,11 +4,11 @@ using System.Linq;
 using System.Threading;
 using common;
 using Global;
+using HKController;
 using HttpTransport;
 using Newtonsoft.Json;
 using RenreTro;
 using RenreTro.Framework;
-using Wcs;
 
 namespace Tests.RenreTro
 {
@@ -18,7 +18,7 @@ namespace Tests.RenreTro
     /// </summary>
     public static class Shell
     {
-        public static readonly WcsPeer Wcs = new WcsPeer();
+        public static readonly ControllerPeer Wcs = new ControllerPeer();
         public static readonly LoginData_Return Login = new LoginData_Return { userCode = "U9", employeeName = "op9", orgCode = "ORG9", orgName = "Depot 9" };
         private static readonly Lazy<MainWindow> window = new Lazy<MainWindow>(Start);
 
