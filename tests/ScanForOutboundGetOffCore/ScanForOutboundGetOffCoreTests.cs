@@ -129,7 +129,14 @@ namespace Tests.ScanForOutboundGetOffCore
                         db.Open();
                         query.CommandText = "SELECT OpCode || '/' || Status FROM ExpWayBillCheck WHERE WaybillNo = @code";
                         query.Parameters.AddWithValue("@code", code);
-                        stored = query.ExecuteScalar() as string;
+                        try
+                        {
+                            stored = query.ExecuteScalar() as string;
+                        }
+                        catch (SqliteException)
+                        {
+                            // the local database may be there before the timeout store has made its table
+                        }
                     }
                 }
                 Assert.Equal("171/3", stored);
