@@ -87,7 +87,18 @@ namespace RenreTro
                 if (WcsLink != null && recv != null)
                 {
                     formType.GetMethod("SetWcsTcpMessageAction", new[] { typeof(Action<object>) })?.Invoke(form, new object[] { new Action<object>(WcsLink.Send) });
-                    WcsLink.Received += data => recv.Invoke(form, new object[] { data });
+                    // 每条 WCS 消息交给每个窗体；某个窗体处理失败只记日志，不影响其他窗体
+                    WcsLink.Received += data =>
+                    {
+                        try
+                        {
+                            recv.Invoke(form, new object[] { data });
+                        }
+                        catch (TargetInvocationException ex)
+                        {
+                            common.LogHelper.WriteLog(formType.Name + "处理WCS消息失败：" + data.ToString(Newtonsoft.Json.Formatting.None) + " " + ex.InnerException?.Message);
+                        }
+                    };
                 }
 
                 MethodInfo recvThreeCode = formType.GetMethod("RegeditGetActionForTcp", new[] { typeof(JObject) });
