@@ -582,7 +582,7 @@ namespace CommonUserControl
             // 
             // btn_loadConfig
             // 
-            this.btn_loadConfig.Location = new System.Drawing.Point(20, 450);
+            this.btn_loadConfig.Location = new System.Drawing.Point(318, 432);
             this.btn_loadConfig.Name = "btn_loadConfig";
             this.btn_loadConfig.Size = new System.Drawing.Size(120, 30);
             this.btn_loadConfig.TabIndex = 140;
