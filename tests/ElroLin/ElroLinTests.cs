@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -74,10 +73,7 @@ namespace Tests.ElroLin
         {
             using (var dir = new TempDir())
             {
-                var free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                var port = ((IPEndPoint)free.LocalEndpoint).Port;
-                free.Stop();
+                var port = LoopbackPort.Free();
                 StartWith(dir, "{\"ElroLin\":{\"DwsTcpMode\":\"TcpServer\",\"DwsControllerTcpPort\":" + port + ",\"plc_time_out\":3000}}");
                 typeof(MainFrm).Assembly.GetType("ElroLin.Program").GetMethod("StartPlc").Invoke(null, null);
 

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Gateway;
@@ -21,10 +19,7 @@ namespace Tests.ScanForGetOn
         [Fact]
         public void TickFillsTheCarSignIssuedForTheNextStationAndUntickClearsIt()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = LoopbackPort.Free();
             var gateway = new GatewayServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.json"));
             gateway.Start(port);
             var config = common.ToolsSystemConfig.GetConfig();

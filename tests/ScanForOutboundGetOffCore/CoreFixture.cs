@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -32,9 +31,9 @@ namespace Tests.ScanForOutboundGetOffCore
     {
         public GatewayServer Gateway { get; }
         public ThreeCodePeer ThreeCode { get; }
-        public int ThreeCodePort { get; } = FreePort();
+        public int ThreeCodePort { get; } = LoopbackPort.Free();
         public ControllerPeer Controller { get; } = new ControllerPeer();
-        public static int CameraPort { get; } = FreePort();
+        public static int CameraPort { get; } = LoopbackPort.Free();
         public NorrarelWebView View { get; } = new NorrarelWebView();
         public GetOffForm Form { get; }
         public List<string> Pushes { get; } = new List<string>();
@@ -52,7 +51,7 @@ namespace Tests.ScanForOutboundGetOffCore
 
         public CoreFixture()
         {
-            int gatewayPort = FreePort(), controllerPort = FreePort();
+            int gatewayPort = LoopbackPort.Free(), controllerPort = LoopbackPort.Free();
             Gateway = new GatewayServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.json"));
             Gateway.Start(gatewayPort);
             ThreeCode = new ThreeCodePeer(Gateway);
@@ -187,15 +186,6 @@ namespace Tests.ScanForOutboundGetOffCore
             var client = typeof(HKSocket).GetField("client", BindingFlags.Instance | BindingFlags.NonPublic);
             ((TcpClient)client.GetValue(HKSocket.GetHKSocket()))?.Close();
             client.SetValue(HKSocket.GetHKSocket(), null);
-        }
-
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         public void Dispose()

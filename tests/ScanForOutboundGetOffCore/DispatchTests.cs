@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -27,10 +26,7 @@ namespace Tests.ScanForOutboundGetOffCore
 
         public DispatchFixture()
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = LoopbackPort.Free();
             var monitor = ToolsSystemConfig.GetConfig().MonitorConfig;
             monitor.MonitorIP = "127.0.0.1";
             monitor.MonitorPort = port.ToString();
@@ -207,10 +203,7 @@ namespace Tests.ScanForOutboundGetOffCore
         [Fact]
         public void SwingArm_AnswersItsHealthCheck_GetsTheSortOrder_AndItsDropIsUploaded()
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = LoopbackPort.Free();
             GlobalData.IsFastHandAndEndArmDevice = true;
             TorviVan.SwingArmServer.Init(port);
             GlobalData.IsFastHandAndEndArmDevice = false;

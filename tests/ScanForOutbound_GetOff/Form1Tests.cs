@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -29,7 +28,7 @@ namespace Tests.ScanForOutbound_GetOff
 
         public Form1Fixture()
         {
-            int gatewayPort = FreePort(), controllerPort = FreePort();
+            int gatewayPort = LoopbackPort.Free(), controllerPort = LoopbackPort.Free();
             Gateway = new GatewayServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.json"));
             Gateway.Start(gatewayPort);
             Controller.Start(controllerPort);
@@ -47,19 +46,8 @@ namespace Tests.ScanForOutbound_GetOff
             using (var form = new Form1())
             {
                 form.Show();
-                var box = (TextBox)typeof(Form1).GetField("tbx_scanArea", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                box.Text = "JT0005550001";
-                typeof(Form1).GetMethod("tbx_scanArea_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new object[] { box, new KeyPressEventArgs('\r') });
+                Form1Tests.Scan(form, "JT0005550001");
             }
-        }
-
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         public void Dispose()
@@ -97,7 +85,7 @@ namespace Tests.ScanForOutbound_GetOff
             return form;
         }
 
-        private static void Scan(Form1 form, string code)
+        internal static void Scan(Form1 form, string code)
         {
             var box = Get<TextBox>(form, "tbx_scanArea");
             box.Text = code;

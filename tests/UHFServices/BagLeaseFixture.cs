@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using BagLeaseServer;
 using UHFServices;
 
@@ -17,10 +15,7 @@ namespace Tests.UHFServices
 
         public BagLeaseFixture()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = LoopbackPort.Free();
             server = new LeaseServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bagdata.json"));
             server.Start(port);
             BaseUrl = "http://127.0.0.1:" + port + "/";
