@@ -405,12 +405,13 @@ namespace ScanForOutbound_GetOff
         }
 
         /// <summary>
-        /// 扫描结果入列：记录 OSD、插入历史列表并提示成功
+        /// 扫描结果入列：记录 OSD、下车数据入上传队列、插入历史列表并提示成功
         /// </summary>
         private void FacadeEnqueue(Package_Data stPackageData, bool bIsBagCode, bool bIsDeviceData = false)
         {
             try
             {
+                long now = (DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1)).Ticks / TimeSpan.TicksPerMillisecond;
                 var stGetOffHistory = new QueueGetOffEntity
                 {
                     code = stPackageData.code,
@@ -436,6 +437,31 @@ namespace ScanForOutbound_GetOff
                     OptTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                     OpName = "下车",
                 });
+                var opRecord = new JObject
+                {
+                    { "auxOpCode", "NEW" }, { "containerNo", stGetOffHistory.CarSignNum }, { "createOrgCode", m_stLoginReturn.orgCode }, { "createTerminal", GlobalConfig.LocalIPv4 },
+                    { "createTime", now }, { "createUserCode", m_stLoginReturn.userCode }, { "createUserName", m_stLoginReturn.employeeName },
+                    { "desOrgCode", currentDestOrgCode }, { "deviceType", GlobalConfig.CurrentDeviceType.ToString() }, { "expType", bIsBagCode ? 20 : 10 },
+                    { "inOutFlag", GlobalConfig.InOutFlag }, { "inputWeight", stGetOffHistory.PutinWeight }, { "ioType", stGetOffHistory.RecvType },
+                    { "modifyTime", now }, { "nextOrgCode", stGetOffHistory.NextWebPoint }, { "opCode", 171 }, { "orgCode", m_stLoginReturn.orgCode },
+                    { "pkgHeight", stGetOffHistory.height }, { "pkgLength", stGetOffHistory.length }, { "pkgWidth", stGetOffHistory.width },
+                    { "sourceOrgCode", m_stLoginReturn.orgCode }, { "uploadTime", now }, { "volumeWeight", stGetOffHistory.VolumnWeight },
+                    { "waybillNo", stGetOffHistory.code }, { "weighWeight", stGetOffHistory.weight }
+                };
+                ExpWayBillCheckBLL.EnqueueFacade(new ExpWayBillCheckQueueEntity
+                {
+                    CallBack = DataUploadCallBack,
+                    Id = Guid.NewGuid().ToString(),
+                    Request = new JObject { { "body", new JObject { { "opRecord", opRecord } } } },
+                    WaybillNo = stGetOffHistory.code,
+                    devType = GlobalConfig.CurrentDeviceType.ToString(),
+                    bIsPackageCode = bIsBagCode,
+                    latticeNo = currentGeKou,
+                    destOrgCode = currentDestOrgCode,
+                    daTouBi = currentDaTouBi,
+                    OpCode = OpCodeEnum.SCAN_FOR_OUTBOUND_GETOFF,
+                    protocolType = "0"
+                });
                 if (stGetOffHistory.code.ToUpper().StartsWith("R02T") || stGetOffHistory.code.ToUpper().StartsWith("R02Z"))
                 {
                     stGetOffHistory.code = stGetOffHistory.code.ToUpper().Replace("R02T", "").Replace("R02Z", "");
@@ -449,6 +475,31 @@ namespace ScanForOutbound_GetOff
             {
                 LogHelper.WriteLog("入列异常，函数名【FacadeEnqueue】,异常详情: " + ex, "");
             }
+        }
+
+        /// <summary>
+        /// 下车数据上传回调：历史列表中该单显示上传结果
+        /// </summary>
+        private void DataUploadCallBack(ExpWayBillCheckCallBackEntity callBackEntity)
+        {
+            string strCode = callBackEntity.Request.WaybillNo;
+            if (strCode.ToUpper().StartsWith("R02T") || strCode.ToUpper().StartsWith("R02Z"))
+            {
+                strCode = strCode.ToUpper().Replace("R02T", "").Replace("R02Z", "");
+            }
+            BeginInvoke(new Action(() =>
+            {
+                var queueGetOffEntity = DataHistory.FirstOrDefault(x => x.code == strCode);
+                if (queueGetOffEntity == null)
+                {
+                    return;
+                }
+                UploadStateEnum state = callBackEntity.IsSuccess ? UploadStateEnum.上传成功 : UploadStateEnum.上传失败;
+                queueGetOffEntity.UploadStateCode = (int)state;
+                queueGetOffEntity.UploadStateName = state.ToString();
+                queueGetOffEntity.Info = (callBackEntity.Response as Return_Common)?.respMessage;
+                dataGridView1.Refresh();
+            }));
         }
     }
 }

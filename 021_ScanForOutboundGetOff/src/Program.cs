@@ -16,6 +16,8 @@ namespace ScanForOutbound_GetOff
             // This must also come before the first window is created, otherwise Windows Forms
             // throws.
             Application.SetCompatibleTextRenderingDefault(false);
+            // 问题件上传线程
+            NORRAREL.Automation.Business.ExceptionBLL.ExceptionFacade();
             // Blocks on the message loop until Form1 closes.
             Application.Run(new Form1());
         }

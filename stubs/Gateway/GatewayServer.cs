@@ -2,7 +2,7 @@
 // 021's Form1, 021's web Core and 001's Form1 and computes every answer from its data file: code type rules
 // (regex -> type; intercepted codes refused for an operation), waybills (chute, floor, DA_TOU_BI, destination),
 // intercepted codes with their message, receive types, car signs, vehicles, next stations and the car sign
-// issued for each next station; the chute query also over the three-code TCP channel (ThreeCodePeer). Uploads
+// issued for each next station, the weighing devices' status; the chute query also over the three-code TCP channel (ThreeCodePeer). Uploads
 // are acknowledged ("000"), kept in Requests and logged; get-off records (NewGetOff) are kept in memory, added,
 // updated and deleted as their auxOpCode says, and answer the record query and a car's unloading details.
 using System;
@@ -139,6 +139,8 @@ namespace Gateway
                     JObject record;
                     lock (records) records.TryGetValue(value + "/" + (string)request.SelectToken("body.extend1"), out record);
                     return Ok("", new JObject { { "busiData", record == null ? new JObject() : BusiData(record) } });
+                case "QueryDeviceStatus":
+                    return Ok("", (JObject)data["deviceStatus"]);
                 case "CarContainerStatus":
                     string carCode = (string)request["carCode"];
                     return data["carSigns"]?[carCode] == null ? new JObject { { "status", "0" }, { "resMsg", "车签不存在：" + carCode } } : new JObject { { "status", "1" }, { "resMsg", "" } };

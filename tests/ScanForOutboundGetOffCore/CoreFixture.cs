@@ -84,6 +84,7 @@ namespace Tests.ScanForOutboundGetOffCore
                 // endless upload loops, as the program starts them once
                 NORRAREL.Automation.Business.CameraBLL.DequeueFacade();
                 NORRAREL.Automation.Business.AbnormalBLL.AbnormalFacade();
+                NORRAREL.Automation.Business.ExceptionBLL.ExceptionFacade();
                 workersStarted = true;
             }
             // a fresh program: no waybill printed yet (the overlay skips one printed lately), no overlay shown

@@ -99,9 +99,8 @@ namespace Tests.ScanForOutboundGetOffCore
             Assert.Equal(openPorts + 1, ToController("JT0001234568|27", openPorts + 1).Count);
             Assert.Equal("无重量", (string)AtGateway("CloudPress", r => (string)r["waybillNo"] == "JT0001234571").Single()["errorMsg"]);
             Assert.NotEmpty(CoreFixture.Wait(env.Errors, m => m == "急停按下"));
-            var queued = ExceptionBLL.QueueException.GetCurrentQueue();
-            Assert.Contains(queued, e => e.unusualCode == "Err_103" && e.waybillNo == "JT0001234571");
-            Assert.Contains(queued, e => e.unusualCode == "Err_108" && e.unusualMsg == "急停按下");
+            Assert.NotEmpty(AtGateway("UnusualExpress", r => (string)r.SelectToken("body.unusualCode") == "Err_103" && (string)r.SelectToken("body.waybillNo") == "JT0001234571"));
+            Assert.NotEmpty(AtGateway("UnusualExpress", r => (string)r.SelectToken("body.unusualCode") == "Err_108" && (string)r.SelectToken("body.unusualMsg") == "急停按下"));
         }
 
         [Fact]
@@ -170,13 +169,28 @@ namespace Tests.ScanForOutboundGetOffCore
         }
 
         [Fact]
-        public void DeviceStatus_TimerReport_ReachesTheMonitor_AndItsLocalRowIsMarkedSent()
+        public void DeviceStatus_TimerReport_ReachesTheMonitorAndThePlanManager_AndItsLocalRowIsMarkedSent()
         {
             GlobalConfig.bIsMonitorConnect = true;
+            GlobalConfig.mac = "00-00-00-00-00-01";
+            // a report that found no MAC or no gateway answer leaves the counter past 1 (no report until it is reset)
+            GlobalConfig.queryDeviceStatusNumber = 0;
+            var planManager = new TcpListener(System.Net.IPAddress.Loopback, 9100);
+            planManager.Start();
             DeviceStatusUploadBLL.DeviceStatusFacade();
             try
             {
                 env.Core.SaveDeviceStatus(null, null);
+
+                // the gateway's device status, on channel 10 (1-byte channel, 4-byte length, JSON)
+                Assert.True(planManager.Pending());
+                using (var channel = planManager.AcceptTcpClient())
+                using (var frame = new MemoryStream())
+                {
+                    channel.GetStream().CopyTo(frame);
+                    Assert.Equal(10, frame.ToArray()[0]);
+                    Assert.Contains("scaleStatus", System.Text.Encoding.UTF8.GetString(frame.ToArray(), 5, (int)frame.Length - 5));
+                }
 
                 var report = AtGateway("DeviceStatus", r => (string)r.SelectToken("body.compMac") == GlobalConfig.LocalMac).Last();
                 string saveTime = DateTimeOffset.FromUnixTimeMilliseconds((long)report.SelectToken("body.curTime")).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss");
@@ -196,6 +210,7 @@ namespace Tests.ScanForOutboundGetOffCore
             }
             finally
             {
+                planManager.Stop();
                 GlobalConfig.bIsMonitorConnect = false;
             }
         }

@@ -19,20 +19,27 @@ using Xunit;
 namespace Tests.ScanForOutbound_GetOff
 {
     /// <summary>
-    /// The gateway replacement and the controller stand-in on free loopback ports, the settings pointed at them.
+    /// The gateway replacement (with its monitoring gateway) and the controller stand-in on free loopback ports, the
+    /// settings pointed at them; the exception upload loop started as Program.Main starts it.
     /// </summary>
     public sealed class Form1Fixture : IDisposable
     {
         public GatewayServer Gateway { get; }
+        public MonitorServer Monitor { get; }
         public ControllerPeer Controller { get; } = new ControllerPeer();
 
         public Form1Fixture()
         {
-            int gatewayPort = LoopbackPort.Free(), controllerPort = LoopbackPort.Free();
+            int gatewayPort = LoopbackPort.Free(), monitorPort = LoopbackPort.Free(), controllerPort = LoopbackPort.Free();
             Gateway = new GatewayServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.json"));
             Gateway.Start(gatewayPort);
+            Monitor = new MonitorServer(Gateway);
+            Monitor.Start(monitorPort);
             Controller.Start(controllerPort);
+            ExceptionBLL.ExceptionFacade();
             var config = ToolsSystemConfig.GetConfig();
+            config.MonitorConfig.MonitorIP = "127.0.0.1";
+            config.MonitorConfig.MonitorPort = monitorPort.ToString();
             config.ServerConfig.ServerIP = "127.0.0.1";
             config.ServerConfig.ServerPort = gatewayPort.ToString();
             config.ModeInfo.Mode_Type = ModeType.hybrid;
@@ -53,6 +60,7 @@ namespace Tests.ScanForOutbound_GetOff
         public void Dispose()
         {
             Gateway.Stop();
+            Monitor.Stop();
             Controller.Stop();
             Tests.ScanForOutboundGetOffCore.CoreFixture.Reconnect();
         }
@@ -117,16 +125,23 @@ namespace Tests.ScanForOutbound_GetOff
         }
 
         [Fact]
-        public void ManualScan_Waybill_GetsItsChuteAndTopsTheGrid()
+        public void ManualScan_Waybill_GetsItsChuteTopsTheGridAndIsUploaded()
         {
             using (var form = OpenForm())
             {
                 Scan(form, "JT0001234567");
+                var row = Get<DataGridView>(form, "dataGridView1").Rows[0];
+                for (int i = 0; i < 50 && (string)row.Cells["UploadStateName"].Value != "上传成功"; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
 
-                Assert.Equal(new[] { "CheckCodesAndType", "DwsSortQueryNew" }, GatewayCalls("JT0001234567"));
+                Assert.Equal(new[] { "CheckCodesAndType", "DwsSortQueryNew", "NewGetOff" }, GatewayCalls("JT0001234567"));
                 Assert.Contains("{\"DataType\":\"LatticeNoOK\",\"Data\":\"JT0001234567|12\"}", ControllerGot("JT0001234567"));
                 Assert.Equal("格口号：12", Get<Label>(form, "label_scanReturnError").Text);
-                Assert.Equal("JT0001234567", Get<DataGridView>(form, "dataGridView1").Rows[0].Cells["code"].Value);
+                Assert.Equal("JT0001234567", row.Cells["code"].Value);
+                Assert.Equal("上传成功", row.Cells["UploadStateName"].Value);
             }
         }
 
@@ -152,7 +167,7 @@ namespace Tests.ScanForOutbound_GetOff
 
                 Assert.Equal("无格口号  JT0005550000", Get<Label>(form, "label_scanReturnError").Text);
                 Assert.Contains("{\"DataType\":\"LatticeNoOK\",\"Data\":\"JT0005550000|153\"}", ControllerGot("JT0005550000"));
-                Assert.Contains(ExceptionBLL.QueueException.GetCurrentQueue(), e => e.waybillNo == "JT0005550000" && e.unusualCode == "Err_108");
+                Assert.NotEmpty(Tests.ScanForOutboundGetOffCore.CoreFixture.Wait(env.Gateway.Requests, r => r.Key == "UnusualExpress" && (string)r.Value.SelectToken("body.waybillNo") == "JT0005550000" && (string)r.Value.SelectToken("body.unusualCode") == "Err_108"));
             }
         }
 

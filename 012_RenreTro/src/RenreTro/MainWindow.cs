@@ -42,8 +42,9 @@ namespace RenreTro
             }
 
             LoginMonitor();
-            // 后台上传：异常件、异常处理时长、设备状态
+            // 后台上传：异常件、问题件、异常处理时长、设备状态
             NORRAREL.Automation.Business.AbnormalBLL.AbnormalFacade();
+            NORRAREL.Automation.Business.ExceptionBLL.ExceptionFacade();
             NORRAREL.Automation.Business.ExceptionHandingTimeBLL.ExceptionHandingTimeFacade();
             NORRAREL.Automation.Business.DeviceStatusUploadBLL.DeviceStatusFacade();
 
