@@ -50,7 +50,7 @@ namespace UHFServices
 
         public bool HttpByteRequest(string strServerUrl, XMLObjectWrapper XMLWrapper, out string responseStr)
         {
-            return HttpRequest(strServerUrl.TrimEnd('/') + "/" + XMLWrapper.Url.TrimStart('/'), "multipart/form-data;charset= UTF", XMLWrapper.ByteBody, out responseStr);
+            return HttpRequest(XMLWrapper.Url, "multipart/form-data;charset= UTF", XMLWrapper.ByteBody, out responseStr);
         }
 
         public bool HttpStrRequest(XMLObjectWrapper XMLWrapper, out string responseStr)
@@ -165,6 +165,20 @@ namespace UHFServices
                         }
                         requestStream.Write(propertiesBytes, 0, propertiesBytes.Length);
                         requestStream.Flush();
+                    }
+
+                    for (int i = 100; i > 0; i--)
+                    {
+                        if (request.HaveResponse)
+                        {
+                            break;
+                        }
+                        try
+                        {
+                            System.Threading.Thread.Sleep(1000);
+                        }
+                        catch
+                        { }
                     }
 
                     response = (HttpWebResponse)request.GetResponse();

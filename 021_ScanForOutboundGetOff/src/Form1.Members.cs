@@ -190,7 +190,7 @@ namespace ScanForOutbound_GetOff
             }
             catch (Exception ex)
             {
-                LogHelper.WriteLog("OnlyDwsFun exception " + ex, "");
+                LogHelper.WriteLog("校验异常，函数名【OnlyDwsFun】，异常详情: " + ex, "");
                 return false;
             }
         }

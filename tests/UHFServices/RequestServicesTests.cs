@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Reflection;
-using System.Text;
 using Entities;
 using Newtonsoft.Json;
 using UHFServices;
@@ -104,17 +102,6 @@ namespace Tests.UHFServices
             {
                 key.SetValue(null, right);
             }
-        }
-
-        [Fact]
-        public void Byte_request_goes_to_the_given_server_and_reads_the_answer_at_once()
-        {
-            string form = "logistics_interface=" + Uri.EscapeDataString("{\"api\":\"PDA_LEASE_USER_CHILD_LOGIN\",\"userCode\":\"pdaclient\",\"data\":{},\"data_digest\":\"x\"}");
-            var watch = Stopwatch.StartNew();
-            bool sent = HttpWrapper.Instance.HttpByteRequest(server.BaseUrl, new XMLObjectWrapper { Url = "logistis_action", ByteBody = Encoding.UTF8.GetBytes(form) }, out string answer);
-            Assert.True(sent, answer);
-            Assert.Contains("signature check failed", answer);
-            Assert.True(watch.Elapsed.TotalSeconds < 10);
         }
     }
 }

@@ -19,11 +19,8 @@ namespace CefSharp.WinForms
 
         public List<string> ExecutedScripts { get; } = new List<string>();
 
-        public int ReloadCount { get; private set; }
-
         public void Reload()
         {
-            ReloadCount++;
         }
 
         public void ShowDevTools()
