@@ -300,52 +300,56 @@ namespace ElroLin
 
         //----------设置控件（CommonUserControl.ElroLinConfig）读写的配置-------------------------------------------
         [ServerConfig] public static int PVer = 0;
-        [ServerConfig] public static int SendWithPackageDataType = 0;
-        [ServerConfig] public static int BaiBiPositionDelayTime = 0;
         [ServerConfig] public static int MaxLength = 0;
         [ServerConfig] public static int DwsPlcTcpMode = 0;
-        [ServerConfig] public static int DwsPlcTcpPort = 0;
         [ServerConfig] public static int DwsPlcCommunicate = 0;
         [ServerConfig] public static int BaibiPlcPort = 0;
         [ServerConfig] public static int DwsSpeed = 0;
         [ServerConfig] public static int CvTcpPort = 0;
-        [ServerConfig] public static int TcpServerEnableBaiBiPLCMode = 0;
         [ServerConfig] public static int DWSPlcTimeMode = 0;
         [ServerConfig] public static int DWSPlcTimePort = 0;
-        [ServerConfig] public static int VolumeCameraType = 0;
         [ServerConfig] public static int VolumeCameraType2 = 0;
         [ServerConfig] public static int VolumeCameraType3 = 0;
         [ServerConfig] public static byte DwsLineNo = 1;
         [ServerConfig] public static bool Reply880B = false;
         [ServerConfig] public static bool BaibiEnable = false;
-        [ServerConfig] public static bool Sendwith8885 = false;
         [ServerConfig] public static bool Sync8803Result = false;
         [ServerConfig] public static bool IsCompatibleMode = false;
         [ServerConfig] public static string Cmd8883 = "";
         [ServerConfig] public static string Cmd0106Error = "";
-        [ServerConfig] public static string PlcComName = "";
         [ServerConfig] public static string OutputComName = "";
         [ServerConfig] public static string DwsPlcTcpIp = "";
         [ServerConfig] public static string Baudrate = "";
         [ServerConfig] public static string WeightCom = "";
         [ServerConfig] public static string BaiBiIpStrAddress = "";
-        [ServerConfig] public static string DwsPlcTimeIp = "";
         [ServerConfig] public static string JishiType = "";
         [ServerConfig] public static string JishiType2 = "";
         [ServerConfig] public static string NoPortDataError = "";
         [ServerConfig] public static string NoCodeError = "";
         [ServerConfig] public static string SuppleCodeCmd = "";
-        [ServerConfig] public static string PlcWeightComName = "";
-        [ServerConfig] public static int? PlcComRate = null;
         [ServerConfig] public static int? OutputComRate = null;
-        [ServerConfig] public static int? PlcWeightComRate = null;
         [ServerConfig] public static int? MaxWeight = null;
-        [ServerConfig] public static int? DiffTime = 200;
-        [ServerConfig] public static int? WaitTime = 500;
         [ServerConfig] public static int? MaxWaitTime = null;
-        [ServerConfig] public static int? HKReadMode = 0;
-        [ServerConfig] public static long? MinWaitTime = 2000;
-        [ServerConfig] public static bool? SaveImage = false;
+
+        //设置控件里与ElroLin自身配置相同的设置：读写ElroLin自己的字段
+        public static string PlcComName { get => DwsPortName; set => DwsPortName = value; }
+        public static int? PlcComRate { get => DwsPortRate; set => DwsPortRate = value ?? DwsPortRate; }
+        public static string PlcWeightComName { get => DwsWeightPortName; set => DwsWeightPortName = value; }
+        public static int? PlcWeightComRate { get => DwsWeightPortRate; set => DwsWeightPortRate = value.Value; }
+        public static int DwsPlcTcpPort { get => DwsControllerTcpPort; set => DwsControllerTcpPort = value; }
+        public static string DwsPlcTimeIp { get => DwsIp; set => DwsIp = value; }
+        public static int BaiBiPositionDelayTime { get => deplytime; set => deplytime = value; }
+        public static int? DiffTime { get => diff_time; set => diff_time = value.Value; }
+        public static int? WaitTime { get => send_wait_time; set => send_wait_time = value.Value; }
+        public static long? MinWaitTime { get => min_wait_time; set => min_wait_time = (int)value; }
+        public static bool Sendwith8885 { get => sendwith8885; set => sendwith8885 = value; }
+        public static bool? SaveImage { get => IsSaveImg; set => IsSaveImg = value.Value; }
+        public static int SendWithPackageDataType { get => sendWithPackageData; set => sendWithPackageData = value; }
+        public static int VolumeCameraType { get => vol_dev_type; set => vol_dev_type = value; }
+        //相机读码模式、摆臂TCP模式：控件存下拉框的序号
+        public static int? HKReadMode { get => int.TryParse(camera_read_code_mode, out var mode) ? mode : -1; set => camera_read_code_mode = value + ""; }
+        public static int TcpServerEnableBaiBiPLCMode { get => System.Array.IndexOf(TcpModes, TcpMode); set => TcpMode = TcpModes[value]; }
+        private static readonly string[] TcpModes = { "", "TcpServer", "TcpClient" };
 
     }
 

@@ -54,8 +54,8 @@ namespace CommonUserControl
 
         private void LoadDwsConfig2()
         {
-            common.Utils.EnumRealCom(this.cb_dws_com);
-            common.Utils.EnumRealCom(this.cb_dws_weightcom);
+            common.Utils.EnumRealCom(this.cb_dws_com, ElroLin.EditConfig.PlcComName);
+            common.Utils.EnumRealCom(this.cb_dws_weightcom, ElroLin.EditConfig.PlcWeightComName);
             this.cb_no_portdata_cmd.Text = ElroLin.EditConfig.NoPortDataError;
             this.cb_dws_com.Text = ElroLin.EditConfig.PlcComName;
             this.cb_sendwith8885.Checked = ElroLin.EditConfig.Sendwith8885;

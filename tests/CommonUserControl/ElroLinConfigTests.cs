@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using ElroLin;
@@ -44,24 +45,61 @@ namespace Tests.CommonUserControl
         }
 
         [Fact]
-        public void LoadsElroLinSettingsAndSavesChangesBack()
+        public void SavedPortDelayAndComAreWhatElroLinStartsWith()
         {
             using (var dir = new TempDir())
-            using (var control = Start(dir, "{\"ElroLin\":{\"DwsLineNo\":7,\"PVer\":1,\"DwsPlcTcpIp\":\"127.0.0.1\",\"JishiType2\":\"01\"}}"))
+            using (var control = Start(dir, "{\"ElroLin\":{\"DwsTcpMode\":\"TcpServer\",\"DwsControllerTcpPort\":9601,\"deplytime\":200,"
+                + "\"DwsPortName\":\"COM2\",\"DwsPortRate\":9600,\"DwsWeightPortName\":\"COM3\",\"DwsWeightPortRate\":9600}}"))
             {
-                Assert.Equal("7", Find<TextBox>(control, "txt_dws_lineNo").Text);
-                Assert.Equal("4.1.3", Find<ComboBox>(control, "cb_pver").Text);
-                Assert.True(Find<RadioButton>(control, "rdbtn01_jishi").Checked);
-
-                Find<TextBox>(control, "txt_baibi_speed").Text = "150";
-                Find<TextBox>(control, "txt_dws_lineNo").Text = "0";
-                Find<RadioButton>(control, "rdbtn00_jishi").Checked = true;
+                var port = LoopbackPort.Free();
+                Find<ComboBox>(control, "cb_dws_com").SelectedItem = "COM5";
+                Find<ComboBox>(control, "cb_dws_baud").SelectedItem = "19200";
+                Find<ComboBox>(control, "cb_dws_weight_baud").SelectedItem = "38400";
+                Find<TextBox>(control, "txt_dws_tcpport").Text = port + "";
+                Find<TextBox>(control, "txt_deplytime").Text = "350";
                 control.SaveElroLinConfig();
 
                 var saved = JObject.Parse(File.ReadAllText(Path.Combine(dir.Path, "Config", "ElroLinConfig.json")))["ElroLin"];
-                Assert.Equal("150", (string)saved["DwsSpeed"]);
-                Assert.Equal("7", (string)saved["DwsLineNo"]);      // line number 0 is refused
-                Assert.Equal("00", (string)saved["JishiType2"]);
+                Assert.Equal(port + "", (string)saved["DwsControllerTcpPort"]);
+                Assert.Equal("350", (string)saved["deplytime"]);
+
+                // ElroLin.exe started next: Program.Main loads the file, MainFrm shows it, StartPlc listens
+                ServerConfigAttribute.SetBasePath(Path.Combine(dir.Path, "Config"));
+                ConfigAspects.Load(typeof(EditConfig));
+                using (var frm = new MainFrm())
+                {
+                    foreach (var shown in new[] { ("cb_dws_com", "COM5"), ("cb_dws_baud", "19200"), ("cb_dws_weightcom", "COM3"),
+                        ("cb_dws_weight_baud", "38400"), ("txt_dws_tcpport", port + ""), ("txt_deplytime", "350") })
+                    {
+                        Assert.Equal(shown.Item2, frm.Controls.Find(shown.Item1, true).Single().Text);
+                    }
+                }
+                typeof(MainFrm).Assembly.GetType("ElroLin.Program").GetMethod("StartPlc").Invoke(null, null);
+                using (var plc = new TcpClient("127.0.0.1", port))
+                {
+                    Assert.True(plc.Connected);
+                }
+            }
+        }
+
+        [Fact]
+        public void OpensWithElroLinsOwnValues()
+        {
+            using (var dir = new TempDir())
+            using (var control = Start(dir, "{\"ElroLin\":{\"DwsPortName\":\"/dev/ttyS7\",\"DwsPortRate\":19200,\"DwsWeightPortName\":\"/dev/ttyS8\","
+                + "\"DwsWeightPortRate\":4800,\"DwsControllerTcpPort\":9611,\"DwsIp\":\"127.0.0.2\",\"deplytime\":260,\"diff_time\":120,"
+                + "\"send_wait_time\":700,\"min_wait_time\":1500,\"sendwith8885\":true,\"IsSaveImg\":true,\"TcpMode\":\"TcpClient\","
+                + "\"camera_read_code_mode\":\"2\",\"vol_dev_type\":3}}"))
+            {
+                foreach (var shown in new[] { ("cb_dws_com", "/dev/ttyS7"), ("cb_dws_baud", "19200"), ("cb_dws_weightcom", "/dev/ttyS8"),
+                    ("cb_dws_weight_baud", "4800"), ("txt_dws_tcpport", "9611"), ("txt_dws_time_ip", "127.0.0.2"), ("txt_deplytime", "260"),
+                    ("txt_diff_time", "120"), ("txt_wait_time", "700"), ("txt_min_wait_time", "1500"), ("cb_tcpMode", "客户端"),
+                    ("cb_camera_read_code_mode", "2"), ("cb_vol_device_type", "3") })
+                {
+                    Assert.Equal(shown.Item2, control.Controls.Find(shown.Item1, true).Single().Text);
+                }
+                Assert.True(Find<CheckBox>(control, "cb_sendwith8885").Checked);
+                Assert.True(Find<CheckBox>(control, "cb_saveimg").Checked);
             }
         }
 

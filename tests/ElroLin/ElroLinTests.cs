@@ -21,22 +21,6 @@ namespace Tests.ElroLin
         }
 
         [Fact]
-        public void StartLoadsSettingsIntoFieldsAndMainFrm()
-        {
-            using (var dir = new TempDir())
-            {
-                StartWith(dir, "{\"ElroLin\":{\"DwsPortName\":\"/dev/ttyS7\",\"DwsPortRate\":19200,\"crypticOffset\":\"\"}}");
-                Assert.Equal(19200, EditConfig.DwsPortRate);
-                Assert.Null(EditConfig.crypticOffset);
-                using (var frm = new MainFrm())
-                {
-                    Assert.Equal("/dev/ttyS7", frm.Controls.Find("cb_dws_com", true).Single().Text);
-                    Assert.Equal("19200", frm.Controls.Find("cb_dws_baud", true).Single().Text);
-                }
-            }
-        }
-
-        [Fact]
         public void FerryOffIsSavedOnCloseAndReadOnNextStart()
         {
             using (var dir = new TempDir())
