@@ -28,6 +28,9 @@ namespace CommonUserControl
                     this.cb_cmd_8803.Items.Add("88 83 01 0F 00 16");
                     this.cb_cmd_8803.Items.Add("88 83 01 07 00 16");
                     this.cb_cmd_8803.SelectedItem = selectedItem;
+                    // 关联0106回复：日志分析（Get8803Cmd2）得到的指令
+                    this.cb_0106_cmd.Items.Clear();
+                    this.cb_0106_cmd.Items.AddRange(new object[] { "88 83 01 07 00 16", "88 83 01 06 00 16" });
                 }
                 else if (common.NorrarelCommonConfig.Default.HardWareTypes == 1)
                 {
@@ -78,6 +81,7 @@ namespace CommonUserControl
             this.txt_dws_time_port.Text = ElroLin.EditConfig.DWSPlcTimePort + "";
             this.txt_deplytime.Text = ElroLin.EditConfig.BaiBiPositionDelayTime + "";
             this.cb_pver.SelectedIndex = ElroLin.EditConfig.PVer;
+            this.RefreshCmd8803Items(common.NorrarelCommonConfig.Default.HardWareTypes);
             this.cb_cmd_8803.Text = ElroLin.EditConfig.Cmd8883;
             this.txt_min_wait_time.Text = ElroLin.EditConfig.MinWaitTime + "";
             this.txt_diff_time.Text = ElroLin.EditConfig.DiffTime.Value + "";

@@ -152,14 +152,14 @@ namespace Tests.CommonUserControl
 </CtrlConfig>";
 
         [Fact]
-        public void OutputCtrlCfgImportFillsSettingsAndAnalysesLogs()
+        public void OutputCtrlCfgImportFillsSettingsAndItsLogCommandsSurviveSave()
         {
             using (var dir = new TempDir())
             using (var control = Start(dir, "{}"))
             {
                 dir.Write("old/Config/OutputCtrlCfg.xml", OutputCtrlCfg);
                 dir.Write("old/Config/WeightCfg.xml", "<WeightCfg><ComCfg><ComIndex><Value>4</Value></ComIndex><Baudrate><Value>9600</Value></Baudrate></ComCfg></WeightCfg>");
-                dir.Write("old/Log/Output/a.log", "[x] 16 recv 88_7c_00 88_0B");
+                dir.Write("old/Log/Output/a.log", "[x] 16 recv 88_7c_00 88_0B send 88_83_01_0f_00_16");
                 Import(control, "LoadOutputConfig", Path.Combine(dir.Path, "old"), Path.Combine(dir.Path, "dest"), true);
                 Assert.Equal(9601, EditConfig.DwsPlcTcpPort);
                 Assert.Equal(9602, EditConfig.BaibiPlcPort);
@@ -171,6 +171,11 @@ namespace Tests.CommonUserControl
                 Assert.Equal("9601", Find<TextBox>(control, "txt_dws_tcpport").Text);
                 Assert.True(File.Exists(Path.Combine(dir.Path, "dest", "Config", "OutputCtrlCfg.xml")));
                 Assert.Equal(Path.Combine(dir.Path, "Config"), ServerConfigAttribute.GetBasePath());
+
+                control.SaveElroLinConfig();
+                var saved = JObject.Parse(File.ReadAllText(Path.Combine(dir.Path, "Config", "ElroLinConfig.json")))["ElroLin"];
+                Assert.Equal("88 83 01 0F 00 16", (string)saved["Cmd8883"]);
+                Assert.Equal("88 83 01 07 00 16", (string)saved["Cmd0106Error"]);
 
                 Assert.Equal("当前目录不包含OutputCtrlCfg.xml", Import(control, "LoadOutputConfig", Path.Combine(dir.Path, "none"), "dest", false));
             }
