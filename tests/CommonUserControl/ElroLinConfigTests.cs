@@ -119,7 +119,7 @@ namespace Tests.CommonUserControl
         }
 
         [Fact]
-        public void DahuaInstallImportCopiesEveryFileTwiceAndWritesPver()
+        public void DahuaInstallImportCopiesFilesToDestAndMelnonexAndWritesPver()
         {
             using (var dir = new TempDir())
             using (var control = Start(dir, "{}"))

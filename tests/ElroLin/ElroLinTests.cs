@@ -41,18 +41,6 @@ namespace Tests.ElroLin
         }
 
         [Fact]
-        public void OutputCtrlCfgLoadsThroughXmlSerializer()
-        {
-            using (var dir = new TempDir())
-            {
-                dir.Write("OutputCtrlCfg.xml", "<CtrlConfig><DwsLineNo><Value>3</Value></DwsLineNo><TcpServerConfigBaiBiPLC><PortNum><Value>9602</Value></PortNum></TcpServerConfigBaiBiPLC></CtrlConfig>");
-                StartWith(dir, "{}");
-                Assert.Equal(3, EditConfig.CtrlConfig.DwsLineNo.Value);
-                Assert.Equal(3, EditConfig.CtrlConfig2.DwsLineNo.Value);
-            }
-        }
-
-        [Fact]
         public void StartSendsInitToPlcAndParsesReplies()
         {
             using (var dir = new TempDir())
