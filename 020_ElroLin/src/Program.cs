@@ -18,7 +18,7 @@ namespace ElroLin
         [STAThread]
         static void Main()
         {
-            logger.Info("ElroLin start");
+            logger.Info("ElroLin启动");
             ConfigAspects.Load(typeof(EditConfig));
             StartPlc();
             Application.EnableVisualStyles();

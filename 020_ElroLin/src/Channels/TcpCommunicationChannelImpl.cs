@@ -63,7 +63,7 @@ namespace ElroLin.Channels
                 {
                     clientSocket = socket;
                     remoteClientName = socket.RemoteEndPoint.ToString();
-                    Logger.Info($"{_title} client {remoteClientName} connected");
+                    Logger.Info($"{_title}客户端{remoteClientName}已连接");
                 },
                 OnDataReceive = (buffer, count) => dataReceivedHandler?.Invoke(buffer, count, this),
                 OnSocketClose = () =>

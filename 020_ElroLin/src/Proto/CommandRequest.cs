@@ -57,7 +57,7 @@ namespace ElroLin.Proto
             }
             catch (Exception ex)
             {
-                Logger.Error(ex, $"{channel.Title} reply {data.DataBytesToHex(" ")} not handled");
+                Logger.Error(ex, $"{channel.Title}回复{data.DataBytesToHex(" ")}处理异常，函数名【Reply】，异常详情:");
             }
             return true;
         }
