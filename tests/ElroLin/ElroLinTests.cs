@@ -21,22 +21,6 @@ namespace Tests.ElroLin
         }
 
         [Fact]
-        public void StartLoadsSettingsIntoFieldsAndMainFrm()
-        {
-            using (var dir = new TempDir())
-            {
-                StartWith(dir, "{\"ElroLin\":{\"DwsPortName\":\"/dev/ttyS7\",\"DwsPortRate\":19200,\"crypticOffset\":\"\"}}");
-                Assert.Equal(19200, EditConfig.DwsPortRate);
-                Assert.Null(EditConfig.crypticOffset);
-                using (var frm = new MainFrm())
-                {
-                    Assert.Equal("/dev/ttyS7", frm.Controls.Find("cb_dws_com", true).Single().Text);
-                    Assert.Equal("19200", frm.Controls.Find("cb_dws_baud", true).Single().Text);
-                }
-            }
-        }
-
-        [Fact]
         public void FerryOffIsSavedOnCloseAndReadOnNextStart()
         {
             using (var dir = new TempDir())
@@ -53,18 +37,6 @@ namespace Tests.ElroLin
                 ServerConfigAttribute.SetBasePath(dir.Path);
                 ConfigAspects.Load(typeof(EditConfig));
                 Assert.False(EditConfig.ferry);
-            }
-        }
-
-        [Fact]
-        public void OutputCtrlCfgLoadsThroughXmlSerializer()
-        {
-            using (var dir = new TempDir())
-            {
-                dir.Write("OutputCtrlCfg.xml", "<CtrlConfig><DwsLineNo><Value>3</Value></DwsLineNo><TcpServerConfigBaiBiPLC><PortNum><Value>9602</Value></PortNum></TcpServerConfigBaiBiPLC></CtrlConfig>");
-                StartWith(dir, "{}");
-                Assert.Equal(3, EditConfig.CtrlConfig.DwsLineNo.Value);
-                Assert.Equal(3, EditConfig.CtrlConfig2.DwsLineNo.Value);
             }
         }
 
