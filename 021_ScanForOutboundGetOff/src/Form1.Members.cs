@@ -450,7 +450,7 @@ namespace ScanForOutbound_GetOff
                 };
                 ExpWayBillCheckBLL.EnqueueFacade(new ExpWayBillCheckQueueEntity
                 {
-                    CallBack = DataUploadCallBack,
+                    CallBack = result => DataUploadCallBack(stGetOffHistory, result),
                     Id = Guid.NewGuid().ToString(),
                     Request = new JObject { { "body", new JObject { { "opRecord", opRecord } } } },
                     WaybillNo = stGetOffHistory.code,
@@ -478,22 +478,12 @@ namespace ScanForOutbound_GetOff
         }
 
         /// <summary>
-        /// 下车数据上传回调：历史列表中该单显示上传结果
+        /// 下车数据上传回调：历史列表中该单的行显示上传结果
         /// </summary>
-        private void DataUploadCallBack(ExpWayBillCheckCallBackEntity callBackEntity)
+        private void DataUploadCallBack(QueueGetOffEntity queueGetOffEntity, ExpWayBillCheckCallBackEntity callBackEntity)
         {
-            string strCode = callBackEntity.Request.WaybillNo;
-            if (strCode.ToUpper().StartsWith("R02T") || strCode.ToUpper().StartsWith("R02Z"))
-            {
-                strCode = strCode.ToUpper().Replace("R02T", "").Replace("R02Z", "");
-            }
             BeginInvoke(new Action(() =>
             {
-                var queueGetOffEntity = DataHistory.FirstOrDefault(x => x.code == strCode);
-                if (queueGetOffEntity == null)
-                {
-                    return;
-                }
                 UploadStateEnum state = callBackEntity.IsSuccess ? UploadStateEnum.上传成功 : UploadStateEnum.上传失败;
                 queueGetOffEntity.UploadStateCode = (int)state;
                 queueGetOffEntity.UploadStateName = state.ToString();
