@@ -32,6 +32,12 @@ namespace Gateway
         /// </summary>
         private readonly Dictionary<string, JObject> records = new Dictionary<string, JObject>();
 
+        /// <summary>
+        /// The keys of records deleted: the record query answers them with empty data (the record no longer exists),
+        /// and a record never uploaded as not found.
+        /// </summary>
+        private readonly HashSet<string> deleted = new HashSet<string>();
+
         public GatewayServer(string dataFile)
         {
             data = JObject.Parse(File.ReadAllText(dataFile));
@@ -137,7 +143,14 @@ namespace Gateway
                     return GetOff((JObject)request.SelectToken("body.opRecord"));
                 case "QueryRecordByCode":
                     JObject record;
-                    lock (records) records.TryGetValue(value + "/" + (string)request.SelectToken("body.extend1"), out record);
+                    string recordKey = value + "/" + (string)request.SelectToken("body.extend1");
+                    lock (records)
+                    {
+                        if (!records.TryGetValue(recordKey, out record) && !deleted.Contains(recordKey))
+                        {
+                            return Fail("无此下车记录：" + value);
+                        }
+                    }
                     return Ok("", new JObject { { "busiData", record == null ? new JObject() : BusiData(record) } });
                 case "QueryDeviceStatus":
                     return Ok("", (JObject)data["deviceStatus"]);
@@ -197,7 +210,12 @@ namespace Gateway
                         records[key] = record;
                         return Ok("修改成功", null);
                     case "DELETE":
-                        return records.Remove(key) ? Ok("删除成功", null) : Fail("无此下车记录：" + waybill);
+                        if (!records.Remove(key))
+                        {
+                            return Fail("无此下车记录：" + waybill);
+                        }
+                        deleted.Add(key);
+                        return Ok("删除成功", null);
                     default:
                         if (waybill != null)
                         {

@@ -113,8 +113,11 @@ namespace Tests.ScanForOutboundGetOffCore
         }
 
         [Fact]
-        public void ModifyThenSave_ResendsTheEditedRecordToTheGateway()
+        public void ModifyThenSave_ResendsTheEditedRecordToTheGateway_NotARecordNeverUploaded()
         {
+            Assert.False((bool)env.Page("ModifyClick", "JT0001234599"));
+            Assert.Contains("无此下车记录：JT0001234599", env.Errors);
+
             Scan("JT0001234568");
             Uploaded("JT0001234568");
             Assert.True((bool)env.Page("ModifyClick", "JT0001234568"));
@@ -167,12 +170,15 @@ namespace Tests.ScanForOutboundGetOffCore
         }
 
         [Fact]
-        public void PacketCodePress_FetchesARecordNotInTheHistory_AndSaysWhenThereIsNone()
+        public void PacketCodePress_FetchesARecordNotInTheHistory_AndSaysWhenItWasDeleted()
         {
             var server = ToolsSystemConfig.GetConfig().ServerConfig;
             using (var client = new WebClient())
             {
-                client.UploadString("http://127.0.0.1:" + server.ServerPort + "/NewGetOff", "{\"body\":{\"opRecord\":{\"auxOpCode\":\"NEW\",\"waybillNo\":\"JT0001234571\",\"opCode\":171,\"containerNo\":\"CQ12345678\"}}}");
+                foreach (var record in new[] { "NEW\",\"waybillNo\":\"JT0001234571", "NEW\",\"waybillNo\":\"JT0001234572", "DELETE\",\"waybillNo\":\"JT0001234572" })
+                {
+                    client.UploadString("http://127.0.0.1:" + server.ServerPort + "/NewGetOff", "{\"body\":{\"opRecord\":{\"auxOpCode\":\"" + record + "\",\"opCode\":171,\"containerNo\":\"CQ12345678\"}}}");
+                }
             }
             var selected = Callback("selectEntity");
 
