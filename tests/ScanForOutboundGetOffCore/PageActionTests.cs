@@ -175,9 +175,10 @@ namespace Tests.ScanForOutboundGetOffCore
             var server = ToolsSystemConfig.GetConfig().ServerConfig;
             using (var client = new WebClient())
             {
-                foreach (var record in new[] { "NEW\",\"waybillNo\":\"JT0001234571", "NEW\",\"waybillNo\":\"JT0001234572", "DELETE\",\"waybillNo\":\"JT0001234572" })
+                foreach (var (auxOpCode, waybillNo) in new[] { ("NEW", "JT0001234571"), ("NEW", "JT0001234572"), ("DELETE", "JT0001234572") })
                 {
-                    client.UploadString("http://127.0.0.1:" + server.ServerPort + "/NewGetOff", "{\"body\":{\"opRecord\":{\"auxOpCode\":\"" + record + "\",\"opCode\":171,\"containerNo\":\"CQ12345678\"}}}");
+                    var opRecord = new JObject { { "auxOpCode", auxOpCode }, { "waybillNo", waybillNo }, { "opCode", 171 }, { "containerNo", "CQ12345678" } };
+                    client.UploadString("http://127.0.0.1:" + server.ServerPort + "/NewGetOff", new JObject { { "body", new JObject { { "opRecord", opRecord } } } }.ToString());
                 }
             }
             var selected = Callback("selectEntity");
