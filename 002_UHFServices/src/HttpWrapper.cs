@@ -440,7 +440,11 @@ namespace UHFServices
                     sr.Close();
                     s.Close();
                 }
-                catch (Exception ex) { }
+                catch (Exception ex)
+                {
+                    log.Error("SendDataByGET(): Http请求失败", ex);
+                    throw;
+                }
                 return strValue;
             }
         }
