@@ -77,6 +77,29 @@ namespace Tests.Rfid
         }
 
         [Fact]
+        public void A_subscriber_that_throws_once_still_gets_the_later_reports()
+        {
+            using (var dir = new TempDir())
+            {
+                var device = StartReader(dir);
+                Configure(0, 1);
+                var tags = new List<string>();
+                ClientManager.Init();
+                foreach (var c in ClientManager.GetAllRfidClients())
+                    c.TagsReport += epc =>
+                    {
+                        lock (tags) tags.Add(epc);
+                        if (tags.Count == 1) throw new InvalidOperationException("subscriber fault");
+                    };
+                var client = ClientManager.GetRfidClient("127.0.0.1");
+                Thread.Sleep(2600);
+                client.Close();
+                device.Stop();
+                Assert.True(tags.Count >= 2, string.Join(",", tags));
+            }
+        }
+
+        [Fact]
         public void Trigger_mode_reads_only_after_the_gpi_goes_low()
         {
             using (var dir = new TempDir())

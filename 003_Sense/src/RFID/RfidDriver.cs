@@ -447,6 +447,11 @@ namespace Sense.RFID
                 Console.WriteLine("StartReadTriger:" + ex.Message);
                 isReading = false;
                 asyncStoppedEvent.Set();
+                CloseReader();
+                isWork = false;
+                threadConnect = new Thread(ReaderReconnect);
+                threadConnect.IsBackground = true;
+                threadConnect.Start();
                 return;
             }
             finally
@@ -493,7 +498,14 @@ namespace Sense.RFID
                                 }
 
                             }
-                            OnTagRead(pea[i]);
+                            try
+                            {
+                                OnTagRead(pea[i]);
+                            }
+                            catch (Exception ex)
+                            {
+                                Console.WriteLine("tagDataBackCall:" + ex.Message);
+                            }
                             if (isLog)
                             {
                                 string d = "回调结束:" + DateTime.Now.ToString() + "." + DateTime.Now.Millisecond.ToString();
@@ -503,7 +515,7 @@ namespace Sense.RFID
                         }
                         pea.Clear();
                     }
-                    // Polls every 50 ms; a subscriber that throws ends this thread.
+                    // Polls every 50 ms; a subscriber that throws is logged and delivery continues.
                     System.Threading.Thread.Sleep(50);
                 }
             }
