@@ -41,6 +41,7 @@ namespace NORRAREL.Automation.Business
         /// on every print.
         /// </summary>
         private static int tryGetCount = 0;  // 尝试次数
+        private static readonly object MelnoNexCfgLock = new object();
         #endregion
         /// <summary>
         /// The workers start when the class is first touched. If printing is off at that moment,
@@ -68,8 +69,8 @@ namespace NORRAREL.Automation.Business
         }
 
         /// <summary>
-        /// Holds the most recent waybill numbers, newest at index 0, to skip repeats. It is touched
-        /// by several worker threads with no lock.
+        /// Holds the most recent waybill numbers, newest at index 0, to skip repeats. Several worker
+        /// threads touch it, each under a lock on the list.
         /// </summary>
         private static readonly List<string> OsdUploadList = new List<string>();
 
@@ -127,32 +128,35 @@ namespace NORRAREL.Automation.Business
             {
                 // The dedupe key is the raw waybill number, checked before any prefix is stripped.
                 // A null WayBillNo throws at StartsWith below and lands in the catch.
-                if (OsdUploadList.Contains(codeEntity.WayBillNo))
+                lock (OsdUploadList)
                 {
-                    return new BusinessResultBase()
+                    if (OsdUploadList.Contains(codeEntity.WayBillNo))
                     {
-                        IsSuccess = false,
-                        Msg = "code is uploaded",
-                    };
-                }
-                else
-                {
-                    //如果是包7转运，单号开头是 R02T 或者 R02Z 的，上报的单号去除R02T
-                    OsdUploadList.Insert(0, codeEntity.WayBillNo);
-                    // Trims one entry once the count reaches 100, so the window holds at most 99
-                    // numbers. Older ones can print again.
-                    if (OsdUploadList.Count >= 100)
-                    {
-                        OsdUploadList.RemoveAt(OsdUploadList.Count - 1);
+                        return new BusinessResultBase()
+                        {
+                            IsSuccess = false,
+                            Msg = "code is uploaded",
+                        };
                     }
+                    else
+                    {
+                        //如果是包7转运，单号开头是 R02T 或者 R02Z 的，上报的单号去除R02T
+                        OsdUploadList.Insert(0, codeEntity.WayBillNo);
+                        // Trims one entry once the count reaches 100, so the window holds at most 99
+                        // numbers. Older ones can print again.
+                        if (OsdUploadList.Count >= 100)
+                        {
+                            OsdUploadList.RemoveAt(OsdUploadList.Count - 1);
+                        }
 
-                    // The prefix check is case-sensitive, but ToUpper runs before Replace. For
-                    // example, "R02T123" becomes "123".
-                    if (codeEntity.WayBillNo.StartsWith("R02T")||codeEntity.WayBillNo.StartsWith("R02Z"))
-                    {
-                        codeEntity.WayBillNo = codeEntity.WayBillNo.ToUpper().Replace("R02T","").Replace("R02Z", "");
+                        // The prefix check is case-sensitive, but ToUpper runs before Replace. For
+                        // example, "R02T123" becomes "123".
+                        if (codeEntity.WayBillNo.StartsWith("R02T")||codeEntity.WayBillNo.StartsWith("R02Z"))
+                        {
+                            codeEntity.WayBillNo = codeEntity.WayBillNo.ToUpper().Replace("R02T","").Replace("R02Z", "");
+                        }
+                        
                     }
-                    
                 }
 
                 // 0 selects the first SDK path, 1 the second, and any other value is rejected
@@ -408,58 +412,61 @@ namespace NORRAREL.Automation.Business
 
             // Reads the config only while MelnoNexCfg still equals a default struct. After a
             // successful read it is reused for every later print.
-            if (MelnoNexCfg.Equals(new NET_AV_CFG_VideoWidget()) && !GetConfig())
+            lock (MelnoNexCfgLock)
             {
-                LogHelper.WriteLog($"CameraBLL-OsdPrint-异常：");
-                result.IsSuccess = false;
-                return result;
-            }
-
-            // Clears every update flag so only the line chosen below is sent as changed.
-            for (int i = 0; i < 8; i++)
-            {
-                MelnoNexCfg.stuCustomTitle[i].bUpdate = false;
-            }
-            int tick1 = Environment.TickCount;
-            // Makes SDK failures throw instead of returning false; the catch below logs them.
-            NETClient.SetThrowErrorMessage(true);  //抛出异常
-            try
-            {
-                Int32 nTunnelOrder = 0;     //OSD行数，4代行表4行OSD，8代表8行OSD
-                UInt16 uXpos = 0;        //字符起始位置x,点数
-                UInt16 uYpos = 0;        //字符起始位置y,点数
-
-                int.TryParse(ToolsSystemConfig.GetConfig().OSDConfig.TunnelOrder, out nTunnelOrder);
-                UInt16.TryParse(ToolsSystemConfig.GetConfig().OSDConfig.xPos, out uXpos);
-                UInt16.TryParse(ToolsSystemConfig.GetConfig().OSDConfig.yPos, out uYpos);
-
-                string strText = BizEntityUtils.BizEntityUtils.GetOsdPrintText(codeEntity);
-                LogHelper.WriteLog($"【OSD打印dh】准备写入({codeEntity.WayBillNo})：{strText}，IP:{ToolsSystemConfig.GetConfig().OSDConfig.IpAddress},nTunnelOrder:{nTunnelOrder}");
-                MelnoNexCfg.stuCustomTitle[nTunnelOrder].szText = strText;
-                // 设置osd的位置：
-                MelnoNexCfg.stuCustomTitle[nTunnelOrder].stuRect.nLeft = uXpos;
-                MelnoNexCfg.stuCustomTitle[nTunnelOrder].stuRect.nTop = uYpos;
-                MelnoNexCfg.stuCustomTitle[nTunnelOrder].bUpdate = true;
-                MelnoNexCfg.stuCustomTitle[nTunnelOrder].bEncodeBlend = true;
-                // Channel 0, 3000 ms timeout. The whole cached struct is sent back with only one
-                // title flagged for update.
-                if (!NETClient.SetNewDevConfig(GlobalConfig.MelnoNexSDKUserID, 0, CFG_CMD_VIDEOWIDGET, MelnoNexCfg, typeof(NET_AV_CFG_VideoWidget), 3000)) // 参数配置接口
+                if (MelnoNexCfg.Equals(new NET_AV_CFG_VideoWidget()) && !GetConfig())
                 {
-                    LogHelper.WriteLog("CameraBLL-OsdPrint-失败##参数" + DataConvertHelper.SerializeObject(codeEntity));
+                    LogHelper.WriteLog($"CameraBLL-OsdPrint-异常：");
+                    result.IsSuccess = false;
+                    return result;
                 }
-                else
+
+                // Clears every update flag so only the line chosen below is sent as changed.
+                for (int i = 0; i < 8; i++)
                 {
-                    result.IsSuccess = true;
+                    MelnoNexCfg.stuCustomTitle[i].bUpdate = false;
                 }
-            }
-            catch (Exception ex)
-            {
-                LogHelper.WriteLog($"CameraBLL-OsdPrint-异常：{ex.ToString()}##参数{DataConvertHelper.SerializeObject(codeEntity)}");
-            }
-            int tick2 = Environment.TickCount;
-            if (result.IsSuccess)
-            {
-                LogHelper.WriteLog("CameraBLL-OsdPrint-成功##耗时毫秒：" + (tick2 - tick1) + "##参数" + DataConvertHelper.SerializeObject(codeEntity));
+                int tick1 = Environment.TickCount;
+                // Makes SDK failures throw instead of returning false; the catch below logs them.
+                NETClient.SetThrowErrorMessage(true);  //抛出异常
+                try
+                {
+                    Int32 nTunnelOrder = 0;     //OSD行数，4代行表4行OSD，8代表8行OSD
+                    UInt16 uXpos = 0;        //字符起始位置x,点数
+                    UInt16 uYpos = 0;        //字符起始位置y,点数
+
+                    int.TryParse(ToolsSystemConfig.GetConfig().OSDConfig.TunnelOrder, out nTunnelOrder);
+                    UInt16.TryParse(ToolsSystemConfig.GetConfig().OSDConfig.xPos, out uXpos);
+                    UInt16.TryParse(ToolsSystemConfig.GetConfig().OSDConfig.yPos, out uYpos);
+
+                    string strText = BizEntityUtils.BizEntityUtils.GetOsdPrintText(codeEntity);
+                    LogHelper.WriteLog($"【OSD打印dh】准备写入({codeEntity.WayBillNo})：{strText}，IP:{ToolsSystemConfig.GetConfig().OSDConfig.IpAddress},nTunnelOrder:{nTunnelOrder}");
+                    MelnoNexCfg.stuCustomTitle[nTunnelOrder].szText = strText;
+                    // 设置osd的位置：
+                    MelnoNexCfg.stuCustomTitle[nTunnelOrder].stuRect.nLeft = uXpos;
+                    MelnoNexCfg.stuCustomTitle[nTunnelOrder].stuRect.nTop = uYpos;
+                    MelnoNexCfg.stuCustomTitle[nTunnelOrder].bUpdate = true;
+                    MelnoNexCfg.stuCustomTitle[nTunnelOrder].bEncodeBlend = true;
+                    // Channel 0, 3000 ms timeout. The whole cached struct is sent back with only one
+                    // title flagged for update.
+                    if (!NETClient.SetNewDevConfig(GlobalConfig.MelnoNexSDKUserID, 0, CFG_CMD_VIDEOWIDGET, MelnoNexCfg, typeof(NET_AV_CFG_VideoWidget), 3000)) // 参数配置接口
+                    {
+                        LogHelper.WriteLog("CameraBLL-OsdPrint-失败##参数" + DataConvertHelper.SerializeObject(codeEntity));
+                    }
+                    else
+                    {
+                        result.IsSuccess = true;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.WriteLog($"CameraBLL-OsdPrint-异常：{ex.ToString()}##参数{DataConvertHelper.SerializeObject(codeEntity)}");
+                }
+                int tick2 = Environment.TickCount;
+                if (result.IsSuccess)
+                {
+                    LogHelper.WriteLog("CameraBLL-OsdPrint-成功##耗时毫秒：" + (tick2 - tick1) + "##参数" + DataConvertHelper.SerializeObject(codeEntity));
+                }
             }
             return result;
         }
@@ -550,6 +557,7 @@ namespace NORRAREL.Automation.Business
             {
                 Console.WriteLine(ex.Message);
             }
+            if (!isSuccess) MelnoNexCfg = new NET_AV_CFG_VideoWidget();
             return isSuccess;
         }
         //大华结束
