@@ -71,10 +71,9 @@ namespace NORRAREL.Automation.Business
                         catch (Exception ex)
                         {
                             LogHelper.WriteLog(ex.ToString());
-                            // Rethrowing ends the loop and the task for good. Queued items then
-                            // stay unsent, and the outer catch does not see the exception because
-                            // it happens inside the task.
-                            throw;
+                            // The error is logged and the loop goes on, so later items are still sent.
+                            // The outer catch does not see the exception because it happens inside the task.
+                            Thread.Sleep(500);
                         }
                     }
                 });
