@@ -57,11 +57,10 @@ namespace NORRAREL.Automation.Business
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-                            // Any exception ends the loop and the task. Later items are never
-                            // uploaded, and the outer catch does not see it.
-                            throw;
+                            // Any exception is logged and the loop continues with later items.
+                            LogHelper.WriteLog("异常效率时长上传失败，" + ex.Message);
                         }
                     }
                 });
