@@ -31,6 +31,7 @@ namespace DalreNo.Sense
                 config.ReadTimeMax));
             // The handler is attached before the driver connects, so tags reported as soon as the
             // link opens reach it.
+            driver.OnTagsReported -= Driver_OnTagsReported;
             driver.OnTagsReported += Driver_OnTagsReported;
             // IsOpen returns the result of the most recent Connect call; Close leaves it
             // unchanged.
