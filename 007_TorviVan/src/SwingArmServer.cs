@@ -60,6 +60,11 @@ namespace TorviVan
         private static readonly object _dataLock = new object();
 
         /// <summary>
+        /// 客户端字典操作锁
+        /// </summary>
+        private static readonly object _clientLock = new object();
+
+        /// <summary>
         /// 数据起始查找标识
         /// </summary>
         public static byte[] DataStart;
@@ -88,7 +93,18 @@ namespace TorviVan
 
             // Start blocks forever on AcceptTcpClient, so it runs on a pool thread and Init
             // returns at once.
-            new Action(Start).BeginInvoke(null, null);
+            var startAction = new Action(Start);
+            startAction.BeginInvoke(ar =>
+            {
+                try
+                {
+                    startAction.EndInvoke(ar);
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.Error("SwingArmServer Start error", ex);
+                }
+            }, null);
 
             // The frame parsing thread runs only for this device mode. Otherwise
             // _tReceiveDataThread stays null and ReceiveData does not buffer anything for parsing.
@@ -121,10 +137,13 @@ namespace TorviVan
                 receiveThread.IsBackground = true;
                 receiveThread.Start(client.Client);
 
-                dic_ClientThread.Add(key, receiveThread);
-                dic_ClientSocket.Add(key, client.Client);
+                lock (_clientLock)
+                {
+                    dic_ClientThread.Add(key, receiveThread);
+                    dic_ClientSocket.Add(key, client.Client);
 
-                LogHelper.SerialPortInfo.LogDebug($"第{dic_ClientSocket.Count}个客户端连接: {key}");
+                    LogHelper.SerialPortInfo.LogDebug($"第{dic_ClientSocket.Count}个客户端连接: {key}");
+                }
                 Thread.Sleep(200);
             }
         }
@@ -196,9 +215,12 @@ namespace TorviVan
                             if (connectionClosed)
                             {
                                 isConnected = false; // 退出循环
-                                SwingArmServer.dic_ClientSocket.Remove(key);
-                                SwingArmServer.dic_ClientThread.Remove(key);
-                                LogHelper.SerialPortInfo.LogDebug("当前在线客户端个数: " + SwingArmServer.dic_ClientSocket.Count);
+                                lock (_clientLock)
+                                {
+                                    SwingArmServer.dic_ClientSocket.Remove(key);
+                                    SwingArmServer.dic_ClientThread.Remove(key);
+                                    LogHelper.SerialPortInfo.LogDebug("当前在线客户端个数: " + SwingArmServer.dic_ClientSocket.Count);
+                                }
 
                                 sokConnection.Close(); // 关闭连接
                                 sokConnection = null;
@@ -281,11 +303,17 @@ namespace TorviVan
             }
 
 
-            try
+            List<KeyValuePair<string, Socket>> clients;
+            lock (_clientLock)
             {
-                // One packet is built per client. Any exception from building or sending ends the
-                // loop, so clients later in the dictionary get nothing for this order.
-                foreach (KeyValuePair<string, Socket> kvp in dic_ClientSocket)
+                clients = dic_ClientSocket.ToList();
+            }
+
+            // One packet is built per client. An exception from building or sending is logged and
+            // the loop goes on with the next client.
+            foreach (KeyValuePair<string, Socket> kvp in clients)
+            {
+                try
                 {
                     // 解析对应分拣机的摆臂命令
                     var sendPacket = SwingArmProtocolService.Build(order, portNo);
@@ -294,10 +322,10 @@ namespace TorviVan
                     LogHelper.SerialPortInfo.LogDebug("发送数据成功,当前单号: " + order + ": 客户端信息：" + kvp.Key + "，" +
                         BitConverter.ToString(sendPacket));
                 }
-            }
-            catch (Exception ex)
-            {
-                LogHelper.SerialPortInfo.LogDebug("发送数据失败,当前单号: " + order + ex.Message);
+                catch (Exception ex)
+                {
+                    LogHelper.SerialPortInfo.LogDebug("发送数据失败,当前单号: " + order + ex.Message);
+                }
             }
         }
 
