@@ -219,8 +219,11 @@ namespace RaltaTix.DataCollector
                     string content = System.Text.Encoding.Default.GetString(pageData);
                     int start = content.IndexOf("<h2>");//取匹配字符串中前面的位数
                     int end = content.IndexOf("</h2>");//取匹配字符串中后面的位数
-                    ip = content.Substring(start + 1, (end - 1) - start);//截取出，你所需要的字符串
-                    ip = ip.Substring(3, ip.Length - 3);
+                    if (start >= 0 && end > start)
+                    {
+                        ip = content.Substring(start + 1, (end - 1) - start);//截取出，你所需要的字符串
+                        ip = ip.Substring(3, ip.Length - 3);
+                    }
                 }
             }
             catch (WebException ex)
@@ -618,7 +621,6 @@ namespace RaltaTix.DataCollector
                 return "";
             }
 
-            double usedMilliseconds = (currentTotalProcessorTime - prevTotalProcessorTime).TotalMilliseconds;
             // Available time is sampleInterval times the logical processor count, e.g. 10 × 8 = 80
             // ms.
             double totalMillisecondsAvailable = sampleInterval * Environment.ProcessorCount;
@@ -628,6 +630,18 @@ namespace RaltaTix.DataCollector
 
             // 延迟一段时间以取得具有区分度的值  
             Thread.Sleep(sampleInterval);
+
+            try
+            {
+                currentTotalProcessorTime = pro.TotalProcessorTime;
+            }
+            catch (Exception)
+            {
+                //进程不存在或者无权访问 
+                return "";
+            }
+
+            double usedMilliseconds = (currentTotalProcessorTime - prevTotalProcessorTime).TotalMilliseconds;
 
             // Used time as a percentage of that budget.
             double cpuUsage = (usedMilliseconds / totalMillisecondsAvailable) * 100;
