@@ -603,9 +603,9 @@ namespace RaltaTix.MonitorComponent
                             var str_data = HttpHelper.HttpPost(str_postURL, body_st, Token,
                                 request_token.appId); //最终数据 :--第二步
                             var result_data = JsonHelper.JsonToObject<Response_Upload>(str_data, Encoding.UTF8);
-                            // Throws if str_data is empty or unparseable. The error is caught by
-                            // SystemMonitoring, so no zip is written on that path.
-                            if (result_data.code != "1300")
+                            // An empty or unparseable response is treated as a failed upload, so
+                            // the data is zipped for a later resend.
+                            if (result_data == null || result_data.code != "1300")
                             {
                                 //上传流程异常，压缩包文件 后续四级传输 防止丢失
                                 uploadZip(jsonMac);
@@ -666,12 +666,12 @@ namespace RaltaTix.MonitorComponent
             // with a separator. Both resolve to the same folder.
             var path = AppDomain.CurrentDomain.BaseDirectory + @"SystemLog";
             var info = new DirectoryInfo(path);
-            // Only acts once the folder holds more than 10 files. Then every path from
-            // CheckDirFile is deleted, not only the excess.
+            // Only acts once the folder holds more than 10 files. Then only the oldest files
+            // beyond ten are deleted.
             if (info.Exists && FileHelper.GetFilesCount(info) > 10)
             {
                 var dic = FileHelper.CheckDirFile(path);
-                foreach (var item in dic)
+                foreach (var item in dic.OrderBy(x => File.GetCreationTime(x.Value)).Take(dic.Count() - 10))
                     if (File.Exists(item.Value))
                         try
                         {
