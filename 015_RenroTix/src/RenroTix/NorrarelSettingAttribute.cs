@@ -36,7 +36,7 @@ namespace RenroTix
             }
         }
 
-        [OnLocationGetValueAdvice, MulticastPointcut(Targets = MulticastTargets.Property, Attributes = MulticastAttributes.Public)]
+        [OnLocationGetValueAdvice, MulticastPointcut(Targets = MulticastTargets.Property, Attributes = MulticastAttributes.Public | MulticastAttributes.Instance)]
         public void OnValueGet(LocationInterceptionArgs args)
         {
             var o = args.GetCurrentValue();
