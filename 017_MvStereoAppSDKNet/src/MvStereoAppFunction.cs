@@ -807,7 +807,7 @@ namespace MvStereoAppSDKNet
         /// <summary>
         /// 点云数据转换 - Point cloud data conversion
         /// </summary>
-        [DllImport("MvStereoAppCtrl.dll", CharSet = CharSet.Ansi, EntryPoint = "MV_STA_SetDepthMapDisplayInfo")]
+        [DllImport("MvStereoAppCtrl.dll", CharSet = CharSet.Ansi)]
         private static extern Int32 MV_STA_PointCloudDataConvert(IntPtr handle, ref STC_DATA_IMAGE pstInImage, ref STC_DATA_IMAGE pstOutImage);
 
         /// <summary>
