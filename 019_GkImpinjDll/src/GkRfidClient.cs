@@ -82,8 +82,9 @@ namespace GkImpinjDll
 
             //重新连接保持配置
             reader.SaveSettings();
-            // Subscribed after settings are applied; calling Connect again without Close adds a
-            // second handler and doubles reports.
+            // Subscribed after settings are applied, and detached first, so calling Connect again
+            // without Close keeps one handler.
+            reader.TagsReported -= Reader_TagsReported;
             reader.TagsReported += Reader_TagsReported;
             // Start is skipped if the reader is already inventorying, for example after
             // reconnecting with saved settings.
@@ -140,7 +141,7 @@ namespace GkImpinjDll
         {
             try
             {
-                // Set before connecting, so IsOpen reports true even when the connection failed.
+                // Set before connecting and cleared again if the connection fails.
                 isOpened = true;
                 _logger.Info("gk rfid client:" + JsonConvert.SerializeObject(AntnnaSetInfos));
                 // 1000 is passed straight through as the ReaderMode value.
@@ -148,6 +149,7 @@ namespace GkImpinjDll
             }
             catch (Exception ex)
             {
+                isOpened = false;
                 _logger.Info(ex);
                 return false;
             }
