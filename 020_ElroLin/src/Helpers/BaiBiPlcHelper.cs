@@ -35,7 +35,7 @@ namespace ElroLin.Helpers
 
         /// <summary>
         /// Keyed by the byte at offset 2 of each 6-byte reply frame. A byte with no entry here
-        /// stops parsing.
+        /// is skipped.
         /// </summary>
         private static Dictionary<byte, System.Action<int, byte[], int>> idxActions =
             new Dictionary<byte, Action<int, byte[], int>>
@@ -148,7 +148,8 @@ namespace ElroLin.Helpers
             Logger.Debug($"示例站点三层摆轮返回数据 {bytes.DataBytesToHex(" ")}");
 
 
-            for (var i = 0; i < bytes.Count; i++)
+            var i = 0;
+            for (; i < bytes.Count; i++)
             {
                 // Fewer than 6 bytes from i means there is no full frame yet.
                 if (bytes.Count - i < 6)
@@ -162,8 +163,8 @@ namespace ElroLin.Helpers
                 {
                     Logger.Error(
                         $"示例站点三层摆轮返回数据 {bytes.DataBytesToHex(" ")} {idxActions.Select(s => $"{s.Key} ")}没找到返回数据中需要执行的方法 ");
-                    // An unknown command byte ends this pass over the buffer.
-                    break;
+                    // An unknown command byte is skipped.
+                    continue;
                 }
 
                 // Copies the 6-byte frame that starts at i.
@@ -171,6 +172,8 @@ namespace ElroLin.Helpers
 
 
             }
+
+            bytes.RemoveRange(0, i);
         }
 
         public static double LastGetWeight;
