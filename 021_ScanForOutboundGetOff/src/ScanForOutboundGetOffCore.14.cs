@@ -475,10 +475,13 @@ namespace ScanForOutbound_GetOff
                         currentGeKou = string.IsNullOrEmpty(dwsQueryResponseNew.data.LATTICE_NO) ? "" : dwsQueryResponseNew.data.LATTICE_NO;
                         codeInterceptioLevel[codeCheckData.code].SortingChute = currentGeKou;
                     }
-                    // LATTICE_NO is parsed as an integer here, so an empty chute that was not
-                    // replaced with "153" (any device other than PDD) makes int.Parse throw, and
-                    // the outer catch turns the whole scan into a false result.
-                    SwingArmOrder?.Invoke(dwsQueryResponseNew.data?.WAYBILL_NO, int.Parse(dwsQueryResponseNew.data?.LATTICE_NO));
+                    // LATTICE_NO is passed to the swing arm only when it parses as an integer, so
+                    // an empty chute that was not replaced with "153" (any device other than PDD)
+                    // skips the swing arm order.
+                    if (int.TryParse(dwsQueryResponseNew.data?.LATTICE_NO, out int swingLatticeNo))
+                    {
+                        SwingArmOrder?.Invoke(dwsQueryResponseNew.data?.WAYBILL_NO, swingLatticeNo);
+                    }
                     string wlist = dwsQueryResponseNew.data?.IN_SSI_WHITE_LIST;
                     JObject paramJObj = new JObject
                     {
@@ -488,7 +491,7 @@ namespace ScanForOutbound_GetOff
                     // LatticeOverTime (default 400 ms in the request), unless IsTsMode forces it
                     // through; for example a 520 ms reply against a 400 ms limit falls to the
                     // timeout branch.
-                    if (endT <= Global.GlobalConfig.LatticeOverTime || IsTsMode)
+                    if (endT <= (Global.GlobalConfig.LatticeOverTime ?? 400) || IsTsMode)
                     {
 
                         if (!isExceptionStatus || IsTsMode)
@@ -500,7 +503,7 @@ namespace ScanForOutbound_GetOff
                                 if (!flag)
                                 {
                                     //通缉件拦截信息
-                                    if (dwsQueryResponseNew.data.DA_TOU_BI.StartsWith("-"))
+                                    if (dwsQueryResponseNew.data.DA_TOU_BI?.StartsWith("-") == true)
                                     {
                                         SetErrorMsg(FormatErrorMessage(dwsQueryResponseNew.data.DA_TOU_BI, dwsQueryResponseNew.respMessage, codeCheckData.code)
                                             + ";" + "格口号：" + dwsQueryResponseNew.data?.LATTICE_NO);
@@ -536,7 +539,7 @@ namespace ScanForOutbound_GetOff
                         {
                             //防止格口号正常的时候重复提示
                             //拦截状态下
-                            if (dwsQueryResponseNew.data.DA_TOU_BI.StartsWith("-"))
+                            if (dwsQueryResponseNew.data.DA_TOU_BI?.StartsWith("-") == true)
                             {
                                 SetErrorMsg(FormatErrorMessage(dwsQueryResponseNew.data.DA_TOU_BI, dwsQueryResponseNew.respMessage, codeCheckData.code) + ";" + "格口号：" + dwsQueryResponseNew.data?.LATTICE_NO);
                             }

@@ -44,6 +44,22 @@ namespace Tests.ScanForOutboundGetOffCore
         }
 
         [Fact]
+        public void CameraRead_WithNoChuteTimeoutSet_GetsItsChuteWithinTheDefault400ms()
+        {
+            GlobalConfig.LatticeOverTime = null;
+            try
+            {
+                env.Read("JT0001234573");
+
+                Assert.Contains("{\"DataType\":\"OpenPort\",\"Data\":\"JT0001234573|45\",\"Param\":{\"InSsiWhiteList\":null}}", CoreFixture.Wait(env.Controller.Messages, m => m.Contains("JT0001234573")));
+            }
+            finally
+            {
+                GlobalConfig.LatticeOverTime = 3000;
+            }
+        }
+
+        [Fact]
         public void CameraRead_WithAThreeCodeChannel_GetsItsChuteOverTcp()
         {
             var link = new WcsTcpLink("127.0.0.1", env.ThreeCodePort, "三段码");
