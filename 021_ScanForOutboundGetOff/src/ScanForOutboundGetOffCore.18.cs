@@ -165,6 +165,7 @@ namespace ScanForOutbound_GetOff
             }
             else if (nStart == 0)
             {
+                itemInEditing = clone;
                 itemInEditing.UploadStateCode = 1;
                 itemInEditing.NextWebPointName = currentForm.NextWebPointName;
                 itemInEditing.NextWebPoint = currentForm.NextWebPoint;
