@@ -452,9 +452,9 @@ namespace ScanForOutbound_GetOff
                             };
 
                             // The chute answer is used only if it arrived within LatticeOverTime
-                            // milliseconds, unless the station is in TS mode. Even then, port data
+                            // milliseconds (400 when unset), unless the station is in TS mode. Even then, port data
                             // is sent only when this request was flagged TcpSendOrder.
-                            if (httpCostTime <= Global.GlobalConfig.LatticeOverTime || IsTsMode)
+                            if (httpCostTime <= (Global.GlobalConfig.LatticeOverTime ?? 400) || IsTsMode)
                             {
                                 if ((!isExceptionStatus || IsTsMode) && (bool)item.Details["TcpSendOrder"])
                                 {
@@ -462,7 +462,7 @@ namespace ScanForOutbound_GetOff
 
                                     if (!isLatticeNoEmpty)
                                     {
-                                        if (dwsQueryResponseNew.data.DaTouBi.StartsWith("-"))
+                                        if (dwsQueryResponseNew.data.DaTouBi?.StartsWith("-") == true)
                                         {
                                             SetErrorMsg(FormatErrorMessage(dwsQueryResponseNew.data.DaTouBi, dwsQueryResponseNew.msg, strCode) + ";格口号：" + dwsQueryResponseNew.data?.LatticeNo);
                                         }
@@ -484,7 +484,7 @@ namespace ScanForOutbound_GetOff
                             }
                             else if (!isLatticeNoEmpty)
                             {
-                                if (dwsQueryResponseNew.data.DaTouBi.StartsWith("-"))
+                                if (dwsQueryResponseNew.data.DaTouBi?.StartsWith("-") == true)
                                 {
                                     SetErrorMsg(FormatErrorMessage(dwsQueryResponseNew.data.DaTouBi, dwsQueryResponseNew.msg, strCode) + ";格口号：" + dwsQueryResponseNew.data?.LatticeNo);
                                 }
