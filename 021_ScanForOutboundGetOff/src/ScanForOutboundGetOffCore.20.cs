@@ -28,7 +28,7 @@ namespace ScanForOutbound_GetOff
             string globaErrorCode = string.Empty;
             string globaErrorMessage = string.Empty;
             // The code is uppercased and trimmed so dictionary keys match across callbacks.
-            string strCode = dwsQueryResponseNew.data.WaybillNo.ToUpper().Trim();
+            string strCode = (dwsQueryResponseNew.data?.WaybillNo ?? string.Empty).ToUpper().Trim();
             string errorPackageCode = strCode;
             if (!dwsQueryResponseNew.isSuccess)
             {
@@ -68,12 +68,14 @@ namespace ScanForOutbound_GetOff
                     if (dwsQueryResponseNew.data?.UploadErrorFlag == "1")
                     {
 
+                        string errorMessageFormatted = FormatErrorMessage(dwsQueryResponseNew.data.DaTouBi, dwsQueryResponseNew.msg, strCode);
+                        string uploadWaybillNo = dwsQueryResponseNew.data.WaybillNo;
+                        string uploadDaTouBi = dwsQueryResponseNew.data.DaTouBi;
                         Task.Run(() =>
                         {
-                            string errorMessageFormatted = FormatErrorMessage(dwsQueryResponseNew.data.DaTouBi, dwsQueryResponseNew.msg, strCode);
-                            NewAbnormalMovingPartUpload(dwsQueryResponseNew.data.WaybillNo,
+                            NewAbnormalMovingPartUpload(uploadWaybillNo,
                             errorMessageFormatted, GetRecvTypeValue(), null,
-                            dwsQueryResponseNew.data.DaTouBi, GetCarSignNumValue(), null);
+                            uploadDaTouBi, GetCarSignNumValue(), null);
                         });
                     }
                     if (codeInterceptioLevel.ContainsKey(strCode))
@@ -342,12 +344,14 @@ namespace ScanForOutbound_GetOff
                             SetErrorMsg(FormatErrorMessage(dwsQueryResponseNew.data.DA_TOU_BI, dwsQueryResponseNew.respMessage, stPackageData.code));
                             if (dwsQueryResponseNew.data?.UPLOAD_ERROR_FLAG == "1")
                             {
+                                string errorMessageFormatted = FormatErrorMessage(dwsQueryResponseNew.data.DA_TOU_BI, dwsQueryResponseNew.respMessage, stPackageData.code);
+                                string uploadWaybillNo = dwsQueryResponseNew.data.WAYBILL_NO;
+                                string uploadDaTouBi = dwsQueryResponseNew.data.DA_TOU_BI;
                                 Task.Run(() =>
                                 {
-                                    string errorMessageFormatted = FormatErrorMessage(dwsQueryResponseNew.data.DA_TOU_BI, dwsQueryResponseNew.respMessage, stPackageData.code);
-                                    NewAbnormalMovingPartUpload(dwsQueryResponseNew.data.WAYBILL_NO,
+                                    NewAbnormalMovingPartUpload(uploadWaybillNo,
                                     errorMessageFormatted, GetRecvTypeValue(), null,
-                                    dwsQueryResponseNew.data.DA_TOU_BI, GetCarSignNumValue(), null);
+                                    uploadDaTouBi, GetCarSignNumValue(), null);
                                 });
                             }
 
