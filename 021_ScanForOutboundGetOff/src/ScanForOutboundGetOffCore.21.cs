@@ -145,16 +145,16 @@ namespace ScanForOutbound_GetOff
             // For device type 3, the destination is also stored per waybill, because several
             // parcels may be in flight at once. Other device types keep only the last destination
             // in currentDestOrgCode.
-            if (stResult.isSuccess && Global.GlobalConfig.CurrentDeviceType == 3 && !string.IsNullOrEmpty(stResult.data.destOrgCode))
+            if (stResult.isSuccess && !string.IsNullOrEmpty(stResult.data.destOrgCode))
             {
                 currentDestOrgCode = stResult.data.destOrgCode;
                 // An existing CodeInfo entry is updated in place, so interception data already
                 // recorded for this code is kept.
-                if (codeInterceptioLevel.TryGetValue(code, out var info))
+                if (Global.GlobalConfig.CurrentDeviceType == 3 && codeInterceptioLevel.TryGetValue(code, out var info))
                 {
                     info.destOrgCode = stResult.data.destOrgCode;
                 }
-                else
+                else if (Global.GlobalConfig.CurrentDeviceType == 3)
                 {
                     codeInterceptioLevel[code] = new CodeInfo { destOrgCode = stResult.data.destOrgCode };
                 }
