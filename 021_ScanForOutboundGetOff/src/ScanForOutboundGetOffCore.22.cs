@@ -201,8 +201,8 @@ namespace ScanForOutbound_GetOff
             string isInterceptor = string.Empty;
             string strWeight = "0.0";
             // The scan is only handled once all three sizes are positive or an input weight above
-            // 0 exists. InputWeight must parse as a number here, or double.Parse throws.
-            if ((packageSize.Length.ToInt(0) > 0 && packageSize.Width.ToInt(0) > 0 && packageSize.Height.ToInt(0) > 0) || double.Parse(packageSize.InputWeight) > 0) {
+            // 0 exists. An InputWeight that does not parse as a number counts as no input weight.
+            if ((packageSize.Length.ToInt(0) > 0 && packageSize.Width.ToInt(0) > 0 && packageSize.Height.ToInt(0) > 0) || packageSize.InputWeight.ToDouble(0) > 0) {
                 /// 幻影不在子母件做红字拦截
                 if (Global.GlobalConfig.CurrentDeviceType != (int)DeviceType.幻影下车 && Global.GlobalConfig.CurrentDeviceType != (int)DeviceType.幻影下车备份)
                 {
@@ -265,13 +265,13 @@ namespace ScanForOutbound_GetOff
                         _interceptorList[scanAreaContent] = checkWantedResponse.respMessage;
                         // When the server asks for an error upload, it runs in the background with
                         // the weight known at this point, which is still "0.0" before weighing.
-                        if (checkWantedResponse?.data.uploadErrorFlag == "1")
+                        if (checkWantedResponse?.data?.uploadErrorFlag == "1")
                         {
                             Task.Run(() => { NewAbnormalMovingPartUpload(scanAreaContent, checkWantedResponse.respMessage, GetRecvTypeValue(), strWeight, checkWantedResponse?.respcode, GetCarSignNumValue(), "inputWeight"); });
                         }
                         // Unless uploadOptFlag is "1", the intercepted parcel is not weighed or
                         // queued, and the scan still counts as handled.
-                        if (checkWantedResponse?.data.uploadOptFlag == "1")
+                        if (checkWantedResponse?.data?.uploadOptFlag == "1")
                         {
 
                         }
@@ -336,10 +336,10 @@ namespace ScanForOutbound_GetOff
                                 {
                                     code = scanAreaContent
                                 };
-                                // When no scale weight was taken (strWeight is "0"), the typed
+                                // When no scale weight was taken (strWeight is "0" or "0.0"), the typed
                                 // weight is sent for the check instead. A failed check ends
                                 // handling without queueing.
-                                if (!SetCodeCheckNew(codeCheck_Data, strWeight == "0" ? GetPutinWeightValue() : strWeight, false, true))
+                                if (!SetCodeCheckNew(codeCheck_Data, (strWeight == "0" || strWeight == "0.0") ? GetPutinWeightValue() : strWeight, false, true))
                                 {
                                     return true;
                                 };
