@@ -621,10 +621,9 @@ namespace ScanForOutbound_GetOff
                                     _interceptorList[stPackageData.code] = checkWantedResponse.respMessage;
 
                                     HKSocket.SynSendDataCallBack(SendDataType.输入拦截, "2");
-                                    // This accesses data directly after a null-conditional, so a
-                                    // negative response without data throws a
-                                    // NullReferenceException here.
-                                    if (checkWantedResponse?.data.uploadErrorFlag == "1")
+                                    // A negative response without data skips the abnormal
+                                    // upload.
+                                    if (checkWantedResponse?.data?.uploadErrorFlag == "1")
                                     {
                                         //启动任务放入线程池
                                         Task.Run(() =>
@@ -636,7 +635,7 @@ namespace ScanForOutbound_GetOff
                                     // The parcel continues to enqueue only when the server returns
                                     // uploadOptFlag "1"; any other value, including null, stops it
                                     // here.
-                                    if (checkWantedResponse?.data.uploadOptFlag == "1")
+                                    if (checkWantedResponse?.data?.uploadOptFlag == "1")
                                     {
                                         //该票件可以上传
                                     }
