@@ -390,9 +390,9 @@ namespace ScanForOutbound_GetOff
                 }
 
                 // Idle detection compares with the entry at index - 1. With one entry or fewer
-                // there is no predecessor, so the check is skipped. A matched index of 0 in a
-                // longer list would still read index -1 and throw.
-                if (1 < listCount) //不到1个不用判断空转
+                // there is no predecessor, so the check is skipped. A matched index of 0 has no
+                // predecessor either, so the check is skipped too.
+                if (1 < listCount && index > 0) //不到1个不用判断空转
                 {
                     //上一个未完成扫描，则设置设备正常空转
                     if (!processList[index - 1].isEnd)
