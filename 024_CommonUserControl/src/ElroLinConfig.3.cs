@@ -279,7 +279,7 @@ namespace CommonUserControl
                         EditConfig.Cmd8883 = "88 83 01 0F 00 16";
                         EditConfig.Cmd0106Error = "88 83 01 07 00 16";
                     }
-                    else if (p.Length > 5242880)
+                    else if (new FileInfo(p).Length > 5242880)
                     {
                         EditConfig.Cmd8883 = "88 83 01 07 00 16";
                         EditConfig.Cmd0106Error = "88 83 01 06 00 16";
