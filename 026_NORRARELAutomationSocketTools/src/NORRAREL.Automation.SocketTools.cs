@@ -48,8 +48,10 @@ namespace NORRAREL.Automation.SocketTools
                     // what the caller gets back.
                     if (!clientSocket.Connected)
                     {
+                        clientSocket.Close();
                         clientSocket = ContectSocket(floorip, floorport);
                     }
+                    clientSocket.Close();
                 }                
             }
             catch (Exception ex)
