@@ -473,7 +473,7 @@ namespace ScanForOutbound_GetOff
                     };
                     // In time, the sort order is sent only when `sendOrder` is true, and either no
                     // exception is flagged, TS mode is on, or `InOutFlag` is "1".
-                    if (i <= Global.GlobalConfig.LatticeOverTime)
+                    if (i <= (Global.GlobalConfig.LatticeOverTime ?? 400))
                     {
                         if (!isExceptionStatus || IsTsMode || Global.GlobalConfig.InOutFlag=="1")
                         {
@@ -482,7 +482,7 @@ namespace ScanForOutbound_GetOff
                                 SendPortDataOrStop(flag4 || flag5, null, dwsQueryResponseNew.data, jobj);
                                 if (!flag8)
                                 {
-                                    if (dwsQueryResponseNew.data.DaTouBi.StartsWith("-"))
+                                    if (dwsQueryResponseNew.data.DaTouBi?.StartsWith("-") == true)
                                     {
                                         SetErrorMsg(FormatErrorMessage(dwsQueryResponseNew.data.DaTouBi, dwsQueryResponseNew.msg, codeCheckData.code) + ";格口号：" + dwsQueryResponseNew.data?.LatticeNo);
                                     }
@@ -511,7 +511,7 @@ namespace ScanForOutbound_GetOff
                         {
                             if (!flag8)
                             {
-                                if (dwsQueryResponseNew.data.DaTouBi.StartsWith("-"))
+                                if (dwsQueryResponseNew.data.DaTouBi?.StartsWith("-") == true)
                                 {
                                     SetErrorMsg(FormatErrorMessage(dwsQueryResponseNew.data.DaTouBi, dwsQueryResponseNew.msg, codeCheckData.code) + ";格口号：" + dwsQueryResponseNew.data?.LatticeNo);
                                 }
