@@ -445,10 +445,9 @@ namespace ScanForOutbound_GetOff
                         // The indexer adds or overwrites, so a repeat scan of the same code keeps
                         // only the latest respMessage.
                         _interceptorList[strCode] = checkWantedResponse.respMessage;//加入拦截字段字典，非常重要
-                        // data is dereferenced without ?. here and at the uploadOptFlag test. A
-                        // negative respcode with a null data object throws, and the catch then
-                        // returns false.
-                        if(checkWantedResponse?.data.uploadErrorFlag == "1")
+                        // A negative respcode with no data object skips the abnormal upload and
+                        // returns false at the uploadOptFlag test.
+                        if(checkWantedResponse?.data?.uploadErrorFlag == "1")
                         {
                             // The abnormal record is queued on a worker thread so the line
                             // decision below is not delayed. NewAbnormalMovingPartUpload catches
@@ -460,7 +459,7 @@ namespace ScanForOutbound_GetOff
                             });
                         }
                         //终止循环
-                        if (checkWantedResponse?.data.uploadOptFlag != "1")
+                        if (checkWantedResponse?.data?.uploadOptFlag != "1")
                         {
                             return false;
                         }

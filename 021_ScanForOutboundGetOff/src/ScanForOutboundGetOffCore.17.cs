@@ -528,7 +528,7 @@ namespace ScanForOutbound_GetOff
                                         // on a duplicate key.
                                         _interceptorList[scanAreaContent] = checkWantedResponse.respMessage;
 
-                                        if (checkWantedResponse?.data.uploadErrorFlag == "1")
+                                        if (checkWantedResponse?.data?.uploadErrorFlag == "1")
                                         {
                                             Task.Run(() =>
                                             {
@@ -539,7 +539,7 @@ namespace ScanForOutbound_GetOff
                                         // The waybill stops here unless the server returns
                                         // uploadOptFlag "1". With "1" it goes on to enqueue even
                                         // though the check failed.
-                                        if (checkWantedResponse?.data.uploadOptFlag != "1")
+                                        if (checkWantedResponse?.data?.uploadOptFlag != "1")
                                         {
                                             return;//下车通缉拦截运单
                                         }
