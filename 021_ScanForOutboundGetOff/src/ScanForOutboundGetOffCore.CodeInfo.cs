@@ -4,7 +4,7 @@ namespace ScanForOutbound_GetOff
     {
         public partial class CodeInfo
         {
-            // Backing fields of the CodeInfo properties in ScanForOutboundGetOffCore.23.cs.
+            // Backing fields of the CodeInfo properties in ScanForOutboundGetOffCore.TcpLattice.cs.
             private string lastSourceCode;
             private string errorFlag2;
             private string lastLatticeCode;

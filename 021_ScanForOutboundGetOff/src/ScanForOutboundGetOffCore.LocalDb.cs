@@ -7,7 +7,7 @@ namespace ScanForOutbound_GetOff
 {
     public partial class ScanForOutboundGetOffCore
     {
-        // Names the InsertDataToList body in ScanForOutboundGetOffCore.16.cs uses.
+        // Names the InsertDataToList body in ScanForOutboundGetOffCore.HistoryDeleteAndWcs.cs uses.
         private readonly LocalDb localDb = new LocalDb();
 
         /// <summary>
