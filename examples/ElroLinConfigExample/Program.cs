@@ -9,7 +9,7 @@ namespace ElroLinConfigExample
 {
     /// <summary>
     /// Shows the ElroLin settings control in a form. Argument: ElroLin's program folder (default: the
-    /// built 020_ElroLin/bin/Debug). Its Config/ElroLinConfig.json is what the control loads and saves,
+    /// built ElroLin/bin/Debug). Its Config/ElroLinConfig.json is what the control loads and saves,
     /// and imports copy into that folder.
     /// </summary>
     static class Program
@@ -17,7 +17,7 @@ namespace ElroLinConfigExample
         [STAThread]
         static void Main(string[] args)
         {
-            var elroLinDir = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../020_ElroLin/bin/Debug"));
+            var elroLinDir = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../ElroLin/bin/Debug"));
             ServerConfigAttribute.SetBasePath(Path.Combine(elroLinDir, "Config"));
             Directory.SetCurrentDirectory(elroLinDir);
 
