@@ -161,7 +161,6 @@ namespace ScanForOutbound_GetOff
 
             }
    
-            //bugID:21020
             if (GlobalConfig.CurrentDeviceType == 14 && stResult.isSuccess)
             {
                 var newestCheckWantedValidateContent = new NewestCheckWantedValidateContent();
