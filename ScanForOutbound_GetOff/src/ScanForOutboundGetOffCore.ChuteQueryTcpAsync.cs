@@ -473,7 +473,7 @@ namespace ScanForOutbound_GetOff
                                     }
                                 }
                             }
-                            else if (!isExceptionStatus && (Global.GlobalConfig.CurrentDeviceType == 2 || Global.GlobalConfig.CurrentDeviceType == 7 || Global.GlobalConfig.CurrentDeviceType == 8))
+                            else if (!isExceptionStatus && (Global.GlobalConfig.CurrentDeviceType == (int)DevType.DEBUS_DEVICE || Global.GlobalConfig.CurrentDeviceType == (int)DevType.PDD || Global.GlobalConfig.CurrentDeviceType == (int)DevType.SIX_SIDE_SCAN))
                             {
                                 SetErrorMsg("【3】无格口-网络超时");
                                 isExceptionStatus = true;

@@ -499,7 +499,7 @@ namespace ScanForOutbound_GetOff
                         // Timed out on device types 2, 7 or 8 without a prior exception: chute "0"
                         // is sent and exception status is raised. Other device types only show the
                         // chute text and send nothing.
-                        if (!isExceptionStatus && (Global.GlobalConfig.CurrentDeviceType == 2|| Global.GlobalConfig.CurrentDeviceType == 7 || Global.GlobalConfig.CurrentDeviceType == 8))
+                        if (!isExceptionStatus && (Global.GlobalConfig.CurrentDeviceType == (int)DevType.DEBUS_DEVICE || Global.GlobalConfig.CurrentDeviceType == (int)DevType.PDD || Global.GlobalConfig.CurrentDeviceType == (int)DevType.SIX_SIDE_SCAN))
                         {
                             SetErrorMsg("【3】无格口-网络超时");
                             isExceptionStatus = true;
