@@ -30,7 +30,7 @@ namespace DalreNo.Sense
                 config.ReadCount,
                 config.ReadTimeMax));
             // The handler is attached before the driver connects, so tags reported as soon as the
-            // link opens reach it.
+            // link opens reach it, and detached first, so a repeated Connect keeps one handler.
             driver.OnTagsReported -= Driver_OnTagsReported;
             driver.OnTagsReported += Driver_OnTagsReported;
             // IsOpen returns the result of the most recent Connect call; Close leaves it
