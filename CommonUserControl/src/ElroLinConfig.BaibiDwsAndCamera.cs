@@ -34,10 +34,10 @@ namespace CommonUserControl
                 }
                 else if (common.NorrarelCommonConfig.Default.HardWareTypes == 1)
                 {
-                    object obj3 = this.cb_cmd_8803.SelectedItem;
+                    object selectedItem = this.cb_cmd_8803.SelectedItem;
                     this.cb_cmd_8803.Items.Clear();
                     this.cb_cmd_8803.Items.Add("99 FF 64 00 07 F0");
-                    this.cb_cmd_8803.SelectedItem = obj3;
+                    this.cb_cmd_8803.SelectedItem = selectedItem;
                 }
             }
             catch (Exception exception)
@@ -210,10 +210,10 @@ namespace CommonUserControl
                 {
                     ElroLin.EditConfig.MaxLength = maxLength;
                 }
-                int num3 = 0;
-                if (int.TryParse(this.txt_dws_maxweight.Text, out num3))
+                int maxWeight = 0;
+                if (int.TryParse(this.txt_dws_maxweight.Text, out maxWeight))
                 {
-                    ElroLin.EditConfig.MaxWeight = new int?(num3);
+                    ElroLin.EditConfig.MaxWeight = new int?(maxWeight);
                 }
                 ElroLin.EditConfig.PlcWeightComName = this.cb_dws_weightcom.Text;
                 this.TryParsePositive(this.cb_dws_weight_baud.Text, delegate (int Value) {
@@ -239,10 +239,10 @@ namespace CommonUserControl
                 {
                     ElroLin.EditConfig.WaitTime = new int?(waitTime);
                 }
-                int num5 = 0;
-                if (int.TryParse(this.txt_diff_time.Text, out num5))
+                int diffTime = 0;
+                if (int.TryParse(this.txt_diff_time.Text, out diffTime))
                 {
-                    ElroLin.EditConfig.DiffTime = new int?(num5);
+                    ElroLin.EditConfig.DiffTime = new int?(diffTime);
                 }
                 if (this.cb_pver.SelectedIndex >= 0)
                 {
@@ -380,9 +380,9 @@ namespace CommonUserControl
                 // The message is serialized as, for example,
                 // {"eventName":"noreadsaveimage","value":"1","value2":"D:\\img"}.
                 var entity = new { eventName = "noreadsaveimage", value = this.cb_noread.Checked ? "1" : "0", value2 = this.txt_noread_savepath.Text };
-                string str2 = JsonConvert.SerializeObject(entity);
+                string message = JsonConvert.SerializeObject(entity);
                 // When no handler is attached, nothing is sent and no error is raised.
-                HkSocketSyncConfig?.Invoke(str2);
+                HkSocketSyncConfig?.Invoke(message);
             }
             catch (Exception exception)
             {
@@ -430,7 +430,7 @@ namespace CommonUserControl
                 this.cb_devices.Items.Add("(无)");
                 this.cb_devices.Items.Add("(虚拟主相机)");
                 string mac = NorrarelSetting.Instance.Get("elrolin", "mastermac2", "");
-                string str2 = NorrarelSetting.Instance.Get("elrolin", "MasterMac", "");
+                string masterMac = NorrarelSetting.Instance.Get("elrolin", "MasterMac", "");
                 // Devices are listed in DisplayName order, after the two fixed entries.
                 foreach (HK_DEVICE_INFO hk_device_info in from m in this.dEVICE_INFOs orderby m.DisplayName select m)
                 {
@@ -439,11 +439,11 @@ namespace CommonUserControl
                     // master camera list.
                     if (!(hk_device_info.ModelName.Substring(0, 4) == "MV-D") && !(hk_device_info.ModelName == "MV-CA020-29GM"))
                     {
-                        string str3 = DeviceDisplayItem.GetMac(hk_device_info);
-                        this.cb_devices.Items.Add(new DeviceDisplayItem { DisplayName = hk_device_info.DisplayName, Mac = str3 });
+                        string deviceMac = DeviceDisplayItem.GetMac(hk_device_info);
+                        this.cb_devices.Items.Add(new DeviceDisplayItem { DisplayName = hk_device_info.DisplayName, Mac = deviceMac });
                         // A device is preselected when its MAC matches either key. If several
                         // match, the last one in DisplayName order wins.
-                        if ((str3 == str2) || (str3 == mac))
+                        if ((deviceMac == masterMac) || (deviceMac == mac))
                         {
                             this.cb_devices.Text = hk_device_info.DisplayName;
                         }

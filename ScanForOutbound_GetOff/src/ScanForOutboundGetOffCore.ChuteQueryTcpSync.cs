@@ -207,10 +207,10 @@ namespace ScanForOutbound_GetOff
                 {
                     LogThreeCodeTime(dwsQueryResponseNew.data.WaybillNo, info.StartTime, dwsQueryResponseNew.data.ConsumeTime);
                 }
-                // `i` counts ticks only from line 174, after the synchronous request has already
-                // returned. Line 411 compares it against `LatticeOverTime` to pick the normal or
-                // timed-out chute path.
-                var i = Environment.TickCount - currentTime;
+                // `costTime` counts ticks only from `currentTime`, after the synchronous request has
+                // already returned. It is compared below against `LatticeOverTime` to pick the normal
+                // or timed-out chute path.
+                var costTime = Environment.TickCount - currentTime;
                 _output.Info("modenewend, " + codeCheckData.code + ", " + strWeight + ", , ");
                 if (dwsQueryResponseNew == null)
                 {
@@ -302,8 +302,8 @@ namespace ScanForOutbound_GetOff
                 codeInterceptioLevel[codeCheckData.code].ModenewResponse = dwsQueryResponseNew.data;
                 empCode = (string.IsNullOrEmpty(dwsQueryResponseNew.data?.EmployeeCode) ? "" : dwsQueryResponseNew.data?.EmployeeCode);
                 codeInterceptioLevel[codeCheckData.code].serverTime = dwsQueryResponseNew?.data?.CurrentTime;
-                var flag4 = false;
-                var flag5 = ((Global.GlobalConfig.CurrentDeviceType == 5 || Global.GlobalConfig.CurrentDeviceType == 7) && dwsQueryResponseNew?.data?.FrontIntercept == "1");
+                var isAviation = false;
+                var isAviationHas = ((Global.GlobalConfig.CurrentDeviceType == 5 || Global.GlobalConfig.CurrentDeviceType == 7) && dwsQueryResponseNew?.data?.FrontIntercept == "1");
                 // A `DaTouBi` starting with "-" marks an exception parcel. Its level is set to 3,
                 // or to 1 below when `InterceptFlag` is "1".
                 if (!string.IsNullOrEmpty(dwsQueryResponseNew.data?.DaTouBi) && dwsQueryResponseNew.data.DaTouBi.StartsWith("-"))
@@ -411,7 +411,7 @@ namespace ScanForOutbound_GetOff
                     });
                 }
 
-                var flag8 = false;
+                var isLatticeNoEmpty = false;
                 if (dwsQueryResponseNew.data?.Extend1 == "1")
                 {
                     if (dwsQueryResponseNew.data?.LatticeNo == "" || dwsQueryResponseNew.data?.LatticeNo == null)
@@ -451,7 +451,7 @@ namespace ScanForOutbound_GetOff
                         }
 
                         m_nTemp = 2;
-                        flag8 = true;
+                        isLatticeNoEmpty = true;
                         // A missing chute is replaced by "153" so that the `int.Parse` in the
                         // swing-arm call below gets a number. Any other non-numeric `LatticeNo`
                         // makes `int.Parse` throw into the outer catch, and the method returns
@@ -473,14 +473,14 @@ namespace ScanForOutbound_GetOff
                     };
                     // In time, the sort order is sent only when `sendOrder` is true, and either no
                     // exception is flagged, TS mode is on, or `InOutFlag` is "1".
-                    if (i <= (Global.GlobalConfig.LatticeOverTime ?? 400))
+                    if (costTime <= (Global.GlobalConfig.LatticeOverTime ?? 400))
                     {
                         if (!isExceptionStatus || IsTsMode || Global.GlobalConfig.InOutFlag=="1")
                         {
                             if (sendOrder)
                             {
-                                SendPortDataOrStop(flag4 || flag5, null, dwsQueryResponseNew.data, jobj);
-                                if (!flag8)
+                                SendPortDataOrStop(isAviation || isAviationHas, null, dwsQueryResponseNew.data, jobj);
+                                if (!isLatticeNoEmpty)
                                 {
                                     if (dwsQueryResponseNew.data.DaTouBi?.StartsWith("-") == true)
                                     {
@@ -503,13 +503,13 @@ namespace ScanForOutbound_GetOff
                         {
                             SetErrorMsg("【3】无格口-网络超时");
                             isExceptionStatus = true;
-                            LogHelper.WriteLog($"请求格口超时(>{Global.GlobalConfig.LatticeOverTime}ms)-- " + i + "ms" + dwsQueryResponseNew.data.DaTouBi + " " + dwsQueryResponseNew.data.LatticeNo);
+                            LogHelper.WriteLog($"请求格口超时(>{Global.GlobalConfig.LatticeOverTime}ms)-- " + costTime + "ms" + dwsQueryResponseNew.data.DaTouBi + " " + dwsQueryResponseNew.data.LatticeNo);
                             dwsQueryResponseNew.data.LatticeNo = "0";
-                            SendPortDataOrStop(flag4 || flag5, null, dwsQueryResponseNew.data, jobj);
+                            SendPortDataOrStop(isAviation || isAviationHas, null, dwsQueryResponseNew.data, jobj);
                         }
                         else
                         {
-                            if (!flag8)
+                            if (!isLatticeNoEmpty)
                             {
                                 if (dwsQueryResponseNew.data.DaTouBi?.StartsWith("-") == true)
                                 {
@@ -524,7 +524,7 @@ namespace ScanForOutbound_GetOff
                     }
                 }
 
-                if (flag4)
+                if (isAviation)
                 {
                     SetErrorMsg("航空件，请交到航空件指定操作区域！");
                 }
@@ -539,7 +539,7 @@ namespace ScanForOutbound_GetOff
                         // send.
                         Thread.Sleep(30);
                         LogHelper.WriteLog("【下车】需要补码，包裹准入code = " + codeCheckData.code);
-                        if (flag4)
+                        if (isAviation)
                         {
                             HKSocket.SynSendDataCallBack(SendDataType.Light, "");
                         }
