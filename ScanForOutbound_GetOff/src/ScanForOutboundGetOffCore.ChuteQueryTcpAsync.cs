@@ -196,13 +196,13 @@ namespace ScanForOutbound_GetOff
                     // Code -1017 carries a server message that is reported as the abnormal-part
                     // reason and opens the station. Code -999 is treated as a network timeout and
                     // triggers the no-chute timeout handling. Other failure codes are only logged.
-                    var tmp1 = dwsQueryResponseNew.code == "-1017";
+                    var isRefusedWithMessage = dwsQueryResponseNew.code == "-1017";
                     SetScanAreaTextError?.ExecuteAsync(new object[] { strCode, dwsQueryResponseNew.msg??"" });
-                    if (dwsQueryResponseNew.code == "-999" || tmp1)
+                    if (dwsQueryResponseNew.code == "-999" || isRefusedWithMessage)
                     {
-                        NewAbnormalMovingPartUpload(strCode, tmp1? dwsQueryResponseNew.msg : "网络超时，下车失败", GetRecvTypeValue(), null, null, GetCarSignNumValue(), null);
+                        NewAbnormalMovingPartUpload(strCode, isRefusedWithMessage ? dwsQueryResponseNew.msg : "网络超时，下车失败", GetRecvTypeValue(), null, null, GetCarSignNumValue(), null);
 
-                        if (!tmp1)
+                        if (!isRefusedWithMessage)
                         {
                             TriggerLatticeNoOverTime();
                             SetErrorMsg("【3】无格口-网络超时");

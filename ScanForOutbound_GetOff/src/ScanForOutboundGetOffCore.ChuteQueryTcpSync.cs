@@ -235,16 +235,16 @@ namespace ScanForOutbound_GetOff
                         SetErrorMsg("失败提示音不存在");
                     }
 
-                    var flag = dwsQueryResponseNew.code == "-1017";
+                    var isRefusedWithMessage = dwsQueryResponseNew.code == "-1017";
                     SetScanAreaTextError?.ExecuteAsync(codeCheckData.code, dwsQueryResponseNew.msg ?? "");
                     // Only "-999" and "-1017" upload an abnormal record. For "-1017" the server
                     // message is uploaded and the light signal is sent. For "-999" a fixed timeout
                     // text is used and, on device type 6 under the shown flags, the container data
                     // is queued with `InsertDataForTimeOut`.
-                    if (dwsQueryResponseNew.code == "-999" || flag)
+                    if (dwsQueryResponseNew.code == "-999" || isRefusedWithMessage)
                     {
-                        NewAbnormalMovingPartUpload(codeCheckData.code, flag ? dwsQueryResponseNew.msg : "网络超时，下车失败", GetRecvTypeValue(), null, null, GetCarSignNumValue());
-                        if (!flag)
+                        NewAbnormalMovingPartUpload(codeCheckData.code, isRefusedWithMessage ? dwsQueryResponseNew.msg : "网络超时，下车失败", GetRecvTypeValue(), null, null, GetCarSignNumValue());
+                        if (!isRefusedWithMessage)
                         {
                             SetErrorMsg("【3】无格口-网络超时");
                             if (Global.GlobalConfig.CurrentDeviceType == 6 && !Global.GlobalConfig.IsCommunicateWithWcsForTcp&& Global.GlobalConfig.WcsExtend4Value!="1")
