@@ -189,7 +189,7 @@ namespace CommonUserControl
             {
                 ElroLin.EditConfig.PlcComName = this.cb_dws_com.Text;
                 this.TryParsePositive(this.cb_dws_baud.Text, delegate (int Value) {
-                    ElroLin.EditConfig.PlcComRate = new int?(Value);
+                    ElroLin.EditConfig.PlcComRate = Value;
                 });
                 ElroLin.EditConfig.DwsPlcCommunicate = this.cb_dws_plcCommunicate.SelectedIndex;
                 if (this.cb_dws_tcpmode.SelectedIndex >= 0)
@@ -213,11 +213,11 @@ namespace CommonUserControl
                 int maxWeight = 0;
                 if (int.TryParse(this.txt_dws_maxweight.Text, out maxWeight))
                 {
-                    ElroLin.EditConfig.MaxWeight = new int?(maxWeight);
+                    ElroLin.EditConfig.MaxWeight = maxWeight;
                 }
                 ElroLin.EditConfig.PlcWeightComName = this.cb_dws_weightcom.Text;
                 this.TryParsePositive(this.cb_dws_weight_baud.Text, delegate (int Value) {
-                    ElroLin.EditConfig.PlcWeightComRate = new int?(Value);
+                    ElroLin.EditConfig.PlcWeightComRate = Value;
                 });
                 if (this.cb_dws_time_mode.SelectedIndex >= 0)
                 {
@@ -237,12 +237,12 @@ namespace CommonUserControl
                 int waitTime = 0;
                 if (int.TryParse(this.txt_wait_time.Text, out waitTime))
                 {
-                    ElroLin.EditConfig.WaitTime = new int?(waitTime);
+                    ElroLin.EditConfig.WaitTime = waitTime;
                 }
                 int diffTime = 0;
                 if (int.TryParse(this.txt_diff_time.Text, out diffTime))
                 {
-                    ElroLin.EditConfig.DiffTime = new int?(diffTime);
+                    ElroLin.EditConfig.DiffTime = diffTime;
                 }
                 if (this.cb_pver.SelectedIndex >= 0)
                 {
@@ -250,7 +250,7 @@ namespace CommonUserControl
                 }
                 ElroLin.EditConfig.Cmd8883 = this.cb_cmd_8803.Text;
                 this.ParseLongAndInvoke(this.txt_min_wait_time.Text, delegate (long Value) {
-                    ElroLin.EditConfig.MinWaitTime = new long?(Value);
+                    ElroLin.EditConfig.MinWaitTime = Value;
                 });
                 ElroLin.EditConfig.NoCodeError = this.cb_no_code_cmd.Text;
                 ElroLin.EditConfig.NoPortDataError = this.cb_no_portdata_cmd.Text;
@@ -258,7 +258,7 @@ namespace CommonUserControl
                 ElroLin.EditConfig.Sendwith8885 = this.cb_sendwith8885.Checked;
                 ElroLin.EditConfig.IsCompatibleMode = this.cb_jianrong.Checked;
                 ElroLin.EditConfig.Reply880B = this.cb_reply_880b.Checked;
-                ElroLin.EditConfig.SaveImage = new bool?(this.cb_saveimg.Checked);
+                ElroLin.EditConfig.SaveImage = this.cb_saveimg.Checked;
                 if (this.cb_vol_device_type.SelectedIndex >= 0)
                 {
                     ElroLin.EditConfig.VolumeCameraType = this.cb_vol_device_type.SelectedIndex;
@@ -332,7 +332,7 @@ namespace CommonUserControl
                 int maxWaitTime = 0;
                 if (int.TryParse(this.txt_sixreadCodeTime.Text, out maxWaitTime))
                 {
-                    ElroLin.EditConfig.MaxWaitTime = new int?(maxWaitTime);
+                    ElroLin.EditConfig.MaxWaitTime = maxWaitTime;
                 }
                 else
                 {
@@ -345,7 +345,7 @@ namespace CommonUserControl
         {
             if (this.cb_camera_read_code_mode.SelectedIndex >= 0)
             {
-                ElroLin.EditConfig.HKReadMode = new int?(this.cb_camera_read_code_mode.SelectedIndex);
+                ElroLin.EditConfig.HKReadMode = this.cb_camera_read_code_mode.SelectedIndex;
             }
         }
 

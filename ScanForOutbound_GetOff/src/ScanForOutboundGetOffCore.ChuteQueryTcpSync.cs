@@ -298,7 +298,7 @@ namespace ScanForOutbound_GetOff
                 codeInterceptioLevel[codeCheckData.code].destOrgCode = (string.IsNullOrEmpty(dwsQueryResponseNew.data?.DestOrg) ? "" : dwsQueryResponseNew.data?.DestOrg);
                 codeInterceptioLevel[codeCheckData.code].DestinationLabel = (string.IsNullOrEmpty(dwsQueryResponseNew.data?.DaTouBi) ? "" : dwsQueryResponseNew.data?.DaTouBi);
                 codeInterceptioLevel[codeCheckData.code].currentLatticeOrgCode = (string.IsNullOrEmpty(dwsQueryResponseNew.data?.LatticeDestOrgCode) ? "" : dwsQueryResponseNew.data?.LatticeDestOrgCode);
-                codeInterceptioLevel[codeCheckData.code].currentLatticeOrgName = ("");
+                codeInterceptioLevel[codeCheckData.code].currentLatticeOrgName = "";
                 codeInterceptioLevel[codeCheckData.code].ModenewResponse = dwsQueryResponseNew.data;
                 empCode = (string.IsNullOrEmpty(dwsQueryResponseNew.data?.EmployeeCode) ? "" : dwsQueryResponseNew.data?.EmployeeCode);
                 codeInterceptioLevel[codeCheckData.code].serverTime = dwsQueryResponseNew?.data?.CurrentTime;
