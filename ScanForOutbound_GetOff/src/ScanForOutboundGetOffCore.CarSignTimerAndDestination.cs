@@ -148,15 +148,18 @@ namespace ScanForOutbound_GetOff
             if (stResult.isSuccess && !string.IsNullOrEmpty(stResult.data.destOrgCode))
             {
                 currentDestOrgCode = stResult.data.destOrgCode;
-                // An existing CodeInfo entry is updated in place, so interception data already
-                // recorded for this code is kept.
-                if (Global.GlobalConfig.CurrentDeviceType == 3 && codeInterceptioLevel.TryGetValue(code, out var info))
+                if (Global.GlobalConfig.CurrentDeviceType == 3)
                 {
-                    info.destOrgCode = stResult.data.destOrgCode;
-                }
-                else if (Global.GlobalConfig.CurrentDeviceType == 3)
-                {
-                    codeInterceptioLevel[code] = new CodeInfo { destOrgCode = stResult.data.destOrgCode };
+                    // An existing CodeInfo entry is updated in place, so interception data already
+                    // recorded for this code is kept.
+                    if (codeInterceptioLevel.TryGetValue(code, out var info))
+                    {
+                        info.destOrgCode = stResult.data.destOrgCode;
+                    }
+                    else
+                    {
+                        codeInterceptioLevel[code] = new CodeInfo { destOrgCode = stResult.data.destOrgCode };
+                    }
                 }
 
             }
