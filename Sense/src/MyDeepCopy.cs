@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
 using System.Runtime.Serialization;
@@ -35,22 +36,44 @@ namespace Sense
                 return (T)serializer.ReadObject(rems);
             }
         }
-        public static T DeepCopy<T>(T obj)
+        public static T DeepCopy<T>(T obj, ObjectIDGenerator ids = null, Dictionary<long, object> copies = null)
         {
-            // Strings and value types are returned as is; a null obj throws here because GetType
-            // is called on it.
-            if (obj is string || obj.GetType().IsValueType)
+            // Null, strings and value types are returned as is.
+            if (obj == null || obj is string || obj.GetType().IsValueType)
             {
                 return obj;
             }
-            // Needs a parameterless constructor on the runtime type; fields that fail to copy are
-            // silently left at their default.
-            object o = Activator.CreateInstance(obj.GetType());
-            FieldInfo[] fields = obj.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance);
-            foreach (FieldInfo f in fields)
+            // An object met again in the graph, such as a child's parent, gets the copy already made.
+            ids = ids ?? new ObjectIDGenerator();
+            copies = copies ?? new Dictionary<long, object>();
+            long id = ids.GetId(obj, out bool firstTime);
+            if (!firstTime)
             {
-                try { f.SetValue(o, DeepCopy(f.GetValue(obj))); }
-                catch {}
+                return (T)copies[id];
+            }
+            // Arrays are cloned element by element; other objects are made without a constructor,
+            // and every instance field, down to the base classes' private ones, is copied. Static
+            // fields are shared state and stay as they are.
+            if (obj is Array array)
+            {
+                Array copy = (Array)array.Clone();
+                copies[id] = copy;
+                for (int i = 0; i < array.Length; i++)
+                {
+                    copy.SetValue(DeepCopy(array.GetValue(i), ids, copies), i);
+                }
+                return (T)(object)copy;
+            }
+            object o = FormatterServices.GetUninitializedObject(obj.GetType());
+            copies[id] = o;
+            for (Type type = obj.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo[] fields = type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                foreach (FieldInfo f in fields)
+                {
+                    try { f.SetValue(o, DeepCopy(f.GetValue(obj), ids, copies)); }
+                    catch {}
+                }
             }
             return (T)o;
         }
