@@ -17,7 +17,7 @@ namespace TorviVan
             /// <summary>
             /// 下车
             /// </summary>
-            Right = 1,
+            Right = 2,
         }
 
         /// <summary>
