@@ -186,6 +186,7 @@ namespace ScanForOutbound_GetOff
                 CommonData.ModeNewItems[codeCheckData.code] = new common.Models.ModeNewItem();
                 CommonData.ModeNewItems[codeCheckData.code].Details["codeCheckData"] = codeCheckData;
                 CommonData.ModeNewItems[codeCheckData.code].Details["TcpSendOrder"] = sendOrder;
+                var currentTime = Environment.TickCount;
                 SetCodeCheckForTcp(codeCheckData.code, text, ToolsSystemConfig.GetAutoMode(GetonOrGetoff.Getoff).ToString(), "1", IsRequestAgain);
                 // In asynchronous TCP mode this method always returns false and does no chute
                 // handling of its own.
@@ -195,7 +196,6 @@ namespace ScanForOutbound_GetOff
                 }
 
                 var dwsQueryResponseNew = SetCodeCheckForTcpSync(codeCheckData.code, text, GlobalConfig.LatticeOverTime ?? 400);
-                var currentTime = Environment.TickCount;
                 // This indexer throws `KeyNotFoundException` if the code was never added to
                 // `codeInterceptioLevel`. The outer catch then logs it and the method returns
                 // false. Lines 256-262, 364 and 401 index it the same way without a `ContainsKey`
@@ -207,9 +207,9 @@ namespace ScanForOutbound_GetOff
                 {
                     LogThreeCodeTime(dwsQueryResponseNew.data.WaybillNo, info.StartTime, dwsQueryResponseNew.data.ConsumeTime);
                 }
-                // `costTime` counts ticks only from `currentTime`, after the synchronous request has
-                // already returned. It is compared below against `LatticeOverTime` to pick the normal
-                // or timed-out chute path.
+                // `costTime` counts ticks from `currentTime`, before the request was sent, so it
+                // holds the send and the wait for the answer. It is compared below against
+                // `LatticeOverTime` to pick the normal or timed-out chute path.
                 var costTime = Environment.TickCount - currentTime;
                 _output.Info("modenewend, " + codeCheckData.code + ", " + strWeight + ", , ");
                 if (dwsQueryResponseNew == null)
@@ -282,9 +282,8 @@ namespace ScanForOutbound_GetOff
                     {
                         _output.Info("SetCodeCheckNew2, " + codeCheckData.code + ", " + strWeight + ", , ");
                         // Retrying after the operator confirms the pop-up skips every pre-check in
-                        // the `!IsRequestAgain` block. The retry does not pass `sendOrder`, so it
-                        // always runs with the default `true`, whatever this call received.
-                        return SetCodeCheckNew(codeCheckData, strWeight, IsRequestAgain: true);
+                        // the `!IsRequestAgain` block. The retry keeps this call's `sendOrder`.
+                        return SetCodeCheckNew(codeCheckData, strWeight, IsRequestAgain: true, sendOrder: sendOrder);
                     }
                     NewAbnormalMovingPartUpload(codeCheckData.code, "重复扫描", GetRecvTypeValue(), strWeight, dwsQueryResponseNew.data.DaTouBi, GetCarSignNumValue());
                     _output.Info("重复扫描, " + codeCheckData.code + ", " + strWeight + ", , ");
