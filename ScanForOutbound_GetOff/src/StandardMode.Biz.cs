@@ -145,20 +145,6 @@ namespace ScanForOutbound_GetOff
                                     return;
                                 }
                                 scanAreaContent = qs_rightCar;
-                                // The tag record, vehicle info and unload count are loaded in the
-                                // background so the scan loop is not held up by remote calls.
-                                Task.Run
-                                    (
-                                        () =>
-                                        {
-                                            CreateCarCodeMasterRecord(scanAreaContent);
-                                            GetCarNumInfoByCQ(scanAreaContent);
-                                            //获取车签件数
-                                            string number = GetUnLoadNumber(scanAreaContent);
-                                            label_numberInCar.Text = number;
-                                        }
-                                    );
-
                             }
                             // Both a direct vehicle tag (CODE0004) and one resolved from CODE0018
                             // end here. When the tag is locked, the scan is only cleared and no
@@ -184,6 +170,9 @@ namespace ScanForOutbound_GetOff
                                         label_WholeWeight.Text = "0";
                                     }
 
+                                    // The tag record, vehicle info and unload count are loaded in
+                                    // the background so the scan loop is not held up by remote
+                                    // calls.
                                     Task.Run
                                       (
                                           () =>
@@ -462,6 +451,10 @@ namespace ScanForOutbound_GetOff
                             catch (Exception ex)
                             {
                                 LogHelper.WriteLog("******" + ex, "");
+                                // The code stays in the scan box, with the error shown, for the
+                                // operator to scan again.
+                                flag = false;
+                                this.label_scanReturnError.Text = ex.Message;
                             }
                         }
                         else
@@ -557,8 +550,9 @@ namespace ScanForOutbound_GetOff
                             }
                         }
                     }
-                    // The box is cleared and the dimensions reset only when the old code check did
-                    // not fail. Paths that return earlier handle clearing on their own.
+                    // The box is cleared and the dimensions reset only when neither the old code
+                    // check nor the parcel path failed. Paths that return earlier handle clearing on
+                    // their own.
                     if (flag)
                     {
                         this.tbx_scanArea.Clear();
