@@ -35,6 +35,7 @@ namespace ScanForOutbound_GetOff
         private Button button2;
         private Button button3;
         private PictureBox CameraPicture;
+        private int vueLoadedPolling;
 
         /// <summary>
         /// Returns null before any form has been constructed.
@@ -123,13 +124,16 @@ namespace ScanForOutbound_GetOff
             // Init runs on the caller's thread and completes before the first VueLoaded poll
             // starts.
             _scanForOutboundGetOffCore.Init();
-            // BeginInvoke on a delegate runs the loop on a thread-pool thread that never ends;
-            // VueLoaded is polled once a second for the life of the process. Each call to
-            // VueMounted starts one more such loop, so repeated page navigation multiplies the
-            // polling.
+            // BeginInvoke on a delegate runs the loop on a thread-pool thread; VueLoaded is polled
+            // once a second until the form is disposed. Only the first call to VueMounted starts
+            // the loop, so repeated page navigation does not multiply the polling.
+            if (Interlocked.Exchange(ref vueLoadedPolling, 1) == 1)
+            {
+                return;
+            }
             new Action(() =>
             {
-                while (true)
+                while (!IsDisposed)
                 {
                     _scanForOutboundGetOffCore.VueLoaded();
                     Thread.Sleep(1000);
