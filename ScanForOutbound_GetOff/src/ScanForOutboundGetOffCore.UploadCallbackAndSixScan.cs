@@ -432,7 +432,10 @@ namespace ScanForOutbound_GetOff
                         }
                     }
                 }
-                catch (Exception) { }
+                catch (Exception ex)
+                {
+                    common.LogHelper.WriteLog("【下车】调用三段码接口异常：" + ex);
+                }
                 var isFakeDetectOpen = false;
                 // The query above used the raw code; from here on it is uppercased and trimmed.
                 stPackageData.code = stPackageData.code.ToUpper().Trim();
