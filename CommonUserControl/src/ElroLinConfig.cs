@@ -216,18 +216,20 @@ namespace CommonUserControl
                 var destName = Path.Combine(destPath, fileSystemInfo.Name);
                 if (fileSystemInfo is FileInfo)          //如果是文件，复制文件
                 {
-                    while (true)
+                    for (int attempt = 1; ; attempt++)
                     {
                         try
                         {
-                            // A failed copy is retried at once with no delay or limit. The loop
-                            // ends only when the copy succeeds, so a file that stays locked keeps
-                            // this call waiting.
+                            // A failed copy, such as of a DLL still held by a closing program, is
+                            // tried again every 100 ms. The tenth failure goes up to the caller,
+                            // which reports it.
                             File.Copy(fileSystemInfo.FullName, destName, true);
                             break;
                         }
-                        catch (Exception ex)
-                        { }
+                        catch (Exception) when (attempt < 10)
+                        {
+                            System.Threading.Thread.Sleep(100);
+                        }
                     }
 
                 }
@@ -355,14 +357,16 @@ namespace CommonUserControl
             try
             {
                 //环境枚举 WIN10 OR SERVER
-                var OSVersionStr = RuntimeInformation.OSDescription;
-                // The branch depends on the OS description text. Anything that is neither Windows
-                // 10 nor Windows Server fails without copying.
-                if (OSVersionStr.Contains("Microsoft Windows 10"))
+                // The product name tells a server from a desktop system, which the OS description,
+                // a bare version number, does not. Windows 11 still names itself Windows 10 there.
+                var OSVersionStr = Convert.ToString(Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "ProductName", ""));
+                // The branch depends on the product name. Anything that is neither Windows 10 nor
+                // Windows Server fails without copying.
+                if (OSVersionStr.Contains("Windows 10"))
                 {
                     CopyHkDll($"{sourcePath}\\DLL", $"{destPath}");//海康相机
                 }
-                else if (OSVersionStr.Contains("Microsoft Windows Server"))
+                else if (OSVersionStr.Contains("Windows Server"))
                 {
                     foreach (string dll in dependencyFileList)
                     {
