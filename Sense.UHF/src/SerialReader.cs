@@ -129,7 +129,9 @@ namespace Sense.UHF
             catch (System.Exception ex)
             {
                 // Any failure is rethrown as ReaderCommException carrying only the original
-                // message. The inner exception and stack are not kept.
+                // message. The inner exception and stack are not kept. A port opened before the
+                // failure is closed, so the next Connect opens it and reads the model again.
+                _serialPort?.Shutdown();
                 throw new ReaderCommException(ex.Message);
             }
         }
@@ -140,6 +142,8 @@ namespace Sense.UHF
             // The GPIO thread is aborted and waited for before its TCP link is closed, so that it
             // is not left blocked reading a disposed transport.
             handlerRemove();               
+            // The real-time listener ends with the transport it reads from.
+            isReal = false;
             //gpio
             if (gpio_thread != null)
             {
@@ -1817,7 +1821,7 @@ namespace Sense.UHF
                 message.setu8((byte)readData.len);
                 message.setu32((int)readData.password);
                 message.setu8((byte)filter.bank);
-                message.setu8((byte)filter.maskAdr);
+                message.setu16(filter.maskAdr);
                 message.setu8((byte)filter.maskLen);
                 message.setbytes(filter.maskData);
             }
@@ -2110,7 +2114,9 @@ namespace Sense.UHF
             m.setu8(time);            
             m.setu8(0);
             m.setu8(0);            
-            transportTCP.SendBytes(m.data.Length, m.data, 0);
+            // The length byte counts the bytes after it; only the frame built here is sent.
+            m.data[0] = (byte)(m.writeIndex - 1);
+            transportTCP.SendBytes(m.writeIndex, m.data, 0);
 
             if (gpio_thread == null)
             {

@@ -3,7 +3,7 @@
 // reporting the tags in the field); heartbeat (0x28) and inventory stop (0x93) get no answer, any
 // other command status 0xFE. Port 8091 carries GPIO: 7-byte records [6][FF][B2][pin][level][CRC],
 // one per GPI change fed in and one for pin 0 every second as the device's keep-alive; GPO frames
-// from the driver are printed.
+// from the driver are printed and kept in Gpo.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +19,7 @@ namespace SenseUhfReader
         private readonly TagField field;
         private readonly int scanMs;
         private readonly List<NetworkStream> gpioClients = new List<NetworkStream>();
+        public readonly List<string> Gpo = new List<string>();
         private int power = 30;
         private string lastReport = "";
         private Timer keepAlive;
@@ -160,12 +161,16 @@ namespace SenseUhfReader
                 gpioClients.Add(s);
             try
             {
-                // SetGPO sends a whole 256-byte buffer: [0][FF][B2][pin][level][time]...
+                // SetGPO sends [7][FF][B2][pin][level][time][0][0], the length counting the bytes after it.
                 var buf = new byte[256];
-                while (ReadExact(s, buf, 0, buf.Length))
+                while (ReadExact(s, buf, 0, 1) && ReadExact(s, buf, 1, buf[0]))
                 {
                     if (buf[2] == 0xB2)
+                    {
                         Console.WriteLine("8091: GPO " + buf[3] + " set to " + buf[4] + " (time " + buf[5] + ")");
+                        lock (Gpo)
+                            Gpo.Add(buf[3] + "=" + buf[4]);
+                    }
                 }
             }
             finally

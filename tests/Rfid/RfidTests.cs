@@ -121,6 +121,26 @@ namespace Tests.Rfid
         }
 
         [Fact]
+        public void A_trigger_window_that_reads_one_tag_sets_gpo_2()
+        {
+            using (var dir = new TempDir())
+            {
+                var device = new ReaderDevice(new TagField(dir.Write("tags.txt", Tag1 + "\n"), TimeSpan.Zero), 20);
+                device.Start(IPAddress.Loopback);
+                Configure(1, 60);
+                var client = Connect("127.0.0.1", new List<string>());
+                Thread.Sleep(1200);
+                device.SendGpio(1, 0);
+                Thread.Sleep(800);
+                device.SendGpio(1, 1);
+                Thread.Sleep(500);
+                client.Close();
+                device.Stop();
+                Assert.Contains("2=1", device.Gpo);
+            }
+        }
+
+        [Fact]
         public void No_reader_at_the_address_gives_no_client()
         {
             Configure(0, 60);
