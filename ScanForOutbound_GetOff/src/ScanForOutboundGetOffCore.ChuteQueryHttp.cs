@@ -278,8 +278,8 @@ namespace ScanForOutbound_GetOff
                         // A confirmed repeat scan re-enters through SetCodeCheckNew with
                         // IsRequestAgain set, so validateRepeat goes out as "2" and the pre-checks
                         // (intercept list, duplicate item, mode checks) are skipped on the second
-                        // pass.
-                        return this.SetCodeCheckNew(codeCheckData, strWeight, true);
+                        // pass. The retry keeps this call's sendOrder.
+                        return this.SetCodeCheckNew(codeCheckData, strWeight, true, sendOrder);
                     }
                     NewAbnormalMovingPartUpload(codeCheckData.code, "重复扫描", GetRecvTypeValue(), strWeight, dwsQueryResponseNew.data.DA_TOU_BI, GetCarSignNumValue());
                     _output.Info($"重复扫描, {codeCheckData.code}, {strWeight}, {IsRequestAgain}, {sendOrder}");
